@@ -1,0 +1,86 @@
+// Stand-in: the managed side of the native stand-in library. The host and the tests call Init() once;
+// it lets the native MFC exception throwers raise these exceptions in managed code. The other members
+// read back what the stand-in's window and GDI records hold, as the host prints it.
+using System;
+using System.Runtime.InteropServices;
+
+public class CException : Exception { public CException(string message) : base(message) { } }
+public class CArchiveException : CException
+{
+    public readonly int m_cause;
+    public CArchiveException(int cause) : base("CArchiveException cause " + cause) { m_cause = cause; }
+}
+public class CInvalidArgException : CException { public CInvalidArgException() : base("CInvalidArgException") { } }
+public class CMemoryException : CException { public CMemoryException() : base("CMemoryException") { } }
+
+public static unsafe class Stub
+{
+    public const int EndOfFile = 3;
+    private static bool s_init;
+    private delegate void Thrower(int kind, int cause);
+    private static readonly Thrower s_keep = Throw;
+
+    private static void Throw(int kind, int cause)
+    {
+        switch (kind)
+        {
+            case 1: throw new CArchiveException(cause);
+            case 2: throw new CInvalidArgException();
+            default: throw new CMemoryException();
+        }
+    }
+
+    public static void Init()
+    {
+        if (s_init) return;
+        s_init = true;
+        Stub_SetThrower(s_keep);
+    }
+
+    [DllImport("winstub")] private static extern void Stub_SetThrower(Thrower t);
+    [DllImport("winstub", EntryPoint = "operator_new")] public static extern void* New(uint size);
+    [DllImport("winstub", EntryPoint = "operator_delete")] public static extern void Delete(void* p);
+    [DllImport("winstub")] public static extern uint Stub_BitmapResource(void* hbmp);
+    [DllImport("winstub")] public static extern uint Stub_TimerElapse(void* hwnd, uint id);
+    [DllImport("winstub")] public static extern int Stub_DialogResult(void* hwnd);
+    [DllImport("winstub")] public static extern int Stub_WaitCursor();
+    [DllImport("winstub")] public static extern void* GetDlgItem(void* hwnd, int id);
+    [DllImport("winstub")] public static extern void* GetFocus();
+    [DllImport("winstub")] public static extern int IsWindowEnabled(void* hwnd);
+    [DllImport("winstub")] public static extern int IsWindowVisible(void* hwnd);
+    [DllImport("winstub")] public static extern int SendMessageW(void* hwnd, uint msg, uint wParam, int lParam);
+    [DllImport("winstub")] public static extern int GetObjectW(void* h, int size, void* buffer);
+    [DllImport("winstub", EntryPoint = "CString_Construct_Psz")] private static extern ATL.CString* CString_Construct_Psz(ATL.CString* p, char* s);
+    [DllImport("winstub", EntryPoint = "CString_GetString")] private static extern char* CString_GetString(ATL.CString* p);
+
+    /// <summary>A copy of s in the low arena, for handing to a part as a wide string.</summary>
+    public static char* Wide(string s)
+    {
+        var str = (ATL.CString*)New(4);
+        fixed (char* c = s) CString_Construct_Psz(str, c);
+        return CString_GetString(str);
+    }
+
+    public static string Text(char* s) => s == null ? null : new string(s);
+    public static string Text(ATL.CString* s) => new string(CString_GetString(s));
+
+    public static string WindowText(void* hwnd)
+    {
+        char* buf = (char*)New(1024);
+        SendMessageW(hwnd, 0x000D, 512, (int)buf);
+        return new string(buf);
+    }
+
+    /// <summary>The weight of the font a control was given with WM_SETFONT (0 for none).</summary>
+    public static int FontWeight(void* hwnd)
+    {
+        var font = (void*)(uint)SendMessageW(hwnd, 0x0031, 0, 0);
+        if (font == null) return 0;
+        tagLOGFONTW lf;
+        GetObjectW(font, sizeof(tagLOGFONTW), &lf);
+        return lf.lfWeight;
+    }
+
+    /// <summary>The resource id of the bitmap a picture control holds (0 for none).</summary>
+    public static uint ImageResource(void* hwnd) => Stub_BitmapResource((void*)(uint)SendMessageW(hwnd, 0x0173, 0, 0));
+}

@@ -1,0 +1,227 @@
+// Stand-in for the window side of the Windows API and MFC: window records, messages, dialogs,
+// data exchange, timers, GDI fonts and bitmaps, module state, exceptions, time.
+#include "win.h"
+#include <cstring>
+#include <cstdio>
+#include <ctime>
+#include <unistd.h>
+
+#define OBJ(p) ((void*)P(S(p)))
+
+// exceptions: raised in managed code by the thrower the C# side registers (kind, cause)
+typedef void (*thrower_t)(int kind, int cause);
+static thrower_t g_thrower;
+EXPORT void Stub_SetThrower(thrower_t t) { g_thrower = t; }
+static void raise(int kind, int cause) { if (g_thrower) g_thrower(kind, cause); fprintf(stderr, "stub: exception %d/%d\n", kind, cause); }
+EXPORT void AfxThrowArchiveException(int cause, const WCHAR* name) { raise(1, cause); }
+EXPORT void AfxThrowInvalidArgException() { raise(2, 0); }
+EXPORT void AfxThrowMemoryException() { raise(3, 0); }
+
+// time
+static uint64_t now_ms() { timespec t; clock_gettime(CLOCK_MONOTONIC, &t); return (uint64_t)t.tv_sec * 1000 + t.tv_nsec / 1000000; }
+EXPORT u32 timeGetTime() { return (u32)now_ms(); }
+EXPORT u32 timeBeginPeriod(u32) { return 0; }
+EXPORT u32 timeEndPeriod(u32) { return 0; }
+EXPORT void Sleep(u32 ms) { usleep((useconds_t)ms * 1000); }
+
+// module state: resource handle at 12
+EXPORT void* AfxGetModuleState() {
+    static void* st = nullptr;
+    if (!st) { st = arena_alloc(64); slot(st, 12) = 0x400000 >> 12; }
+    return st;
+}
+
+// GDI: fonts keep their LOGFONT, bitmaps their resource id; handles are small numbers
+struct Gdi { int kind; std::vector<char> data; u32 res; u32 wrapper; };
+static std::map<u32, Gdi> g_gdi;
+static u32 g_next_gdi = 0x2000;
+static u32 gdi_new(int kind, const void* data, size_t n, u32 res) {
+    std::lock_guard<std::recursive_mutex> g(g_lock);
+    Gdi o{kind, std::vector<char>((const char*)data, (const char*)data + n), res, 0};
+    g_gdi[++g_next_gdi] = o;
+    return g_next_gdi;
+}
+EXPORT void* CreateFontIndirectW(const void* lf) { return P(gdi_new(1, lf, 92, 0)); }
+EXPORT int GetObjectW(void* h, int n, void* out) {
+    std::lock_guard<std::recursive_mutex> g(g_lock);
+    auto it = g_gdi.find(H(h));
+    if (it == g_gdi.end()) return 0;
+    int len = (int)it->second.data.size();
+    if (!out) return len;
+    if (n > len) n = len;
+    memcpy(out, it->second.data.data(), n);
+    return n;
+}
+EXPORT int DeleteObject(void* h) { std::lock_guard<std::recursive_mutex> g(g_lock); return g_gdi.erase(H(h)) ? 1 : 0; }
+// LoadImageW: a bitmap resource is a placeholder record keeping its id
+EXPORT void* LoadImageW(void* inst, const WCHAR* name, u32 type, int cx, int cy, u32 flags) {
+    u32 id = H(name);
+    if (id > 0xFFFF) return nullptr;
+    return P(gdi_new(2, "", 0, id));
+}
+EXPORT u32 Stub_BitmapResource(void* h) { std::lock_guard<std::recursive_mutex> g(g_lock); auto it = g_gdi.find(H(h)); return it == g_gdi.end() ? 0 : it->second.res; }
+EXPORT void* GdiObject_FromHandle(void* h) {
+    std::lock_guard<std::recursive_mutex> g(g_lock);
+    auto it = g_gdi.find(H(h));
+    if (it == g_gdi.end()) return nullptr;
+    if (!it->second.wrapper) { void* o = arena_alloc(8); slot(o, 4) = it->first; it->second.wrapper = S(o); }
+    return P(it->second.wrapper);
+}
+EXPORT int GdiObject_Attach(void* obj, void* h) { obj = OBJ(obj); if (!H(h)) return 0; slot(obj, 4) = H(h); return 1; }
+EXPORT int GdiObject_DeleteObject(void* obj) {
+    obj = OBJ(obj); u32 h = slot(obj, 4);
+    if (!h) return 0;
+    slot(obj, 4) = 0;
+    std::lock_guard<std::recursive_mutex> g(g_lock);
+    auto it = g_gdi.find(h);
+    if (it != g_gdi.end()) { if (it->second.wrapper && it->second.wrapper != S(obj)) slot(P(it->second.wrapper), 4) = 0; g_gdi.erase(it); }
+    return 1;
+}
+
+// windows
+EXPORT int EnableWindow(void* h, int on) { Wnd* w = wnd_get(H(h)); if (!w) return 0; int was = !w->enabled; w->enabled = on != 0; return was; }
+EXPORT int IsWindowEnabled(void* h) { Wnd* w = wnd_get(H(h)); return w && w->enabled; }
+EXPORT int IsWindowVisible(void* h) { Wnd* w = wnd_get(H(h)); return w && w->visible; }
+EXPORT int InvalidateRect(void* h, void* r, int erase) { return wnd_get(H(h)) ? 1 : 0; }
+EXPORT int UpdateWindow(void* h) { return wnd_get(H(h)) ? 1 : 0; }
+EXPORT void* GetDlgItem(void* h, int id) { Wnd* w = wnd_child(H(h), id, false); return w ? P(w->hwnd) : nullptr; }
+EXPORT void* GetFocus() { std::lock_guard<std::recursive_mutex> g(g_lock); for (u32 h = 0x100;; h++) { Wnd* w = wnd_get(h); if (!w) return nullptr; if (w->focus) return P(h); } }
+EXPORT int GetWindowTextW(void* h, WCHAR* buf, int n) {
+    Wnd* w = wnd_get(H(h)); if (!w || n <= 0) return 0;
+    int len = (int)w->text.size(); if (len > n - 1) len = n - 1;
+    memcpy(buf, w->text.data(), len * 2); buf[len] = 0; return len;
+}
+EXPORT int SetWindowTextW(void* h, const WCHAR* s) { Wnd* w = wnd_get(H(h)); if (!w) return 0; w->text = W(s); return 1; }
+
+EXPORT u32 SetTimer(void* h, u32 id, u32 elapse, void* proc) { Wnd* w = wnd_get(H(h)); if (!w) return 0; w->timers[id] = elapse; return id; }
+EXPORT int KillTimer(void* h, u32 id) { Wnd* w = wnd_get(H(h)); if (!w) return 0; return w->timers.erase(id) ? 1 : 0; }
+EXPORT u32 Stub_TimerElapse(void* h, u32 id) { Wnd* w = wnd_get(H(h)); if (!w) return 0; auto it = w->timers.find(id); return it == w->timers.end() ? 0 : it->second; }
+
+static int find_exact(Wnd* w, const wstr& s) { for (size_t i = 0; i < w->items.size(); i++) if (w->items[i].text == s) return (int)i; return -1; }
+static int copy_item(Wnd* w, int i, WCHAR* out) {
+    if (i < 0 || i >= (int)w->items.size()) return -1;
+    const wstr& t = w->items[i].text; memcpy(out, t.data(), t.size() * 2); out[t.size()] = 0; return (int)t.size();
+}
+EXPORT int SendMessageW(void* h, u32 msg, u32 wp, int lp) {
+    std::lock_guard<std::recursive_mutex> g(g_lock);
+    Wnd* w = wnd_get(H(h));
+    if (!w) return 0;
+    const WCHAR* s = (const WCHAR*)P((u32)lp);
+    switch (msg) {
+    case 0x000C: w->text = W(s); return 1;                                  // WM_SETTEXT
+    case 0x000D: return GetWindowTextW(h, (WCHAR*)P((u32)lp), (int)wp);     // WM_GETTEXT
+    case 0x000E: return (int)w->text.size();                               // WM_GETTEXTLENGTH
+    case 0x0030: w->font = wp; return 0;                                   // WM_SETFONT
+    case 0x0031: return (int)w->font;                                      // WM_GETFONT
+    case 0x0172: { u32 old = w->image; w->image = (u32)lp; return (int)old; } // STM_SETIMAGE
+    case 0x0173: return (int)w->image;                                     // STM_GETIMAGE
+    case 0x00F0: return w->check;                                          // BM_GETCHECK
+    case 0x00F1: w->check = (int)wp; return 0;                             // BM_SETCHECK
+    case 0x00C5: w->limit = (int)wp; return 0;                             // EM_LIMITTEXT
+    case 0x0180: case 0x0143: w->items.push_back({W(s), 0}); return (int)w->items.size() - 1; // LB_/CB_ADDSTRING
+    case 0x0181: case 0x014A: {                                            // LB_/CB_INSERTSTRING
+        int i = (int)wp; if (i < 0 || i > (int)w->items.size()) i = (int)w->items.size();
+        w->items.insert(w->items.begin() + i, {W(s), 0}); return i; }
+    case 0x0182: case 0x0144:                                              // LB_/CB_DELETESTRING
+        if (wp >= w->items.size()) return -1;
+        w->items.erase(w->items.begin() + wp); return (int)w->items.size();
+    case 0x0184: case 0x014B: w->items.clear(); w->sel = -1; return 0;     // LB_/CB_RESETCONTENT
+    case 0x0186: case 0x014E:                                              // LB_/CB_SETCURSEL
+        if ((int)wp < 0 || wp >= w->items.size()) { w->sel = -1; return -1; } w->sel = (int)wp; return w->sel;
+    case 0x0188: case 0x0147: return w->sel;                               // LB_/CB_GETCURSEL
+    case 0x018B: case 0x0146: return (int)w->items.size();                 // LB_/CB_GETCOUNT
+    case 0x0189: case 0x0148: return copy_item(w, (int)wp, (WCHAR*)P((u32)lp)); // LB_GETTEXT / CB_GETLBTEXT
+    case 0x018A: case 0x0149: return (int)wp < (int)w->items.size() ? (int)w->items[wp].text.size() : -1; // ..TEXTLEN
+    case 0x0199: case 0x0150: return (int)wp < (int)w->items.size() ? (int)w->items[wp].data : -1; // LB_/CB_GETITEMDATA
+    case 0x019A: case 0x0151: if (wp >= w->items.size()) return -1; w->items[wp].data = (u32)lp; return 0; // ..SETITEMDATA
+    case 0x01A2: case 0x0158: return find_exact(w, W(s));                  // LB_/CB_FINDSTRINGEXACT
+    }
+    return 0;
+}
+EXPORT int PostMessageW(void* h, u32 msg, u32 wp, int lp) { SendMessageW(h, msg, wp, lp); return 1; }
+
+// CWnd members: m_hWnd at 32
+static Wnd* W_of(void* cwnd) { cwnd = OBJ(cwnd); return cwnd ? wnd_get(slot(cwnd, 32)) : nullptr; }
+EXPORT void* Wnd_Construct(void* p) { p = OBJ(p); slot(p, 32) = 0; return p; }
+EXPORT void Wnd_Destruct(void* p) { }
+EXPORT void* Wnd_GetDlgItem(void* p, int id) { Wnd* w = W_of(p); return w ? wnd_cwnd(wnd_child(w->hwnd, id, true)) : nullptr; }
+EXPORT int Wnd_ShowWindow(void* p, int cmd) { Wnd* w = W_of(p); if (!w) return 0; int was = w->visible; w->visible = cmd != 0; return was; }
+EXPORT int Wnd_EnableWindow(void* p, int on) { Wnd* w = W_of(p); return w ? EnableWindow(P(w->hwnd), on) : 0; }
+EXPORT void* Wnd_SetFocus(void* p) {
+    std::lock_guard<std::recursive_mutex> g(g_lock);
+    void* old = GetFocus();
+    if (Wnd* o = wnd_get(H(old))) o->focus = false;
+    if (Wnd* w = W_of(p)) w->focus = true;
+    return old ? wnd_cwnd(wnd_get(H(old))) : nullptr;
+}
+EXPORT int Wnd_Default(void* p) { return 0; }
+EXPORT void Wnd_SetWindowText(void* p, const WCHAR* s) { if (Wnd* w = W_of(p)) w->text = W(s); }
+EXPORT void Wnd_SetDlgItemText(void* p, int id, const WCHAR* s) { if (Wnd* w = W_of(p)) wnd_child(w->hwnd, id, true)->text = W(s); }
+EXPORT void* Wnd_GetParent(void* p) { Wnd* w = W_of(p); return w ? wnd_cwnd(wnd_get(w->parent)) : nullptr; }
+EXPORT void Wnd_CenterWindow(void* p, void* other) { }
+EXPORT void Wnd_OnDestroy(void* p) { }
+
+// wait cursor: a count the host can read
+static int g_wait_cursor;
+EXPORT void CmdTarget_BeginWaitCursor(void* p) { g_wait_cursor++; }
+EXPORT void CmdTarget_EndWaitCursor(void* p) { if (g_wait_cursor) g_wait_cursor--; }
+EXPORT void CmdTarget_RestoreWaitCursor(void* p) { }
+EXPORT int Stub_WaitCursor() { return g_wait_cursor; }
+
+// dialogs: Create makes the dialog's window; its controls appear as the dialog asks for them by id.
+// EndDialog keeps the result for the host (m_nModalResult), read back with Stub_DialogResult.
+EXPORT void* Dialog_Construct(void* p, u32 id, void* parent) { p = OBJ(p); slot(p, 32) = 0; slot(p, 64) = id; return p; }
+EXPORT void Dialog_Destruct(void* p) { }
+EXPORT int Dialog_Create(void* p, const WCHAR* tmpl, void* parent) {
+    p = OBJ(p);
+    Wnd* pw = W_of(parent);
+    Wnd* w = wnd_new(pw ? pw->hwnd : 0, H(tmpl));
+    w->cwnd = S(p);
+    slot(p, 32) = w->hwnd;
+    w->visible = true;
+    return 1;
+}
+static std::map<u32, int> g_results;
+EXPORT void Dialog_EndDialog(void* p, int r) { if (Wnd* w = W_of(p)) { std::lock_guard<std::recursive_mutex> g(g_lock); g_results[w->hwnd] = r; w->visible = false; } }
+EXPORT void Dialog_OnOK(void* p) { Dialog_EndDialog(p, 1); }
+EXPORT void Dialog_OnCancel(void* p) { Dialog_EndDialog(p, 2); }
+EXPORT int Dialog_OnInitDialog(void* p) { return 1; }
+EXPORT int Stub_DialogResult(void* h) { std::lock_guard<std::recursive_mutex> g(g_lock); auto it = g_results.find(H(h)); return it == g_results.end() ? 0 : it->second; }
+EXPORT void* Dialog_GetThisClass() { static void* rc = nullptr; if (!rc) rc = arena_alloc(24); return rc; }
+
+// data exchange: m_bSaveAndValidate at 0, m_pDlgWnd at 4
+EXPORT void DDX_Control(void* dx, int id, void* ctrl) {
+    dx = OBJ(dx); ctrl = OBJ(ctrl);
+    if (slot(ctrl, 32)) return;
+    Wnd* dlg = W_of(P(slot(dx, 4)));
+    if (!dlg) return;
+    Wnd* c = wnd_child(dlg->hwnd, id, true);
+    slot(ctrl, 32) = c->hwnd;
+    c->cwnd = S(ctrl);
+}
+EXPORT void DDX_Text(void* dx, int id, void* str) {
+    dx = OBJ(dx); str = OBJ(str);
+    Wnd* dlg = W_of(P(slot(dx, 4)));
+    if (!dlg) return;
+    Wnd* c = wnd_child(dlg->hwnd, id, true);
+    if (slot(dx, 0)) cs_set(str, c->text); else c->text = cs_get(str);
+}
+
+// list box
+EXPORT void ListBox_GetText(void* p, int i, void* str) {
+    Wnd* w = W_of(p); str = OBJ(str);
+    cs_set(str, w && i >= 0 && i < (int)w->items.size() ? w->items[i].text : wstr());
+}
+
+// app object
+EXPORT void* WinApp_Construct(void* p, const WCHAR* name) { return OBJ(p); }
+EXPORT void WinApp_Destruct(void* p) { }
+
+// C runtime (wide characters are 16-bit here)
+CRT(int, wcscpy_s, (WCHAR* dst, u32 n, const WCHAR* src)) {
+    size_t len = wlen(src);
+    if (!dst || n == 0) return 22;
+    if (len + 1 > n) { dst[0] = 0; return 34; }
+    memcpy(dst, src, (len + 1) * 2); return 0;
+}
+CRT(int, wcslen, (const WCHAR* s)) { return (int)wlen(s); }
