@@ -1573,6 +1573,7 @@ internal partial class Module1
 	/// This throws a _com_error carrying the HRESULT and does not return. PreserveSig keeps the
 	/// native signature, so no managed HRESULT translation happens on the way in.
 	/// </summary>
+	[DllImport("comsuppw.dll", EntryPoint = "_com_issue_error")]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern void _com_issue_error(int p0);

@@ -24,6 +24,7 @@ internal static unsafe partial class Program
             {
                 case 'g': return GenericQueryJobs.Run(job, inputs);
                 case 'e': return EmulatorLinkJobs.Run(job, inputs);
+                case 's': return SetupJobs.Run(job, inputs);
             }
         }
         catch (CException e)
@@ -39,14 +40,14 @@ internal static unsafe partial class Program
     internal static IF_MainFrameOutput* NewOutput()
     {
         var output = (IF_MainFrameOutput*)Stub.New((uint)sizeof(IF_MainFrameOutput));
-        output->OutputText = &WriteOutput;
+        output->pfnOutputText = (delegate*<IF_MainFrameOutput*, char*, void>)&WriteOutput;
         return output;
     }
 
     internal static IF_MainFrameAddin* NewAddin()
     {
         var addin = (IF_MainFrameAddin*)Stub.New((uint)sizeof(IF_MainFrameAddin));
-        addin->Notify = &Notify;
+        addin->pfnNotify = (delegate*<IF_MainFrameAddin*, char*, void*, void>)&Notify;
         return addin;
     }
 

@@ -12,6 +12,12 @@ public class CArchiveException : CException
 }
 public class CInvalidArgException : CException { public CInvalidArgException() : base("CInvalidArgException") { } }
 public class CMemoryException : CException { public CMemoryException() : base("CMemoryException") { } }
+/// <summary>The C++ _com_error the comsupp helpers throw, carrying its HRESULT.</summary>
+public class _com_error : Exception
+{
+    public readonly int m_hresult;
+    public _com_error(int hr) : base("_com_error " + hr.ToString("X8")) { m_hresult = hr; }
+}
 
 public static unsafe class Stub
 {
@@ -26,6 +32,7 @@ public static unsafe class Stub
         {
             case 1: throw new CArchiveException(cause);
             case 2: throw new CInvalidArgException();
+            case 4: throw new _com_error(cause);
             default: throw new CMemoryException();
         }
     }
@@ -44,6 +51,7 @@ public static unsafe class Stub
     [DllImport("winstub")] public static extern uint Stub_TimerElapse(void* hwnd, uint id);
     [DllImport("winstub")] public static extern int Stub_DialogResult(void* hwnd);
     [DllImport("winstub")] public static extern int Stub_WaitCursor();
+    [DllImport("winstub")] public static extern int Stub_ArenaBlocks();
     [DllImport("winstub")] public static extern void* GetDlgItem(void* hwnd, int id);
     [DllImport("winstub")] public static extern void* GetFocus();
     [DllImport("winstub")] public static extern int IsWindowEnabled(void* hwnd);

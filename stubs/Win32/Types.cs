@@ -120,12 +120,79 @@ namespace ATL
 }
 
 // The main frame's interfaces, handed to a component by the host stand-in, which fills the entries
-// (a C++ interface's table of methods, called with the interface as first argument).
+// (a C++ interface's table of methods, called with the interface as first argument). An entry is a
+// void* holding the function pointer: Mono 6.8 overflows its stack laying out a struct that has a
+// function pointer field, so the entries are called through these helpers.
 public unsafe struct IF_MainFrameOutput
 {
-    public delegate*<IF_MainFrameOutput*, char*, void> OutputText;
+    public void* pfnOutputText; // delegate*<IF_MainFrameOutput*, char*, void>
+    public static void OutputText(IF_MainFrameOutput* self, char* text) => ((delegate*<IF_MainFrameOutput*, char*, void>)self->pfnOutputText)(self, text);
 }
 public unsafe struct IF_MainFrameAddin
 {
-    public delegate*<IF_MainFrameAddin*, char*, void*, void> Notify;
+    public void* pfnNotify; // delegate*<IF_MainFrameAddin*, char*, void*, void>
+    public static void Notify(IF_MainFrameAddin* self, char* what, void* data) => ((delegate*<IF_MainFrameAddin*, char*, void*, void>)self->pfnNotify)(self, what, data);
+    public void* pfnGetDeviceContext; // delegate*<IF_MainFrameAddin*, void*>: the frame's device context (setup component)
+    public static void* GetDeviceContext(IF_MainFrameAddin* self) => ((delegate*<IF_MainFrameAddin*, void*>)self->pfnGetDeviceContext)(self);
+}
+
+// Used by the setup component (003_part): 32-bit MFC layouts where it reads them.
+public struct HDC__ { public int unused; }
+public struct HBRUSH__ { public int unused; }
+public struct HRGN__ { public int unused; }
+public struct HKEY__ { public int unused; }
+public struct _TREEITEM { public int unused; }
+public struct _IMAGELIST { public int unused; }
+public struct __POSITION { public int unused; }
+public struct tagPOINT { public int x, y; }
+public struct tagSIZE { public int cx, cy; }
+public struct _FILETIME { public uint dwLowDateTime, dwHighDateTime; }
+public struct _EXCEPTION_POINTERS { public uint ExceptionRecord, ContextRecord; }
+public struct _s__ThrowInfo { public uint attributes; }
+public struct CPoint { public int x, y; }
+public struct CRect { public int left, top, right, bottom; }
+// OPENFILENAMEW as 32-bit code lays it out: lpstrFile at 28, nMaxFile at 32, lpstrInitialDir at 44, Flags at 52
+[StructLayout(LayoutKind.Explicit, Size = 88)] public struct tagOFNW { [FieldOffset(0)] public uint lStructSize; }
+// VARIANT: type at 0, value at 8
+[StructLayout(LayoutKind.Explicit, Size = 16)] public struct tagVARIANT { [FieldOffset(0)] public ushort vt; [FieldOffset(8)] public int lVal; }
+[StructLayout(LayoutKind.Explicit, Size = 16)] public struct _variant_t { [FieldOffset(0)] public tagVARIANT v; }
+[StructLayout(LayoutKind.Explicit, Size = 16)] public struct COleVariant { [FieldOffset(0)] public tagVARIANT v; }
+// CObList / CStringList: head, tail, count at 4, 8, 12; a node holds next, prev, data at 0, 4, 8
+[StructLayout(LayoutKind.Explicit, Size = 28)]
+public struct CObList
+{
+    [FieldOffset(4)] public uint m_pNodeHead;
+    [FieldOffset(8)] public uint m_pNodeTail;
+    [FieldOffset(12)] public int m_nCount;
+    [StructLayout(LayoutKind.Explicit, Size = 12)] public struct CNode { [FieldOffset(0)] public uint pNext; [FieldOffset(4)] public uint pPrev; [FieldOffset(8)] public uint data; }
+}
+[StructLayout(LayoutKind.Explicit, Size = 28)] public struct CStringList { [FieldOffset(0)] public CObList list; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] public struct CStringArray { [FieldOffset(4)] public uint m_pData; [FieldOffset(8)] public int m_nSize; }
+[StructLayout(LayoutKind.Explicit, Size = 28)] public struct CMapStringToOb { [FieldOffset(4)] public uint m_pHashTable; [FieldOffset(12)] public int m_nCount; }
+[StructLayout(LayoutKind.Explicit, Size = 8)] public struct CSyncObject { [FieldOffset(4)] public uint m_hObject; }
+[StructLayout(LayoutKind.Explicit, Size = 32)] public struct CCriticalSection { [FieldOffset(8)] public _RTL_CRITICAL_SECTION m_sect; }
+[StructLayout(LayoutKind.Explicit, Size = 16)] public struct CSingleLock { [FieldOffset(0)] public uint m_pObject; [FieldOffset(8)] public int m_bAcquired; }
+[StructLayout(LayoutKind.Explicit, Size = 8)] public struct CBrush { [FieldOffset(0)] public CGdiObject gdi; }
+[StructLayout(LayoutKind.Explicit, Size = 8)] public struct CRgn { [FieldOffset(0)] public CGdiObject gdi; }
+[StructLayout(LayoutKind.Explicit, Size = 8)] public struct CImageList { [FieldOffset(4)] public uint m_hImageList; }
+[StructLayout(LayoutKind.Explicit, Size = 12)] public struct CDC { [FieldOffset(4)] public uint m_hDC; }
+[StructLayout(LayoutKind.Explicit, Size = 84)] public struct CPaintDC { [FieldOffset(0)] public CDC dc; }
+[StructLayout(LayoutKind.Explicit, Size = 124)] public struct CButton { [FieldOffset(0)] public CWnd wnd; }
+[StructLayout(LayoutKind.Explicit, Size = 124)] public struct CEdit { [FieldOffset(0)] public CWnd wnd; }
+[StructLayout(LayoutKind.Explicit, Size = 124)] public struct CStatic { [FieldOffset(0)] public CWnd wnd; }
+[StructLayout(LayoutKind.Explicit, Size = 124)] public struct CTreeCtrl { [FieldOffset(0)] public CWnd wnd; }
+[StructLayout(LayoutKind.Explicit, Size = 124)] public struct CHeaderCtrl { [FieldOffset(0)] public CWnd wnd; }
+[StructLayout(LayoutKind.Explicit, Size = 124)] public struct CMFCHeaderCtrl { [FieldOffset(0)] public CWnd wnd; }
+[StructLayout(LayoutKind.Explicit, Size = 168)] public struct CPropertyPage { [FieldOffset(0)] public CDialog dlg; }
+[StructLayout(LayoutKind.Explicit, Size = 204)] public struct CPropertySheet { [FieldOffset(0)] public CWnd wnd; }
+// property grid: a property's edit flag at 100, name at 132, description at 136, value at 144
+[StructLayout(LayoutKind.Explicit, Size = 260)] public struct CMFCPropertyGridCtrl { [FieldOffset(0)] public CWnd wnd; }
+[StructLayout(LayoutKind.Explicit, Size = 176)] public struct CMFCPropertyGridProperty { [FieldOffset(0)] public uint vptr; }
+namespace ATL
+{
+    [StructLayout(LayoutKind.Explicit, Size = 4)] public struct CPath { [FieldOffset(0)] public CString m_strPath; }
+}
+namespace std
+{
+    [StructLayout(LayoutKind.Explicit, Size = 12)] public struct exception { [FieldOffset(0)] public uint vptr; }
 }

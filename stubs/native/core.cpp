@@ -14,6 +14,7 @@ static char* arena_base = nullptr;
 static size_t arena_used = 0;
 static const size_t ARENA_SIZE = (size_t)512 << 20;
 static void* free_lists[32];
+static int live_blocks;
 
 static int size_class(size_t n) { int c = 4; while (((size_t)1 << c) < n) c++; return c; }
 
@@ -36,6 +37,7 @@ void* arena_alloc(size_t n) {
     }
     *(int*)block = c;
     memset(block + 8, 0, ((size_t)1 << c) - 8);
+    live_blocks++;
     return block + 8;
 }
 
@@ -46,7 +48,10 @@ void arena_free(void* p) {
     int c = *(int*)block;
     *(void**)block = free_lists[c];
     free_lists[c] = block;
+    live_blocks--;
 }
+// the number of arena blocks in use, for the host to see what a release frees
+EXPORT int Stub_ArenaBlocks() { std::lock_guard<std::mutex> g(arena_lock); return live_blocks; }
 
 EXPORT void* operator_new(u32 n) { return arena_alloc(n); }
 EXPORT void operator_delete(void* p) { arena_free(P(S(p))); }

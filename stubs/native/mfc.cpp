@@ -13,6 +13,7 @@ typedef void (*thrower_t)(int kind, int cause);
 static thrower_t g_thrower;
 EXPORT void Stub_SetThrower(thrower_t t) { g_thrower = t; }
 static void raise(int kind, int cause) { if (g_thrower) g_thrower(kind, cause); fprintf(stderr, "stub: exception %d/%d\n", kind, cause); }
+EXPORT void Stub_Raise(int kind, int cause) { raise(kind, cause); }
 EXPORT void AfxThrowArchiveException(int cause, const WCHAR* name) { raise(1, cause); }
 EXPORT void AfxThrowInvalidArgException() { raise(2, 0); }
 EXPORT void AfxThrowMemoryException() { raise(3, 0); }
