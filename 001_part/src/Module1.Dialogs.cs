@@ -12,33 +12,6 @@ internal unsafe partial class Module1
     [DllImport("USER32.dll", EntryPoint = "SetTimer", CallingConvention = CallingConvention.StdCall)]
     internal static extern uint SetTimer(HWND__* p0, uint p1, uint p2, void* p3);
 
-    // The boot command library: each inquiry sends its command to the device in boot mode and
-    // returns 1 with the device's answer in its receive buffer, or 0 when the device gives none.
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_DeviceCodeInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int DeviceCodeInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_ClockModeInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int ClockModeInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_MultiplicationRatioInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int MultiplicationRatioInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_ClockFrequencyInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int ClockFrequencyInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_ClockTypeInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int ClockTypeInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_UserBootAreaInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int UserBootAreaInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_UserAreaInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int UserAreaInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_DataAreaExistenceInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int DataAreaExistenceInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_DataAreaInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int DataAreaInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_EraseBlockInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int EraseBlockInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_LineSizeInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int LineSizeInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-    [DllImport("GenericBootCmd.dll", EntryPoint = "GenericBootCmd_ProgrammingSizeInquiry", CallingConvention = CallingConvention.ThisCall)]
-    internal static extern int ProgrammingSizeInquiry(CGenericBootCmd* p0, int p1, uint p2, byte** p3, uint* p4);
-
     // The query dialog's message map. The host stand-in delivers the dialog's messages (its timer,
     // Cancel) to the handlers itself, so the map holds no entries.
     private static AFX_MSGMAP* s_queryDialogMessageMap;
@@ -52,10 +25,12 @@ internal unsafe partial class Module1
         return s_queryDialogMessageMap;
     }
 
-    internal static CQueryGenericDeviceDialog* ConstructQueryDialog(CQueryGenericDeviceDialog* p, CWnd* pParent)
+    /// <summary>The main frame hands the query dialog the open port of the device in boot mode.</summary>
+    internal static CQueryGenericDeviceDialog* ConstructQueryDialog(CQueryGenericDeviceDialog* p, void* hPort, CWnd* pParent)
     {
         Module1.ConstructDialog((CDialog*)p, IDD_QUERY_GENERIC_DEVICE, pParent);
         ConstructBootCmd(&p->m_BootCmd);
+        p->m_BootCmd.m_hPort = hPort;
         p->m_pBoldFont = null;
         p->m_bThreadBusy = 0;
         p->m_bCancelRequested = 0;

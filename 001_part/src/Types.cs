@@ -54,9 +54,15 @@ internal unsafe struct CGenericQuery_MyIF
 [StructLayout(LayoutKind.Explicit, Size = 200)]
 internal struct CGenericQueryApp { [FieldOffset(0)] public CWinApp app; }
 
-/// <summary>The boot command object; the boot command library keeps its receive buffer in it.</summary>
+/// <summary>The boot command object: the device's port and the data of the last answer.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 8)]
-internal struct CGenericBootCmd { [FieldOffset(0)] public uint m_pRxBuffer; }
+internal unsafe struct CGenericBootCmd
+{
+    [FieldOffset(0)] private uint _hPort;
+    [FieldOffset(4)] private uint _pRxBuffer;
+    public void* m_hPort { get => (void*)_hPort; set => _hPort = (uint)value; }
+    public byte* m_pRxBuffer { get => (byte*)_pRxBuffer; set => _pRxBuffer = (uint)value; }
+}
 
 [StructLayout(LayoutKind.Explicit, Size = 168)]
 internal unsafe struct CQueryGenericDeviceDialog

@@ -22,6 +22,8 @@ using MemArea = Part1::MEM_AREA;
 public static unsafe class GenericQueryJobs
 {
     [DllImport("winstub")] private static extern int BootDevice_Attach(char* path);
+    [DllImport("winstub")] private static extern void* CreateFileW(char* name, uint access, uint share, void* sa, uint disposition, uint flags, void* template);
+    [DllImport("winstub")] private static extern int CloseHandle(void* handle);
     [DllImport("winstub")] private static extern void* Archive_Construct(CArchive* ar, CFile* file, uint mode, int bufSize, void* buf);
     [DllImport("winstub")] private static extern void Archive_Close(CArchive* ar);
 
@@ -119,7 +121,9 @@ public static unsafe class GenericQueryJobs
         fixed (char* path = deviceFile) Add("device: " + BootDevice_Attach(path) + " inquiries answered");
         Load();
         var dialog = (QueryDialog*)Stub.New((uint)sizeof(QueryDialog));
-        M.ConstructQueryDialog(dialog, null);
+        // The main frame opens the port the device sits on and hands it to the query dialog.
+        void* port = CreateFileW(Stub.Wide("COM1"), 0xC0000000U, 0U, null, 3U, 0U, null);
+        M.ConstructQueryDialog(dialog, port, null);
         M.Create((CDialog*)dialog, M.IDD_QUERY_GENERIC_DEVICE, null);
         void* hDlg = ((CWnd*)dialog)->m_hWnd;
         var shown = new ManualResetEventSlim();
@@ -154,6 +158,7 @@ public static unsafe class GenericQueryJobs
             Add("label " + s_steps[i, 0] + ": " + (label != null && Stub.FontWeight(label) >= 700 ? "bold" : "normal") + ", picture " + s_steps[i, 1] + ": " + bitmap);
         }
         Add("worker busy: " + dialog->m_bThreadBusy);
+        CloseHandle(port);
         M.DllMain(null, 0U, null);
         return Take();
     }
