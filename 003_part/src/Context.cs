@@ -74,17 +74,19 @@ internal partial class Module1
     {
         *(int*)((nint)context + 4) = (int)pMainFrameAddin;
         *(int*)((nint)context + 8) = (int)pMainFrameOutput;
-        delegate*<void>* callbacks = stackalloc delegate*<void>[]
+        void** callbacks = stackalloc void*[]
         {
-            &Callback_Program, &Callback_AllErase, &Callback_CompareFile, &Callback_Disconnect, &Callback_BasicSetInfo,
-            &Callback_Connect, &Callback_BlankCheck, &Callback_Erase, &Callback_CheckSum, &Callback_Upload,
-            &Callback_GetFlashOption, &Callback_SetOptionBytes, &Callback_SetSecurity, &Callback_SetOFS,
+            (void*)(delegate*<void>)&Callback_Program, (void*)(delegate*<void>)&Callback_AllErase, (void*)(delegate*<void>)&Callback_CompareFile,
+            (void*)(delegate*<void>)&Callback_Disconnect, (void*)(delegate*<void>)&Callback_BasicSetInfo, (void*)(delegate*<void>)&Callback_Connect,
+            (void*)(delegate*<void>)&Callback_BlankCheck, (void*)(delegate*<void>)&Callback_Erase, (void*)(delegate*<void>)&Callback_CheckSum,
+            (void*)(delegate*<void>)&Callback_Upload, (void*)(delegate*<void>)&Callback_GetFlashOption, (void*)(delegate*<void>)&Callback_SetOptionBytes,
+            (void*)(delegate*<void>)&Callback_SetSecurity, (void*)(delegate*<void>)&Callback_SetOFS,
         };
         for (int i = 0; i < s_callbackNames.Length; i++)
         {
             fixed (char* name = s_callbackNames[i])
             {
-                IF_MainFrameAddin.Notify(pMainFrameAddin, name, (void*)callbacks[i]);
+                IF_MainFrameAddin.Notify(pMainFrameAddin, name, callbacks[i]);
             }
         }
     }
@@ -145,36 +147,35 @@ internal partial class Module1
         g_pContext = null;
     }
 
-    /// <summary>
-    /// Puts a function on the application domain's exit list: the encoded pointers between
-    /// __onexitbegin_app_domain and __onexitend_app_domain, run last first when the domain exits.
-    /// Returns -1 when the list is full.
-    /// </summary>
+    // The application domain's exit list: encoded function pointers, run last first. (The CRT keeps it
+    // between __onexitbegin_app_domain and __onexitend_app_domain; Mono cannot lay out a field of
+    // that type, so the list lives here.)
+    internal static unsafe void** s_exitList;
+    internal static int s_exitCount;
+
+    /// <summary>Puts a function on the exit list; -1 when the list is full.</summary>
     internal static unsafe int _atexit_m(delegate*<void> func)
     {
-        if (__onexitbegin_app_domain == null)
+        if (s_exitList == null)
         {
             __exit_list_size_app_domain = 32;
-            __onexitbegin_app_domain = (delegate*<void>*)@new(__exit_list_size_app_domain * 8);
-            __onexitend_app_domain = __onexitbegin_app_domain;
+            s_exitList = (void**)@new(__exit_list_size_app_domain * 8);
             AppDomain.CurrentDomain.ProcessExit += (sender, e) => _app_exit_callback();
         }
-        if (__onexitend_app_domain - __onexitbegin_app_domain >= __exit_list_size_app_domain)
+        if (s_exitCount >= __exit_list_size_app_domain)
         {
             return -1;
         }
-        *__onexitend_app_domain = (delegate*<void>)EncodePointer(func);
-        __onexitend_app_domain++;
+        s_exitList[s_exitCount++] = EncodePointer(func);
         return 0;
     }
 
     /// <summary>Runs the exit list, last registered first, emptying it.</summary>
     internal static unsafe void _app_exit_callback()
     {
-        while (__onexitend_app_domain > __onexitbegin_app_domain)
+        while (s_exitCount > 0)
         {
-            __onexitend_app_domain--;
-            ((delegate*<void>)DecodePointer(*__onexitend_app_domain))();
+            ((delegate*<void>)DecodePointer(s_exitList[--s_exitCount]))();
         }
     }
 

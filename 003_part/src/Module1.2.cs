@@ -723,6 +723,9 @@ internal partial class Module1 {
     }
 
     internal static unsafe CIDCodeFile* ConstructIDCodeFile(CIDCodeFile* _this) {
+        // the file dialog's structure: its size (OPENFILENAMEW of 32-bit code) and the path buffer's length
+        *(int*)_this = 88;
+        *(int*)((nint)_this + 32) = 260;
         return _this;
     }
 

@@ -2,8 +2,8 @@
 global using ATL;
 using System.Runtime.InteropServices;
 
-// the global context: device context (the command object) at 28, the managers at 32 to 52, the
-// frame interfaces at 56 and 60, the project folder string at 80
+// the global context: the frame's interfaces at 4 and 8, the frame's device context at 28, the
+// objects it holds at 32 to 52, the project folder string at 80
 [StructLayout(LayoutKind.Explicit, Size = 88)] internal struct CDLLContext { [FieldOffset(0)] public uint vptr; }
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CSetup_Component { [FieldOffset(0)] public uint vptr; }
 // The component's table of methods; each entry a void* holding the function pointer (Mono cannot lay
@@ -20,7 +20,8 @@ internal unsafe struct IF_DeviceContext
 internal unsafe struct AFX_MSGMAP_ENTRY { public uint nMessage, nCode, nID, nLastID, nSig; public void* pfn; }
 [StructLayout(LayoutKind.Explicit, Size = 200)] internal struct CSetupApp { [FieldOffset(0)] public CWinApp app; }
 
-// device information: kind at 16, function info at 100, memory areas (CObList) at 192, erase blocks at 220
+// device information: kind at 16, function info at 100 (a word per function type: bit 0 supported,
+// bit 1 enabled), memory areas (CObList) at 192, erase blocks at 220
 [StructLayout(LayoutKind.Explicit, Size = 248)] internal struct CManage_DeviceInfo { [FieldOffset(0)] public uint vptr; }
 [StructLayout(LayoutKind.Explicit, Size = 44)] internal struct CMemArea { [FieldOffset(0)] public uint vptr; }
 [StructLayout(LayoutKind.Explicit, Size = 44)] internal struct CEraseBlock { [FieldOffset(0)] public uint vptr; }
@@ -63,7 +64,7 @@ internal struct ItemList
 }
 [StructLayout(LayoutKind.Explicit, Size = 200)] internal struct CManage_Operation { [FieldOffset(0)] public CPropertyPage page; }
 
-// the command object (device context): the device file at 4, the data file at 8
+// the command object: two paths, at 4 and 8
 [StructLayout(LayoutKind.Explicit, Size = 12)] internal struct CRFPCommand { [FieldOffset(4)] public CPath device; [FieldOffset(8)] public CPath data; }
 [StructLayout(LayoutKind.Explicit, Size = 1680)] internal struct CIDCodeFile { [FieldOffset(0)] public tagOFNW ofn; }
 [StructLayout(LayoutKind.Explicit, Size = 6)] internal struct DriveBuffer { [FieldOffset(0)] public char c; }

@@ -20,6 +20,7 @@ using M = Part3::Module1;
 using Component = Part3::CSetup_Component;
 using ComponentVtbl = Part3::CSetup_ComponentVtbl;
 using DeviceContext = Part3::IF_DeviceContext;
+using CString = ATL.CString;
 
 public static unsafe class SetupJobs
 {
@@ -38,6 +39,8 @@ public static unsafe class SetupJobs
 
     public static int Run(string job, string[] inputs)
     {
+        if (SetupWizardJobs.TryRun(job, inputs, out int r)) return r;
+        if (SetupTreeJobs.TryRun(job, inputs, out int r2)) return r2;
         List<string> lines;
         switch (job)
         {
@@ -68,7 +71,7 @@ public static unsafe class SetupJobs
     private static void OutputText(IF_MainFrameOutput* self, char* text) => Add("output: " + new string(text));
 
     private static string Hr(int hr) => hr == M.S_OK ? "S_OK" : hr == M.E_NOINTERFACE ? "E_NOINTERFACE" : hr.ToString("X8");
-    private static long ExitListLength => M.__onexitend_app_domain - M.__onexitbegin_app_domain;
+    private static int ExitListLength => M.s_exitCount;
 
     /// <summary>Loads the component as the main frame does: the module attaches, the frame takes the component and attaches to it.</summary>
     private static Component* Load(out int attached)

@@ -42,6 +42,44 @@ public static unsafe class Stub
         if (s_init) return;
         s_init = true;
         Stub_SetThrower(s_keep);
+        Stub_SetWindowProc(s_windowProc);
+    }
+
+    private delegate int WindowProc(uint cwnd, uint map, uint msg, uint wParam, int lParam);
+    private static readonly WindowProc s_windowProc = Dispatch;
+    [DllImport("winstub")] private static extern void Stub_SetWindowProc(WindowProc proc);
+    /// <summary>Sends the window's messages through its object's message map (what MFC's GetMessageMap gives).</summary>
+    [DllImport("winstub")] public static extern void Stub_SetMessageMap(void* hwnd, void* map);
+    [DllImport("winstub")] private static extern int Wnd_Default(void* cwnd);
+
+    /// <summary>
+    /// MFC's dispatch of a message sent to a window whose object has a message map: the map's entries
+    /// (message, code, first and last id, signature, then the handler at 24; 32 bytes each, an empty one
+    /// ends them) are searched for the message, and the handler is called with the signature of its
+    /// message; with none, the window's default processing runs.
+    /// </summary>
+    private static int Dispatch(uint cwnd, uint map, uint msg, uint wParam, int lParam)
+    {
+        var that = (void*)cwnd;
+        for (byte* e = (byte*)*(uint*)((byte*)map + 4); *(void**)(e + 24) != null; e += 32)
+        {
+            if (*(uint*)e != msg) continue;
+            void* pfn = *(void**)(e + 24);
+            switch (msg)
+            {
+                case 0x0111: // WM_COMMAND: a control's notification code and id
+                    uint id = wParam & 0xFFFF;
+                    if (wParam >> 16 != *(uint*)(e + 4) || id < *(uint*)(e + 8) || id > *(uint*)(e + 12)) continue;
+                    ((delegate*<void*, void>)pfn)(that);
+                    return 0;
+                case 0x0102: // WM_CHAR: character, repeat count, flags
+                    ((delegate*<void*, uint, uint, uint, void>)pfn)(that, wParam, (uint)lParam & 0xFFFF, (uint)lParam >> 16);
+                    return 0;
+                case 0x036A: // WM_KICKIDLE: idle message kind, idle count
+                    return ((delegate*<void*, uint, int, int>)pfn)(that, wParam, lParam);
+            }
+        }
+        return Wnd_Default(that);
     }
 
     [DllImport("winstub")] private static extern void Stub_SetThrower(Thrower t);

@@ -103,7 +103,17 @@ static int copy_item(Wnd* w, int i, WCHAR* out) {
     if (i < 0 || i >= (int)w->items.size()) return -1;
     const wstr& t = w->items[i].text; memcpy(out, t.data(), t.size() * 2); out[t.size()] = 0; return (int)t.size();
 }
-EXPORT int SendMessageW(void* h, u32 msg, u32 wp, int lp) {
+// A window whose object has a message map (Stub_SetMessageMap) gets its messages through MFC's dispatch,
+// which lives on the managed side (Stub_SetWindowProc): a handler of the map, or else the window's
+// default processing (def_proc, which CWnd::Default also reaches with the message being handled).
+typedef int (*wndproc_t)(u32 cwnd, u32 msgmap, u32 msg, u32 wp, int lp);
+static wndproc_t g_wndproc;
+struct Msg { u32 msg, wp; int lp; };
+static thread_local Msg g_cur;
+EXPORT void Stub_SetWindowProc(wndproc_t proc) { g_wndproc = proc; }
+EXPORT void Stub_SetMessageMap(void* h, void* map) { if (Wnd* w = wnd_get(H(h))) w->msgmap = S(map); }
+int tree_message(u32 hwnd, u32 msg, u32 wp, int lp);   // part003_tree.cpp
+static int def_proc(void* h, u32 msg, u32 wp, int lp) {
     std::lock_guard<std::recursive_mutex> g(g_lock);
     Wnd* w = wnd_get(H(h));
     if (!w) return 0;
@@ -117,8 +127,18 @@ EXPORT int SendMessageW(void* h, u32 msg, u32 wp, int lp) {
     case 0x0172: { u32 old = w->image; w->image = (u32)lp; return (int)old; } // STM_SETIMAGE
     case 0x0173: return (int)w->image;                                     // STM_GETIMAGE
     case 0x00F0: return w->check;                                          // BM_GETCHECK
-    case 0x00F1: w->check = (int)wp; return 0;                             // BM_SETCHECK
-    case 0x00C5: w->limit = (int)wp; return 0;                             // EM_LIMITTEXT
+    case 0x00F1: w->check = wp > 1 ? 1 : (int)wp; return 0;                // BM_SETCHECK (two states: any other is checked)
+    case 0x00C5: w->limit = (int)wp; return 0;                             // EM_LIMITTEXT (0: none)
+    case 0x00D5: return w->limit;                                          // EM_GETLIMITTEXT
+    case 0x0102:                                                           // WM_CHAR, typed as an edit control takes it
+        if (wp == 8) { if (!w->text.empty()) w->text.pop_back(); }
+        else if (wp >= 32 && (w->limit == 0 || (int)w->text.size() < w->limit)) w->text += (WCHAR)wp;
+        return 0;
+    case 0x0470:                                                           // PSM_SETWIZBUTTONS: Back, Next, Finish
+        wnd_child(w->hwnd, 0x3023, true)->enabled = (lp & 1) != 0;
+        wnd_child(w->hwnd, 0x3024, true)->enabled = (lp & 2) != 0;
+        wnd_child(w->hwnd, 0x3025, true)->enabled = (lp & 4) != 0;
+        return 0;
     case 0x0180: case 0x0143: w->items.push_back({W(s), 0}); return (int)w->items.size() - 1; // LB_/CB_ADDSTRING
     case 0x0181: case 0x014A: {                                            // LB_/CB_INSERTSTRING
         int i = (int)wp; if (i < 0 || i > (int)w->items.size()) i = (int)w->items.size();
@@ -136,8 +156,31 @@ EXPORT int SendMessageW(void* h, u32 msg, u32 wp, int lp) {
     case 0x0199: case 0x0150: return (int)wp < (int)w->items.size() ? (int)w->items[wp].data : -1; // LB_/CB_GETITEMDATA
     case 0x019A: case 0x0151: if (wp >= w->items.size()) return -1; w->items[wp].data = (u32)lp; return 0; // ..SETITEMDATA
     case 0x01A2: case 0x0158: return find_exact(w, W(s));                  // LB_/CB_FINDSTRINGEXACT
+    case 0x1100 ... 0x113F: return tree_message(w->hwnd, msg, wp, lp);    // TVM_* (part003_tree.cpp)
+    // property sheet: the current page (PSM_SETCURSEL's lParam is the page's window here), and the
+    // pages marked changed, which enable the Apply button (ID_APPLY_NOW 0x3021)
+    case 0x0465: {                                                         // PSM_SETCURSEL
+        Wnd* np = wnd_get((u32)lp); if (!np) return 0;
+        if (Wnd* old = wnd_get(w->props[0x0465])) old->visible = false;
+        np->visible = true; w->props[0x0465] = np->hwnd; return 1; }
+    case 0x0476: return (int)w->props[0x0465];                             // PSM_GETCURRENTPAGEHWND
+    case 0x0468: case 0x046D: {                                            // PSM_CHANGED / PSM_UNCHANGED
+        if (Wnd* pg = wnd_get(wp)) pg->props[0x0468] = msg == 0x0468;
+        bool any = false;
+        for (u32 c : w->children) if (Wnd* x = wnd_get(c)) any = any || (x->props.count(0x0468) && x->props[0x0468]);
+        wnd_child(w->hwnd, 0x3021, true)->enabled = any; return 0; }
     }
     return 0;
+}
+EXPORT int SendMessageW(void* h, u32 msg, u32 wp, int lp) {
+    Wnd* w = wnd_get(H(h));
+    if (!w) return 0;
+    if (!w->msgmap || !g_wndproc) return def_proc(h, msg, wp, lp);
+    Msg saved = g_cur;
+    g_cur = {msg, wp, lp};
+    int r = g_wndproc(w->cwnd, w->msgmap, msg, wp, lp);
+    g_cur = saved;
+    return r;
 }
 EXPORT int PostMessageW(void* h, u32 msg, u32 wp, int lp) { SendMessageW(h, msg, wp, lp); return 1; }
 
@@ -155,12 +198,27 @@ EXPORT void* Wnd_SetFocus(void* p) {
     if (Wnd* w = W_of(p)) w->focus = true;
     return old ? wnd_cwnd(wnd_get(H(old))) : nullptr;
 }
-EXPORT int Wnd_Default(void* p) { return 0; }
+// Default: the window's default processing of the message being handled (none outside a handler)
+EXPORT int Wnd_Default(void* p) { Wnd* w = W_of(p); return w && g_cur.msg ? def_proc(P(w->hwnd), g_cur.msg, g_cur.wp, g_cur.lp) : 0; }
 EXPORT void Wnd_SetWindowText(void* p, const WCHAR* s) { if (Wnd* w = W_of(p)) w->text = W(s); }
 EXPORT void Wnd_SetDlgItemText(void* p, int id, const WCHAR* s) { if (Wnd* w = W_of(p)) wnd_child(w->hwnd, id, true)->text = W(s); }
 EXPORT void* Wnd_GetParent(void* p) { Wnd* w = W_of(p); return w ? wnd_cwnd(wnd_get(w->parent)) : nullptr; }
+EXPORT void* GetParent(void* h) { Wnd* w = wnd_get(H(h)); return w ? P(w->parent) : nullptr; }
+// no ON_UPDATE_COMMAND_UI handlers in the parts' message maps: the controls stay as they are
+EXPORT void Wnd_UpdateDialogControls(void* p, void* target, int disableIfNoHandler) { }
 EXPORT void Wnd_CenterWindow(void* p, void* other) { }
 EXPORT void Wnd_OnDestroy(void* p) { }
+// DestroyWindow: the window leaves its parent and is hidden; the object lets go of it (m_hWnd 0)
+EXPORT int Wnd_DestroyWindow(void* p) {
+    std::lock_guard<std::recursive_mutex> g(g_lock);
+    p = OBJ(p); Wnd* w = W_of(p); if (!w) return 0;
+    if (Wnd* pw = wnd_get(w->parent)) for (size_t i = 0; i < pw->children.size(); i++) if (pw->children[i] == w->hwnd) { pw->children.erase(pw->children.begin() + i); break; }
+    w->visible = false; w->parent = 0; slot(p, 32) = 0;
+    return 1;
+}
+// UpdateData: the stand-in has no virtual tables, so the exchange it runs is CWnd's own DoDataExchange,
+// which exchanges nothing; a class's own DoDataExchange is run by the host, as the framework would.
+EXPORT int Wnd_UpdateData(void* p, int save) { return W_of(p) ? 1 : 0; }
 
 // wait cursor: a count the host can read
 static int g_wait_cursor;
@@ -173,6 +231,7 @@ EXPORT int Stub_WaitCursor() { return g_wait_cursor; }
 // EndDialog keeps the result for the host (m_nModalResult), read back with Stub_DialogResult.
 EXPORT void* Dialog_Construct(void* p, u32 id, void* parent) { p = OBJ(p); slot(p, 32) = 0; slot(p, 64) = id; return p; }
 EXPORT void Dialog_Destruct(void* p) { }
+EXPORT void* PropertyPage_Construct(void* p, u32 id, u32 caption, u32 size) { return Dialog_Construct(p, id, nullptr); }
 EXPORT int Dialog_Create(void* p, const WCHAR* tmpl, void* parent) {
     p = OBJ(p);
     Wnd* pw = W_of(parent);
@@ -187,6 +246,14 @@ EXPORT void Dialog_EndDialog(void* p, int r) { if (Wnd* w = W_of(p)) { std::lock
 EXPORT void Dialog_OnOK(void* p) { Dialog_EndDialog(p, 1); }
 EXPORT void Dialog_OnCancel(void* p) { Dialog_EndDialog(p, 2); }
 EXPORT int Dialog_OnInitDialog(void* p) { return 1; }
+// property sheets: the active page is the current page's window object; EndDialog ends like a dialog
+EXPORT void* PropertySheet_GetActivePage(void* p) {
+    Wnd* w = W_of(p); if (!w) return nullptr;
+    return wnd_cwnd(wnd_get((u32)SendMessageW(P(w->hwnd), 0x0476, 0, 0)));
+}
+EXPORT void PropertySheet_EndDialog(void* p, int r) { Dialog_EndDialog(p, r); }
+// whether a page has told its sheet it changed (PSM_CHANGED), for the host to read
+EXPORT int Stub_PageChanged(void* h) { std::lock_guard<std::recursive_mutex> g(g_lock); Wnd* w = wnd_get(H(h)); return w && w->props.count(0x0468) && w->props[0x0468]; }
 EXPORT int Stub_DialogResult(void* h) { std::lock_guard<std::recursive_mutex> g(g_lock); auto it = g_results.find(H(h)); return it == g_results.end() ? 0 : it->second; }
 EXPORT void* Dialog_GetThisClass() { static void* rc = nullptr; if (!rc) rc = arena_alloc(24); return rc; }
 
@@ -208,6 +275,14 @@ EXPORT void DDX_Text(void* dx, int id, void* str) {
     if (slot(dx, 0)) cs_set(str, c->text); else c->text = cs_get(str);
 }
 
+EXPORT void DDX_Check(void* dx, int id, int* value) {
+    dx = OBJ(dx); value = (int*)OBJ(value);
+    Wnd* dlg = W_of(P(slot(dx, 4)));
+    if (!dlg) return;
+    Wnd* c = wnd_child(dlg->hwnd, id, true);
+    if (slot(dx, 0)) *value = c->check; else c->check = *value;
+}
+
 // list box
 EXPORT void ListBox_GetText(void* p, int i, void* str) {
     Wnd* w = W_of(p); str = OBJ(str);
@@ -226,3 +301,9 @@ CRT(int, wcscpy_s, (WCHAR* dst, u32 n, const WCHAR* src)) {
     memcpy(dst, src, (len + 1) * 2); return 0;
 }
 CRT(int, wcslen, (const WCHAR* s)) { return (int)wlen(s); }
+CRT(int, memcpy_s, (void* dst, u32 n, const void* src, u32 count)) {
+    if (count == 0) return 0;
+    if (!dst) return 22;
+    if (!src || n < count) { memset(dst, 0, n); return src ? 34 : 22; }
+    memcpy(dst, src, count); return 0;
+}

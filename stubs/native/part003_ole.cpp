@@ -27,9 +27,8 @@ static WCHAR* bstr_alloc(const WCHAR* s, size_t n) {
     memcpy(b, s, n * 2);
     return b;
 }
-EXPORT WCHAR* SysAllocString(const WCHAR* s) { s = (const WCHAR*)OBJ(s); return s ? bstr_alloc(s, wlen(s)) : nullptr; }
-EXPORT void SysFreeString(WCHAR* b) { b = (WCHAR*)OBJ(b); if (b) arena_free((char*)b - 4); }
-EXPORT u32 SysStringLen(WCHAR* b) { b = (WCHAR*)OBJ(b); return b ? *(u32*)((char*)b - 4) / 2 : 0; }
+EXPORT WCHAR* SysAllocString(const WCHAR* s) { return s ? bstr_alloc(s, wlen(s)) : nullptr; }
+static void bstr_free(u32 b) { if (b) arena_free((char*)P(b) - 4); }
 
 static bool known(uint16_t t) {
     switch (t) {
@@ -43,7 +42,7 @@ EXPORT void VariantInit(void* v) { v = OBJ(v); vt(v) = VT_EMPTY; }
 EXPORT HRESULT VariantClear(void* v) {
     v = OBJ(v);
     if (!known(vt(v))) return DISP_E_BADVARTYPE;
-    if (vt(v) == VT_BSTR) SysFreeString((WCHAR*)P(slot(v, 8)));
+    if (vt(v) == VT_BSTR) bstr_free(slot(v, 8));
     vt(v) = VT_EMPTY;
     memset(val(v), 0, 8);
     return S_OK_;
@@ -136,7 +135,7 @@ EXPORT HRESULT VariantChangeType(void* dst, void* src, uint16_t flags, uint16_t 
     }
     if (hr < 0) return hr;
     hr = VariantClear(dst);
-    if (hr < 0) { if (t == VT_BSTR) SysFreeString((WCHAR*)P(*(u32*)val(o))); return hr; }
+    if (hr < 0) { if (t == VT_BSTR) bstr_free(*(u32*)val(o)); return hr; }
     memcpy(dst, out, 16);
     return S_OK_;
 }
@@ -148,7 +147,7 @@ static void* ole_assign(void* v, const wstr& s, bool null) {
     slot(v, 8) = null ? 0 : S(bstr_alloc(s.data(), s.size()));
     return v;
 }
-EXPORT void* OleVariant_Assign_Psz(void* v, const WCHAR* s) { s = (const WCHAR*)OBJ(s); return ole_assign(OBJ(v), W(s), !s); }
+EXPORT void* OleVariant_Assign_Psz(void* v, const WCHAR* s) { return ole_assign(OBJ(v), W(s), !s); }
 EXPORT void* OleVariant_Assign_Str(void* v, void* str) { return ole_assign(OBJ(v), cs_get(OBJ(str)), false); }
 
 // comsupp: raise the _com_error for the HRESULT

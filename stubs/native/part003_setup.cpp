@@ -19,8 +19,6 @@ EXPORT int VariantCopy(void* dst, void* src);
 static uintptr_t secret() { static uintptr_t s = (((uintptr_t)getpid() * 0x9E3779B97F4A7C15ull) ^ (uintptr_t)time(nullptr)) | 1; return s; }
 EXPORT void* EncodePointer(void* p) { return (void*)((uintptr_t)p ^ secret()); }
 EXPORT void* DecodePointer(void* p) { return (void*)((uintptr_t)p ^ secret()); }
-EXPORT void* crt_encoded_null() __asm__("_encoded_null");
-EXPORT void* crt_encoded_null() { return EncodePointer(nullptr); }
 
 // lists
 static void* node_new(void* list, u32 data) {
@@ -32,8 +30,6 @@ static void* node_new(void* list, u32 data) {
     slot(list, 12)++;
     return n;
 }
-EXPORT void* ObList_Construct(void* list, int blockSize) { list = OBJ(list); memset((char*)list + 4, 0, 20); slot(list, 24) = blockSize; return list; }
-EXPORT void* ObList_AddTail(void* list, void* obj) { return node_new(OBJ(list), S(obj)); }
 EXPORT void* ObList_FindIndex(void* list, int index) {
     list = OBJ(list);
     if (index < 0 || index >= (int)slot(list, 12)) return nullptr;
@@ -46,24 +42,17 @@ EXPORT void ObList_RemoveAll(void* list) {
     for (void* n = P(slot(list, 4)); n;) { void* next = P(slot(n, 0)); arena_free(n); n = next; }
     slot(list, 4) = slot(list, 8) = slot(list, 12) = 0;
 }
-EXPORT void ObList_Destruct(void* list) { ObList_RemoveAll(list); }
 // a CStringList node holds the CString itself at 8
 EXPORT void* StringList_AddTail(void* list, void* str) {
     void* n = node_new(OBJ(list), 0);
     CString_Construct_Copy((char*)n + 8, str);
     return n;
 }
-EXPORT void* StringList_AddTail_Psz(void* list, const WCHAR* s) {
-    void* n = node_new(OBJ(list), 0);
-    CString_Construct_Psz((char*)n + 8, s);
-    return n;
-}
-EXPORT void StringList_RemoveAll(void* list) {
+EXPORT void StringList_Destruct(void* list) {
     list = OBJ(list);
     for (void* n = P(slot(list, 4)); n; n = P(slot(n, 0))) CString_Destruct((char*)n + 8);
     ObList_RemoveAll(list);
 }
-EXPORT void StringList_Destruct(void* list) { StringList_RemoveAll(list); }
 EXPORT void Plex_FreeDataChain(void* p) {
     p = OBJ(p);
     while (p) { void* next = P(slot(p, 0)); arena_free(p); p = next; }

@@ -41,6 +41,7 @@ struct Wnd {
     bool enabled = true, visible = false, focus = false;
     int check = 0, limit = 0;
     u32 font = 0, image = 0, style = 0;
+    u32 msgmap = 0;   // the message map of the window's object, when its messages go through it (MFC's dispatch)
     std::vector<Item> items;
     int sel = -1;
     std::map<u32, u32> timers;
