@@ -24,8 +24,6 @@ public static unsafe class GenericQueryJobs
     [DllImport("winstub")] private static extern int BootDevice_Attach(char* path);
     [DllImport("winstub")] private static extern void* CreateFileW(char* name, uint access, uint share, void* sa, uint disposition, uint flags, void* template);
     [DllImport("winstub")] private static extern int CloseHandle(void* handle);
-    [DllImport("winstub")] private static extern void* Archive_Construct(CArchive* ar, CFile* file, uint mode, int bufSize, void* buf);
-    [DllImport("winstub")] private static extern void Archive_Close(CArchive* ar);
 
     private static readonly List<string> s_lines = new List<string>();
     private static Action s_onOutput;
@@ -236,72 +234,26 @@ public static unsafe class GenericQueryJobs
             areas[i].dwStartAddress = starts[i];
             areas[i].dwEndAddress = ends[i];
         }
-        string path = Path.GetTempFileName(), cut = path + ".cut";
-        try
+        var items = NewItems(names);
+        Program.StoreLoadAndCut(starts.Count + " memory areas, " + names.Count + " selection items", ar =>
         {
-            CArchive* ar = OpenArchive(path, false, out CFile* file);
             M.WriteCount(ar, (uint)starts.Count);
             M.SerializeElements(ar, areas, starts.Count);
             M.WriteCount(ar, (uint)names.Count);
-            M.SerializeElements(ar, NewItems(names), names.Count);
-            CloseArchive(ar, file);
-            byte[] bytes = File.ReadAllBytes(path);
-            Add("stored: " + starts.Count + " memory areas, " + names.Count + " selection items, " + bytes.Length + " bytes");
-            LoadArchive(path);
-            Array.Resize(ref bytes, bytes.Length - 1);
-            File.WriteAllBytes(cut, bytes);
-            Add("loading the file cut short by one byte:");
-            try
-            {
-                LoadArchive(cut);
-            }
-            catch (CArchiveException e)
-            {
-                Add("CArchiveException cause " + e.m_cause + (e.m_cause == Stub.EndOfFile ? " (end of file)" : ""));
-            }
-        }
-        finally
-        {
-            File.Delete(path);
-            File.Delete(cut);
-        }
+            M.SerializeElements(ar, items, names.Count);
+        }, LoadAreasAndItems, Add);
         return Take();
     }
 
-    private static CArchive* OpenArchive(string path, bool load, out CFile* file)
+    private static void LoadAreasAndItems(CArchive* ar)
     {
-        file = M.ConstructFile((CFile*)Stub.New((uint)sizeof(CFile)));
-        // modeRead 0; modeCreate | modeWrite 0x1001. CArchive::load 1, store 0.
-        if (M.OpenFile(file, Stub.Wide(path), load ? 0U : 0x1001U, null) == 0) throw new IOException("cannot open " + path);
-        var ar = (CArchive*)Stub.New((uint)sizeof(CArchive));
-        Archive_Construct(ar, file, load ? 1U : 0U, 4096, null);
-        return ar;
-    }
-
-    private static void CloseArchive(CArchive* ar, CFile* file)
-    {
-        Archive_Close(ar);
-        M.CloseFile(file);
-        M.DestructFile(file);
-    }
-
-    private static void LoadArchive(string path)
-    {
-        CArchive* ar = OpenArchive(path, true, out CFile* file);
-        try
-        {
-            int count = (int)M.ReadCount(ar);
-            var areas = (MemArea*)Stub.New((uint)(8 * count));
-            M.SerializeElements(ar, areas, count);
-            for (int i = 0; i < count; i++) Add("loaded area: " + areas[i].dwStartAddress.ToString("X8") + "-" + areas[i].dwEndAddress.ToString("X8"));
-            count = (int)M.ReadCount(ar);
-            var slots = (uint*)Stub.New((uint)(4 * count));
-            M.SerializeElements(ar, (SelectionItem**)slots, count);
-            for (int i = 0; i < count; i++) Add("loaded item: " + Stub.Text((ATL.CString*)&((SelectionItem*)slots[i])->m_strName));
-        }
-        finally
-        {
-            CloseArchive(ar, file);
-        }
+        int count = (int)M.ReadCount(ar);
+        var areas = (MemArea*)Stub.New((uint)(8 * count));
+        M.SerializeElements(ar, areas, count);
+        for (int i = 0; i < count; i++) Add("loaded area: " + areas[i].dwStartAddress.ToString("X8") + "-" + areas[i].dwEndAddress.ToString("X8"));
+        count = (int)M.ReadCount(ar);
+        var slots = (uint*)Stub.New((uint)(4 * count));
+        M.SerializeElements(ar, (SelectionItem**)slots, count);
+        for (int i = 0; i < count; i++) Add("loaded item: " + Stub.Text((ATL.CString*)&((SelectionItem*)slots[i])->m_strName));
     }
 }

@@ -24,11 +24,6 @@ using CString = ATL.CString;
 
 public static unsafe class SetupJobs
 {
-    [DllImport("winstub")] private static extern void* File_Construct(CFile* file);
-    [DllImport("winstub")] private static extern int File_Open(CFile* file, char* name, uint flags, void* exc);
-    [DllImport("winstub")] private static extern void File_Close(CFile* file);
-    [DllImport("winstub")] private static extern void* Archive_Construct(CArchive* ar, CFile* file, uint mode, int bufSize, void* buf);
-    [DllImport("winstub")] private static extern void Archive_Close(CArchive* ar);
     [DllImport("winstub")] private static extern void Archive_WriteCount(CArchive* ar, uint count);
     [DllImport("winstub")] private static extern uint Archive_ReadCount(CArchive* ar);
     [DllImport("winstub")] private static extern CMFCPropertyGridProperty* MFCPropertyGridProperty_Construct(CMFCPropertyGridProperty* p, CString* name, COleVariant* value, char* descr);
@@ -218,40 +213,16 @@ public static unsafe class SetupJobs
         return Take();
     }
 
-    private static CArchive* OpenArchive(string path, bool load, out CFile* file)
+    private static void LoadOperationsAndRanges(CArchive* ar)
     {
-        file = (CFile*)Stub.New((uint)sizeof(CFile));
-        File_Construct(file);
-        fixed (char* name = path) File_Open(file, name, load ? 0U : 0x1001U, null);
-        var ar = (CArchive*)Stub.New((uint)sizeof(CArchive));
-        Archive_Construct(ar, file, load ? 1U : 0U, 4096, null);
-        return ar;
-    }
-
-    private static void CloseArchive(CArchive* ar, CFile* file)
-    {
-        Archive_Close(ar);
-        File_Close(file);
-    }
-
-    private static void LoadArchive(string path)
-    {
-        CArchive* ar = OpenArchive(path, true, out CFile* file);
-        try
-        {
-            uint n = Archive_ReadCount(ar);
-            var ops = (Part3::MyOperation*)Stub.New(8 * n);
-            M.SerializeOperations(ar, ops, (int)n);
-            for (int i = 0; i < n; i++) Add("loaded operation " + ops[i].nOperation + " option " + ops[i].nOption);
-            n = Archive_ReadCount(ar);
-            var ranges = (Part3::Range*)Stub.New(8 * n);
-            M.SerializeRanges(ar, ranges, (int)n);
-            for (int i = 0; i < n; i++) Add("loaded range " + ranges[i].dwStart.ToString("X5") + "-" + ranges[i].dwEnd.ToString("X5"));
-        }
-        finally
-        {
-            CloseArchive(ar, file);
-        }
+        uint n = Archive_ReadCount(ar);
+        var ops = (Part3::MyOperation*)Stub.New(8 * n);
+        M.SerializeOperations(ar, ops, (int)n);
+        for (int i = 0; i < n; i++) Add("loaded operation " + ops[i].nOperation + " option " + ops[i].nOption);
+        n = Archive_ReadCount(ar);
+        var ranges = (Part3::Range*)Stub.New(8 * n);
+        M.SerializeRanges(ar, ranges, (int)n);
+        for (int i = 0; i < n; i++) Add("loaded range " + ranges[i].dwStart.ToString("X5") + "-" + ranges[i].dwEnd.ToString("X5"));
     }
 
     public static List<string> StoreAndLoad(string operationsFile)
@@ -268,35 +239,13 @@ public static unsafe class SetupJobs
         for (int i = 0; i < ops.Count; i++) { opArray[i].nOperation = ops[i][0]; opArray[i].nOption = ops[i][1]; }
         var rangeArray = (Part3::Range*)Stub.New((uint)(8 * ranges.Count));
         for (int i = 0; i < ranges.Count; i++) { rangeArray[i].dwStart = ranges[i][0]; rangeArray[i].dwEnd = ranges[i][1]; }
-        string path = Path.GetTempFileName(), cut = path + ".cut";
-        try
+        Program.StoreLoadAndCut(ops.Count + " operations, " + ranges.Count + " ranges", ar =>
         {
-            CArchive* ar = OpenArchive(path, false, out CFile* file);
             Archive_WriteCount(ar, (uint)ops.Count);
             M.SerializeOperations(ar, opArray, ops.Count);
             Archive_WriteCount(ar, (uint)ranges.Count);
             M.SerializeRanges(ar, rangeArray, ranges.Count);
-            CloseArchive(ar, file);
-            byte[] bytes = File.ReadAllBytes(path);
-            Add("stored: " + ops.Count + " operations, " + ranges.Count + " ranges, " + bytes.Length + " bytes");
-            LoadArchive(path);
-            Array.Resize(ref bytes, bytes.Length - 1);
-            File.WriteAllBytes(cut, bytes);
-            Add("loading the file cut short by one byte:");
-            try
-            {
-                LoadArchive(cut);
-            }
-            catch (CArchiveException e)
-            {
-                Add("CArchiveException cause " + e.m_cause + (e.m_cause == Stub.EndOfFile ? " (end of file)" : ""));
-            }
-        }
-        finally
-        {
-            File.Delete(path);
-            File.Delete(cut);
-        }
+        }, LoadOperationsAndRanges, Add);
         return Take();
     }
 
