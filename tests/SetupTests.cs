@@ -49,8 +49,8 @@ public unsafe class SetupTests
             Assert.Equal("no device context: 14 callbacks, 0 operations reached the device", lines[0]);
             Assert.Equal(new[]
             {
-                "Connect: R5F100LE connected",
-                "BasicSetInfo: R5F100LE, areas 00000-00FFF, F1000-F13FF",
+                "Connect: TARGET-01 connected",
+                "BasicSetInfo: TARGET-01, areas 00000-00FFF, F1000-F13FF",
                 "GetFlashOption: option bytes 6E FF E8 85",
                 "AllErase: 5120 bytes erased",
                 "BlankCheck: area 0 blank",
@@ -62,7 +62,7 @@ public unsafe class SetupTests
                 "SetOptionBytes: option EF FF E8 85",
                 "SetSecurity: security 00",
                 "SetOFS: ofs FF FF FF F8",
-                "Disconnect: R5F100LE disconnected",
+                "Disconnect: TARGET-01 disconnected",
             }, lines.Skip(2));
             byte[] image = File.ReadAllBytes(upload);
             Assert.Equal(new byte[] { 0x11, 0x22, 0xA0, 0x01 }, new[] { image[0], image[1], image[0x100], image[0x1000] });
@@ -78,7 +78,7 @@ public unsafe class SetupTests
     {
         Assert.Equal(new[]
         {
-            "property Device: BSTR \"R5F100LE\", description \"The target device\", editable: no",
+            "property Device: BSTR \"TARGET-01\", description \"The target device\", editable: no",
             "property Clock: BSTR \"20\", description \"Main clock (MHz)\", editable: yes",
             "variant: BSTR \"42\"; to a number: I4 42; to a bool: BOOL True; copied: BOOL True; assigned 0: BOOL False; cleared: empty",
             "variant: BSTR \"abc\"; _com_error 80020005, left BSTR \"abc\"",
