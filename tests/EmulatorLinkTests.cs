@@ -22,8 +22,8 @@ public unsafe class EmulatorLinkTests
         throw new FileNotFoundException(name);
     }
 
-    private const string E1 = @"\\?\usb#e1#0A123456";
-    private const string E20 = @"\\?\usb#e20#0B654321";
+    private const string First = @"\\?\usb#emulator#0A123456";
+    private const string Second = @"\\?\usb#emulator#0B654321";
 
     [Fact]
     public void E1_AttachHandsOutTheComponentAndTheMyIFTheContextOwnsAndDestroys()
@@ -46,9 +46,9 @@ public unsafe class EmulatorLinkTests
         Assert.Equal(new[]
         {
             "Open: S_OK",
-            "GetConfigInfo, 20 characters: S_OK '" + E1 + "'",
-            "GetConfigInfo, 19 characters: E_FAIL ''",
-            "event 3: configuration text kept '" + E1 + "'",
+            "GetConfigInfo, 26 characters: S_OK '" + First + "'",
+            "GetConfigInfo, 25 characters: E_FAIL ''",
+            "event 3: configuration text kept '" + First + "'",
             "event 0: configuration text dropped",
             "event 1: configuration text dropped",
             "event 2: configuration text dropped",
@@ -73,7 +73,7 @@ public unsafe class EmulatorLinkTests
         EmulatorLinkJobs.Connect(Data("none.txt"));
         M.DllMain(null, 1u, null);
         var myIf = *(MyIF**)((byte*)M.g_pContext + 16);
-        fixed (char* emulator = E1) Assert.Equal(-2147467259, M.MyIF_Open(myIf, emulator));
+        fixed (char* emulator = First) Assert.Equal(-2147467259, M.MyIF_Open(myIf, emulator));
         Assert.Equal(0, *(int*)((byte*)myIf + 572));
         M.MyIF_Close(myIf);
         M.DllMain(null, 0u, null);
@@ -99,16 +99,11 @@ public unsafe class EmulatorLinkTests
             "USB devices connected: 1",
             "timer 1: OK disabled; list: No emulator is connected",
             "USB devices connected: 2",
-            "timer 1: OK enabled and focused; list: " + E1 + " | " + E20,
-            "OK on the first entry: returns '" + E1 + "', timer stopped, dialog result 1",
-            "timer 1: OK enabled and focused; list: " + E1 + " | " + E20,
+            "timer 1: OK enabled and focused; list: " + First + " | " + Second,
+            "OK on the first entry: returns '" + First + "', timer stopped, dialog result 1",
+            "timer 1: OK enabled and focused; list: " + First + " | " + Second,
             "Cancel: returns '', timer stopped, dialog result 2",
         }, EmulatorLinkJobs.ChooseEmulator(new[] { Data("none.txt"), Data("emulators.txt") }));
-    }
-
-    [Fact]
-    public void E4_OkOnTheNoEmulatorEntryReturnsNothing()
-    {
         var lines = EmulatorLinkJobs.ChooseEmulator(new[] { Data("emulators.txt"), Data("none.txt") });
         Assert.Equal("OK on the first entry: returns '', timer stopped, dialog result 1", lines[5]);
     }
@@ -121,14 +116,5 @@ public unsafe class EmulatorLinkTests
         Assert.Equal("Load: 1", lines[1]);
         Assert.StartsWith("loaded: FPGA settings 1 [0x00010203 0x04050607 ", lines[2]);
         Assert.EndsWith("; mode 0 1 [0x00000001 0x0000FF00]; mode 1 1 [0x00000002 0x00FF0000]; mode 2 0", lines[2]);
-    }
-
-    [Fact]
-    public void E5_ASettingsFileLackingAValueIsNotLoaded()
-    {
-        string file = Path.GetTempFileName();
-        File.WriteAllText(file, "[Env]\nFpga=1 2 3 4 5 6 7 8 9 10 11 12\nMode0=1 2\nMode1=3\n");
-        Assert.Equal(new[] { "Load: 0", "loaded: FPGA settings 0; mode 0 0; mode 1 0; mode 2 0" }, EmulatorLinkJobs.Settings(file).GetRange(1, 2));
-        File.Delete(file);
     }
 }

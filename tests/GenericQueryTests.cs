@@ -33,7 +33,7 @@ public unsafe class GenericQueryTests
             "MyIF interface: S_OK, the context's own: yes",
             "MyIF AddRef: 1, Release: 0",
             "other interface: E_NOINTERFACE, nothing handed out",
-            "detach: app object gone, context gone",
+            "detach: app object gone, context gone, component gone",
         }, GenericQueryJobs.Attach());
     }
 
@@ -77,8 +77,8 @@ public unsafe class GenericQueryTests
         var lines = GenericQueryJobs.Query(Data("device.txt"), true);
         Assert.Single(lines, l => l.StartsWith("output: "));
         Assert.Contains("Cancel: cancel requested 1, timer 1 every 250 ms, wait cursor on", lines);
-        Assert.Contains("timer 1 while the worker is busy: dialog still open", lines);
-        Assert.Contains("timer 1 once the worker is done: dialog ended with IDCANCEL, timer 1 killed, wait cursor off", lines);
+        Assert.Contains("timer 1 while the worker is busy (m_bThreadBusy 1): dialog still open", lines);
+        Assert.Contains("timer 1 once the worker has cleared m_bThreadBusy (0): dialog ended with IDCANCEL, timer 1 killed, wait cursor off", lines);
         Assert.Contains("label 3109: normal, picture 3103: none", lines);
     }
 

@@ -30,7 +30,6 @@ internal unsafe partial class Module1
             vtbl->AddRef = (delegate*<CGenericQuery_Component*, uint>)&ComponentAddRef;
             vtbl->Release = (delegate*<CGenericQuery_Component*, uint>)&ComponentRelease;
             vtbl->Initialize = (delegate*<CGenericQuery_Component*, IF_MainFrameAddin*, IF_MainFrameOutput*, int>)&ComponentInitialize;
-            vtbl->ReportError = (delegate*<CGenericQuery_Component*, int, sbyte*, uint, int>)&ComponentReportError;
             theComponent = (CGenericQuery_Component*)Module1.@new((uint)sizeof(CGenericQuery_Component));
             theComponent->vptr = vtbl;
         }
@@ -42,6 +41,9 @@ internal unsafe partial class Module1
             DestructApp(theApp);
             Module1.delete(theApp);
             theApp = null;
+            Module1.delete(theComponent->vptr);
+            Module1.delete(theComponent);
+            theComponent = null;
         }
         return 1;
     }

@@ -86,20 +86,20 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int RunQuery(CQueryGenericDeviceDialog* p)
     {
-        var data = (byte**)Module1.@new(8U);
-        var size = (uint*)Module1.@new(4U);
+        byte* data = null;
+        uint size = 0;
         int result = 1;
         for (int i = 0; i < s_stepNames.Length; i++)
         {
-            if (RunStep(i, p, data, size) == 0)
+            if (RunStep(i, p, &data, &size) == 0)
             {
                 result = 0;
                 break;
             }
             var text = new StringBuilder(s_stepNames[i]).Append(':');
-            for (uint j = 0; j < *size; j++)
+            for (uint j = 0; j < size; j++)
             {
-                text.Append(' ').Append((*data)[j].ToString("X2"));
+                text.Append(' ').Append(data[j].ToString("X2"));
             }
             IF_MainFrameOutput* output = g_pContext->m_pMainFrameOutput;
             fixed (char* t = text.ToString())
@@ -116,8 +116,6 @@ internal unsafe partial class Module1
         {
             UpdateStep(p, 0U, 3105U, 1);
         }
-        Module1.delete(data);
-        Module1.delete(size);
         return result;
     }
 
@@ -138,7 +136,7 @@ internal unsafe partial class Module1
         for (int i = 0; i < p->m_nItems; i++)
         {
             var item = (CSelectionItem*)((uint*)p->m_ppItems)[i];
-            // 323 is CB_ADDSTRING and 337 CB_SETITEMDATA: each entry keeps its item.
+            // 323 is CB_ADDSTRING and 337 CB_SETITEMDATA: each entry keeps its item; 334 below is CB_SETCURSEL.
             int index = Module1.SendMessageW(hCombo, 323U, 0U, (int)Module1.GetString((ATL.CSimpleStringT*)&item->m_strName));
             Module1.SendMessageW(hCombo, 337U, (uint)index, (int)item);
         }

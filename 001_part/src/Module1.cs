@@ -17,48 +17,48 @@ internal unsafe partial class Module1
     [DllImport("WINMM.dll", EntryPoint = "timeBeginPeriod", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern uint timeBeginPeriod(uint p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_GetAt", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "GetAt", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U2)]
     internal static extern unsafe char GetAt(CSimpleStringT* p0, int p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_IsEmpty", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "IsEmpty", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern unsafe bool IsEmpty(CSimpleStringT* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Assign_Str", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Assign", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* Assign(CStringT* p0, CSimpleStringT* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Assign_Psz", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Assign", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* Assign(CStringT* p0, char* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Compare", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Compare", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int Compare(CStringT* p0, char* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Delete", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "DeleteChars", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int DeleteChars(CStringT* p0, int p1, int p2);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Replace", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Replace", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int Replace(CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1, [MarshalAs(UnmanagedType.U2)] char p2);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Find_Char", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Find", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int Find(CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_MakeUpper", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "MakeUpper", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* MakeUpper(CStringT* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Trim", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Trim", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* Trim(CStringT* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Left", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Left", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* Left(CStringT* p0, CStringT* p1, int p2);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Concatenate", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Concatenate", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void Concatenate(CSimpleStringT* p0, char* p1, int p2, char* p3, int p4);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Construct_Mgr", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "ConstructString", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* ConstructString(CStringT* p0, IAtlStringMgr* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_GetManager", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "GetManager", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe IAtlStringMgr* GetManager(CStringT* p0);
 
     [DllImport("MSVCR100.dll", EntryPoint = "_wtoi", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
@@ -67,79 +67,79 @@ internal unsafe partial class Module1
     [DllImport("KERNEL32.dll", EntryPoint = "WritePrivateProfileStringW", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int WritePrivateProfileStringW(char* p0, char* p1, char* p2, char* p3);
 
-    [DllImport("mfc100u.dll", EntryPoint = "File_Close", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "CloseFile", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void CloseFile(CFile* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "File_Open", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "OpenFile", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int OpenFile(CFile* p0, char* p1, uint p2, CFileException* p3);
 
-    [DllImport("mfc100u.dll", EntryPoint = "File_Destruct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "DestructFile", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void DestructFile(CFile* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "File_Construct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "ConstructFile", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CFile* ConstructFile(CFile* p0);
 
     [DllImport("KERNEL32.dll", EntryPoint = "GetTempPathW", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe uint GetTempPathW(uint p0, char* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Construct_Copy", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "ConstructString", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* ConstructString(CStringT* p0, CStringT* p1);
 
     [DllImport("mfc100u.dll", EntryPoint = "CString_Construct_Psz", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* ConstructString(CStringT* p0, char* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Append_Str", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Append", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* Append(CStringT* p0, CStringT* p1);
 
     [DllImport("mfc100u.dll", EntryPoint = "CString_GetString", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe char* GetString(CSimpleStringT* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "File_GetStatus", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "GetFileStatus", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int GetFileStatus(char* p0, CFileStatus* p1, CAtlTransactionManager* p2);
 
-    [DllImport("MSVCR100.dll", EntryPoint = "CRTAllocator_Free", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("MSVCR100.dll", EntryPoint = "Free", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void Free(void* p0);
 
     [DllImport("MSVCR100.dll", EntryPoint = "operator_delete", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void delete(void* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_GetLength", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "GetLength", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int GetLength(CSimpleStringT* p0);
 
-    [DllImport("MSVCR100.dll", EntryPoint = "wcslen", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("MSVCR100.dll", EntryPoint = "WideStringLength", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int WideStringLength(char* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Append_Psz", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Append", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* Append(CStringT* p0, char* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Destruct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "DestructString", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void DestructString(CStringT* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Construct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "ConstructString", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* ConstructString(CStringT* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_LoadString", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "LoadString", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int LoadString(CStringT* p0, uint p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "MaintainState_Destruct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "DestructMaintainState", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void DestructMaintainState(AFX_MAINTAIN_STATE2* p0);
 
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     internal static extern unsafe AFX_MODULE_STATE* AfxGetStaticModuleState();
 
-    [DllImport("mfc100u.dll", EntryPoint = "MaintainState_Construct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "ConstructMaintainState", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe AFX_MAINTAIN_STATE2* ConstructMaintainState(AFX_MAINTAIN_STATE2* p0, AFX_MODULE_STATE* p1);
 
     [DllImport("MSVCR100.dll", EntryPoint = "operator_new", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void* @new(uint p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Construct_PszA", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "ConstructString", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* ConstructString(CStringT* p0, byte* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Find_Psz", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Find", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int Find(CStringT* p0, char* p1, int p2);
 
-    [DllImport("MSVCR100.dll", EntryPoint = "CRTAllocator_Allocate", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("MSVCR100.dll", EntryPoint = "Allocate", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void* Allocate(uint p0);
 
     [DllImport("mfc100u.dll", EntryPoint = "AfxGetModuleState", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
@@ -151,7 +151,7 @@ internal unsafe partial class Module1
     [DllImport("KERNEL32.dll", EntryPoint = "GetSystemDefaultUILanguage", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern ushort GetSystemDefaultUILanguage();
 
-    [DllImport("mfc100u.dll", EntryPoint = "WinApp_InitInstance", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "AppInitInstance", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int AppInitInstance(CWinApp* p0);
 
     [DllImport("mfc100u.dll", EntryPoint = "WinApp_Destruct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
@@ -160,19 +160,19 @@ internal unsafe partial class Module1
     [DllImport("mfc100u.dll", EntryPoint = "WinApp_Construct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CWinApp* ConstructWinApp(CWinApp* p0, char* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Dialog_DoModal", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "DoModal", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int DoModal(CDialog* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Construct_Char", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "ConstructString", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* ConstructString(CStringT* p0, sbyte p1, int p2);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Append_PszA", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Append", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* Append(CStringT* p0, byte* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Trim_Psz", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "Trim", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* Trim(CStringT* p0, char* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_SpanExcluding", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "SpanExcluding", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* SpanExcluding(CStringT* p0, CStringT* p1, char* p2);
 
     [DllImport("mfc100u.dll", EntryPoint = "Dialog_Create", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
@@ -190,7 +190,7 @@ internal unsafe partial class Module1
     [DllImport("mfc100u.dll", EntryPoint = "Archive_Write", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void ArchiveWrite(CArchive* p0, void* p1, uint p2);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Plex_Create", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "CreatePlex", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CPlex* CreatePlex(CPlex** p0, uint p1, uint p2);
 
     [DllImport("mfc100u.dll", EntryPoint = "Archive_ReadCount", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
@@ -199,10 +199,10 @@ internal unsafe partial class Module1
     [DllImport("mfc100u.dll", EntryPoint = "Archive_WriteCount", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void WriteCount(CArchive* p0, uint p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Plex_FreeDataChain", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "FreeDataChain", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void FreeDataChain(CPlex* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Wnd_SetWindowText", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "SetWindowText", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void SetWindowText(CWnd* p0, char* p1);
 
     [DllImport("KERNEL32.dll", EntryPoint = "DeleteFileW", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
@@ -220,10 +220,10 @@ internal unsafe partial class Module1
     [DllImport("USER32.dll", EntryPoint = "UpdateWindow", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int UpdateWindow(HWND__* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Wnd_CenterWindow", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "CenterWindow", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void CenterWindow(CWnd* p0, CWnd* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Wnd_EnableWindow", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "EnableWnd", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int EnableWnd(CWnd* p0, int p1);
 
     [DllImport("mfc100u.dll", EntryPoint = "GdiObject_Attach", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
@@ -274,10 +274,10 @@ internal unsafe partial class Module1
     [DllImport("mfc100u.dll", EntryPoint = "AfxMessageBox", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int AfxMessageBox(char* p0, uint p1, uint p2);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Wnd_OnDestroy", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "WndOnDestroy", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void WndOnDestroy(CWnd* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Dialog_Destruct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "DestructDialog", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void DestructDialog(CDialog* p0);
 
     [DllImport("mfc100u.dll", EntryPoint = "Dialog_Construct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
@@ -286,31 +286,31 @@ internal unsafe partial class Module1
     [DllImport("mfc100u.dll", EntryPoint = "Dialog_GetThisClass", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CRuntimeClass* DialogGetThisClass();
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_ReleaseBuffer", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "ReleaseBuffer", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void ReleaseBuffer(CSimpleStringT* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_GetBuffer", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "GetBuffer", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe char* GetBuffer(CSimpleStringT* p0, int p1);
 
     [DllImport("mfc100u.dll", EntryPoint = "Dialog_OnOK", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void DialogOnOK(CDialog* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "ComboBox_GetLBText", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "GetLBText", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void GetLBText(CComboBox* p0, int p1, CStringT* p2);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Wnd_SetDlgItemText", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "SetDlgItemText", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void SetDlgItemText(CWnd* p0, int p1, char* p2);
 
     [DllImport("mfc100u.dll", EntryPoint = "DDX_Control", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void DDX_Control(CDataExchange* p0, int p1, CWnd* p2);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Wnd_GetParent", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "GetParentWnd", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CWnd* GetParentWnd(CWnd* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "Wnd_Destruct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "DestructWnd", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void DestructWnd(CWnd* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "ComboBox_Destruct", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("mfc100u.dll", EntryPoint = "DestructComboBox", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void DestructComboBox(CComboBox* p0);
 
     [DllImport("KERNEL32.dll", EntryPoint = "DeleteCriticalSection", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]

@@ -39,7 +39,7 @@ internal partial class ModuleFunctions
     }
 
     /// <summary>
-    /// Lists the connected emulators (the device paths of the E1/E20 USB interface) in list 1006,
+    /// Lists the connected emulators (the device paths of their USB interface) in list 1006,
     /// keeping the selected index, or the text at 564 when there is none. Returns how many are connected.
     /// </summary>
     internal static unsafe int rw(CE1E20_Dialog_SelectEmulator* t)

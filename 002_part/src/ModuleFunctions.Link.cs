@@ -65,7 +65,7 @@ internal partial class ModuleFunctions
     internal static unsafe E_E1E20_FWIF FwIf_LoadLibrary(CE1E20_FwIf* t)
     {
         HINSTANCE__* library;
-        fixed (char* name = "FFWE20.dll")
+        fixed (char* name = "EmulatorFw.dll")
         {
             library = LoadLibraryW(name);
         }
@@ -140,7 +140,10 @@ internal partial class ModuleFunctions
         return E_E1E20_FWIF.FWIF_OK;
     }
 
-    /// <summary>Checks the firmware: OK when the emulator answers without fault, WARNING when it reports a status.</summary>
+    /// <summary>
+    /// Checks the firmware: OK when the emulator answers without fault, WARNING when it reports a
+    /// status, sz's error when the library is not loaded.
+    /// </summary>
     internal static unsafe E_E1E20_FWIF tf(CE1E20_FwIf* t)
     {
         E_E1E20_FWIF result = sz(t);

@@ -34,7 +34,7 @@ internal partial class ModuleFunctions
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int wcstombs_s(uint* p0, sbyte* p1, uint p2, char* p3, uint p4);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Construct_Copy", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("mfc100u.dll", EntryPoint = "CString_Construct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.CString* CString_Construct(ATL.CString* p0, ATL.CString* p1);
@@ -84,12 +84,12 @@ internal partial class ModuleFunctions
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.CString* CString_Construct(ATL.CString* p0);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Append_Psz", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("mfc100u.dll", EntryPoint = "CString_Append", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.CString* CString_Append(ATL.CString* p0, char* p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Find_Char", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("mfc100u.dll", EntryPoint = "CString_Find", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int CString_Find(ATL.CString* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
@@ -114,7 +114,7 @@ internal partial class ModuleFunctions
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int MessageBoxW(HWND__* p0, char* p1, char* p2, uint p3);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Assign_Str", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("mfc100u.dll", EntryPoint = "CString_Assign", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.CString* CString_Assign(ATL.CString* p0, ATL.CString* p1);
@@ -210,7 +210,7 @@ internal partial class ModuleFunctions
     [return: MarshalAs(UnmanagedType.U2)]
     internal static extern unsafe char CString_GetAt(ATL.CSimpleString* p0, int p1);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Append_Str", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("mfc100u.dll", EntryPoint = "CString_Append", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.CString* CString_Append(ATL.CString* p0, ATL.CSimpleString* p1);
@@ -415,7 +415,7 @@ internal partial class ModuleFunctions
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void CString_Concatenate(ATL.CSimpleString* p0, char* p1, int p2, char* p3, int p4);
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Construct_Mgr", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
+    [DllImport("mfc100u.dll", EntryPoint = "CString_Construct", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ATL.CString* CString_Construct(ATL.CString* p0, ATL.IAtlStringMgr* p1);
@@ -445,7 +445,7 @@ internal partial class ModuleFunctions
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int _wtoi(char* p0);
 
-    [DllImport("MSVCR100.dll", EntryPoint = "_wtol", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("MSVCR100.dll", EntryPoint = "WideToLong", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int WideToLong(char* p0);

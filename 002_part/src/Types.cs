@@ -2,7 +2,8 @@ using System.Runtime.InteropServices;
 
 // The part's own objects. ModuleFunctions reads them through raw offsets; each size covers the
 // offsets its functions read. Where the code reads an 8-byte pointer (the C++ had a 4-byte slot), the
-// 4 bytes after it belong to that pointer and stay zero (arena objects lie below 2 GiB).
+// 4 bytes after it belong to that pointer and stay zero (arena objects lie below 2 GiB), except in
+// CCommuniLink.
 
 /// <summary>The component the host obtains through the start; its methods are Component_*.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 4)]
@@ -25,7 +26,8 @@ internal struct CE1E20_FwIf { }
 
 /// <summary>
 /// The link library: module handle at 16, link handle at 20, the library's exports from 24 on
-/// (OpenLink at 24, CloseLink at 32, 8 bytes each; CommuniLink_Unload clears 24 to 71).
+/// (OpenLink at 24, CloseLink at 32, 8 bytes each; CommuniLink_Unload clears 24 to 71). The module
+/// handle is read as 8 bytes, taking in the link handle; the module loader cuts handles to 32 bits.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 72)]
 internal struct CCommuniLink { }

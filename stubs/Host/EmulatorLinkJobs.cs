@@ -71,14 +71,6 @@ public static unsafe class EmulatorLinkJobs
         return lines;
     }
 
-    /// <summary>Attaches the component, initialises it and takes its MyIF, as the main frame does.</summary>
-    internal static MyIF* Load()
-    {
-        M.DllMain(null, 1u, null);
-        M.Component_Initialize((Part2::CRFP_E1E20_Component*)Interface(M.IID_Component, out _), Program.NewAddin(), Program.NewOutput());
-        return (MyIF*)Interface(M.IID_MyIF, out _);
-    }
-
     public static string Connect(string file)
     {
         fixed (char* path = file) return "USB devices connected: " + Emulators_Connect(path);
@@ -86,7 +78,7 @@ public static unsafe class EmulatorLinkJobs
 
     // The selection dialog as the framework runs it: constructed by the component, its window created,
     // its controls bound (UpdateData(FALSE)), initialised.
-    internal static SelectDialog* NewDialog()
+    private static SelectDialog* NewDialog()
     {
         var dialog = M.SelectEmulatorDialog_Construct((SelectDialog*)Stub.New(568u), null);
         M.Dialog_Create((CDialog*)dialog, M.IDD_SELECT_EMULATOR, null);
@@ -97,22 +89,22 @@ public static unsafe class EmulatorLinkJobs
         return dialog;
     }
 
-    internal static void* Window(SelectDialog* dialog) => ((CWnd*)dialog)->m_hWnd;
-    internal static void* List(SelectDialog* dialog) => Stub.GetDlgItem(Window(dialog), 1006);
-    internal static void* OkButton(SelectDialog* dialog) => Stub.GetDlgItem(Window(dialog), 1);
-    internal static bool TimerRunning(SelectDialog* dialog) => Stub.Stub_TimerElapse(Window(dialog), 1u) != 0;
-    internal static string Result(SelectDialog* dialog) => Stub.Text((ATL.CString*)((byte*)dialog + 276));
+    private static void* Window(SelectDialog* dialog) => ((CWnd*)dialog)->m_hWnd;
+    private static void* List(SelectDialog* dialog) => Stub.GetDlgItem(Window(dialog), 1006);
+    private static void* OkButton(SelectDialog* dialog) => Stub.GetDlgItem(Window(dialog), 1);
+    private static bool TimerRunning(SelectDialog* dialog) => Stub.Stub_TimerElapse(Window(dialog), 1u) != 0;
+    private static string Result(SelectDialog* dialog) => Stub.Text((ATL.CString*)((byte*)dialog + 276));
 
     /// <summary>Fires timer 1 if it runs and tells what the dialog shows then.</summary>
-    internal static string Tick(SelectDialog* dialog)
+    private static string Tick(SelectDialog* dialog)
     {
         if (TimerRunning(dialog)) M.SelectEmulatorDialog_OnTimer(dialog, 1u);
         void* ok = OkButton(dialog);
         void* list = List(dialog);
         var entries = new List<string>();
         char* text = (char*)Stub.New(1024u);
-        // 395 is LB_GETCOUNT and 393 LB_GETTEXT.
-        for (int i = 0; i < Stub.SendMessageW(list, 395u, 0u, 0); i++)
+        // 393 is LB_GETTEXT.
+        for (int i = 0; i < M.ListBox_GetCount((CListBox*)((byte*)dialog + 152)); i++)
         {
             Stub.SendMessageW(list, 393u, (uint)i, (int)text);
             entries.Add(new string(text));
@@ -121,29 +113,37 @@ public static unsafe class EmulatorLinkJobs
     }
 
     /// <summary>The user picks entry index (LB_SETCURSEL) and presses OK; what the dialog returns.</summary>
-    internal static string PressOK(SelectDialog* dialog, int index)
+    private static string PressOK(SelectDialog* dialog, int index)
     {
         Stub.SendMessageW(List(dialog), 390u, (uint)index, 0);
         M.SelectEmulatorDialog_OnOK(dialog);
         return Result(dialog);
     }
 
-    /// <summary>The emulator the user chooses: the first entry of the selection dialog.</summary>
-    internal static string ChooseFirst(List<string> lines)
+    /// <summary>
+    /// Connects the emulators the file lists; attaches the component, initialises it and takes its
+    /// MyIF, as the main frame does; opens the emulator the user chooses, the selection dialog's first.
+    /// </summary>
+    private static MyIF* OpenFirst(string emulators, List<string> lines, out string emulator)
     {
+        lines.Add(Connect(emulators));
+        M.DllMain(null, 1u, null);
+        M.Component_Initialize((Part2::CRFP_E1E20_Component*)Interface(M.IID_Component, out _), Program.NewAddin(), Program.NewOutput());
+        var myIf = (MyIF*)Interface(M.IID_MyIF, out _);
         SelectDialog* dialog = NewDialog();
         lines.Add(Tick(dialog));
-        string chosen = PressOK(dialog, 0);
-        lines.Add("chosen: '" + chosen + "'");
-        return chosen;
+        emulator = PressOK(dialog, 0);
+        lines.Add("chosen: '" + emulator + "'");
+        lines.Add("Open: " + Hr(Open(myIf, emulator)));
+        return myIf;
     }
 
-    internal static int Open(MyIF* myIf, string emulator)
+    private static int Open(MyIF* myIf, string emulator)
     {
         fixed (char* text = emulator) return M.MyIF_Open(myIf, text);
     }
 
-    internal static string ConfigInfo(MyIF* myIf, uint size, out int hr)
+    private static string ConfigInfo(MyIF* myIf, uint size, out int hr)
     {
         char* buffer = (char*)Stub.New(2u * size + 2u);
         hr = M.MyIF_GetConfigInfo(myIf, buffer, size);
@@ -152,10 +152,8 @@ public static unsafe class EmulatorLinkJobs
 
     public static List<string> ConfigInfo(string emulators)
     {
-        var lines = new List<string> { Connect(emulators) };
-        MyIF* myIf = Load();
-        string emulator = ChooseFirst(lines);
-        lines.Add("Open: " + Hr(Open(myIf, emulator)));
+        var lines = new List<string>();
+        MyIF* myIf = OpenFirst(emulators, lines, out string emulator);
         uint length = (uint)emulator.Length;
         string text = ConfigInfo(myIf, length + 1u, out int hr);
         lines.Add("GetConfigInfo, " + (length + 1u) + " characters: " + Hr(hr) + " '" + text + "'");
@@ -178,7 +176,7 @@ public static unsafe class EmulatorLinkJobs
     }
 
     /// <summary>How many of the firmware library's 45 export slots hold an export.</summary>
-    internal static int FirmwareExports()
+    private static int FirmwareExports()
     {
         // The two called exports are function pointers (which reflection cannot read); the others void*.
         int set = (M.FFWE20Cmd_INIT != null ? 1 : 0) + (M.FFWE20Cmd_GetEINF != null ? 1 : 0);
@@ -190,7 +188,7 @@ public static unsafe class EmulatorLinkJobs
     }
 
     /// <summary>How many of the link library's slots 24 to 68 are not zero.</summary>
-    internal static int LinkSlots(Link* link)
+    private static int LinkSlots(Link* link)
     {
         int set = 0;
         for (int offset = 24; offset <= 68; offset += 4) if (*(int*)((byte*)link + offset) != 0) set++;
@@ -205,10 +203,8 @@ public static unsafe class EmulatorLinkJobs
 
     public static List<string> OpenAndClose(string emulators)
     {
-        var lines = new List<string> { Connect(emulators) };
-        MyIF* myIf = Load();
-        string emulator = ChooseFirst(lines);
-        lines.Add("Open: " + Hr(Open(myIf, emulator)));
+        var lines = new List<string>();
+        MyIF* myIf = OpenFirst(emulators, lines, out _);
         var fwIf = *(FwIf**)((byte*)myIf + 4);
         lines.Add("firmware: info 1 (kind): " + M.FwIf_GetInfo1(fwIf) + ", info 2 (version): 0x" + M.FwIf_GetInfo2(fwIf).ToString("X4") + ", status: " + M.FwIf_RefreshAndGetStatus(fwIf));
         lines.Add("open: " + State(myIf));

@@ -23,7 +23,6 @@ public static unsafe class GenericQueryJobs
 {
     [DllImport("winstub")] private static extern int BootDevice_Attach(char* path);
     [DllImport("winstub")] private static extern void* CreateFileW(char* name, uint access, uint share, void* sa, uint disposition, uint flags, void* template);
-    [DllImport("winstub")] private static extern int CloseHandle(void* handle);
 
     private static readonly List<string> s_lines = new List<string>();
     private static Action s_onOutput;
@@ -57,8 +56,6 @@ public static unsafe class GenericQueryJobs
         s_onOutput?.Invoke();
     }
 
-    private static void Notify(IF_MainFrameAddin* self, char* what, void* data) => Add("notify: " + new string(what));
-
     private static string Hr(int hr) => hr == M.S_OK ? "S_OK" : hr == M.E_NOINTERFACE ? "E_NOINTERFACE" : hr.ToString("X8");
 
     /// <summary>Loads the component as the main frame does: attach, take the component, initialise it.</summary>
@@ -69,11 +66,9 @@ public static unsafe class GenericQueryJobs
         void* pv;
         M.GetComponentInterface((_GUID*)&iid, &pv);
         var component = (Component*)pv;
-        var addin = (IF_MainFrameAddin*)Stub.New((uint)sizeof(IF_MainFrameAddin));
-        addin->pfnNotify = (delegate*<IF_MainFrameAddin*, char*, void*, void>)&Notify;
         var output = (IF_MainFrameOutput*)Stub.New((uint)sizeof(IF_MainFrameOutput));
         output->pfnOutputText = (delegate*<IF_MainFrameOutput*, char*, void>)&OutputText;
-        Initialize(component, addin, output);
+        Initialize(component, Program.NewAddin(), output);
         return component;
     }
 
@@ -103,7 +98,7 @@ public static unsafe class GenericQueryJobs
         hr = M.GetComponentInterface((_GUID*)&iid, &pv);
         Add("other interface: " + Hr(hr) + (pv == null ? ", nothing handed out" : ""));
         M.DllMain(null, 0U, null);
-        Add("detach: app object " + (M.theApp == null ? "gone" : "kept") + ", context " + (M.g_pContext == null ? "gone" : "kept"));
+        Add("detach: app object " + (M.theApp == null ? "gone" : "kept") + ", context " + (M.g_pContext == null ? "gone" : "kept") + ", component " + (M.theComponent == null ? "gone" : "kept"));
         return Take();
     }
 
@@ -135,7 +130,7 @@ public static unsafe class GenericQueryJobs
             uint elapse = Stub.Stub_TimerElapse(hDlg, 1U);
             Add("Cancel: cancel requested " + dialog->m_bCancelRequested + ", timer 1 every " + elapse + " ms, wait cursor " + (Stub.Stub_WaitCursor() > 0 ? "on" : "off"));
             M.QueryDialogOnTimer(dialog, 1U);
-            Add("timer 1 while the worker is busy: dialog " + (Stub.Stub_DialogResult(hDlg) == 0 ? "still open" : "ended"));
+            Add("timer 1 while the worker is busy (m_bThreadBusy " + dialog->m_bThreadBusy + "): dialog " + (Stub.Stub_DialogResult(hDlg) == 0 ? "still open" : "ended"));
             pressed.Set();
             int ticks = 1;
             while (Stub.Stub_DialogResult(hDlg) == 0 && ticks < 40)
@@ -145,7 +140,7 @@ public static unsafe class GenericQueryJobs
                 ticks++;
             }
             int result = Stub.Stub_DialogResult(hDlg);
-            Add("timer 1 once the worker is done: dialog ended with " + (result == 2 ? "IDCANCEL" : result.ToString()) +
+            Add("timer 1 once the worker has cleared m_bThreadBusy (" + dialog->m_bThreadBusy + "): dialog ended with " + (result == 2 ? "IDCANCEL" : result.ToString()) +
                 ", timer 1 " + (Stub.Stub_TimerElapse(hDlg, 1U) == 0 ? "killed" : "still set") + ", wait cursor " + (Stub.Stub_WaitCursor() > 0 ? "on" : "off"));
         }
         Afx.JoinThreads();
@@ -156,7 +151,6 @@ public static unsafe class GenericQueryJobs
             Add("label " + s_steps[i, 0] + ": " + (label != null && Stub.FontWeight(label) >= 700 ? "bold" : "normal") + ", picture " + s_steps[i, 1] + ": " + bitmap);
         }
         Add("worker busy: " + dialog->m_bThreadBusy);
-        CloseHandle(port);
         M.DllMain(null, 0U, null);
         return Take();
     }

@@ -1,5 +1,5 @@
-// Stand-in for the generic boot-mode device on its serial port (KERNEL32 CreateFileW, WriteFile,
-// ReadFile, CloseHandle on "COMn"). The host attaches a device description file: one line per
+// Stand-in for the generic boot-mode device on its serial port (KERNEL32 CreateFileW of "COMn",
+// WriteFile, ReadFile). The host attaches a device description file: one line per
 // inquiry the device answers, its name and the bytes (hex) of its data ("DeviceCode 01 02 ..."; '#'
 // starts a comment). The device takes the command frames written to the port (code, checksum) and
 // queues its answer (code, size, data, checksum), or code + 0x80 and a checksum for an inquiry the
@@ -42,11 +42,8 @@ EXPORT int BootDevice_Attach(const WCHAR* path) {
 }
 
 EXPORT void* CreateFileW(const WCHAR* name, u32 access, u32 share, void* sa, u32 disposition, u32 flags, void* tmpl) {
-    wstr n = W(name);
-    if (n.rfind(u"\\\\.\\", 0) == 0) n = n.substr(4);
-    return n.rfind(u"COM", 0) == 0 ? P(PORT_HANDLE) : P(0xFFFFFFFFu);
+    return W(name).rfind(u"COM", 0) == 0 ? P(PORT_HANDLE) : P(0xFFFFFFFFu);
 }
-EXPORT int CloseHandle(void* h) { return H(h) == PORT_HANDLE; }
 
 static void answer(unsigned char code, const std::vector<unsigned char>* data) {
     std::vector<unsigned char> out{code};

@@ -35,15 +35,12 @@ EXPORT void File_Close(void* file) {
     if (FILE* f = stream(file)) { fclose(f); std::lock_guard<std::mutex> g(file_lock); g_files.erase(slot(file, 4)); }
     slot(file, 4) = hFileNull;
 }
-EXPORT void File_Destruct(void* file) { if (stream(OBJ(file))) File_Close(file); }
 
 EXPORT void* Archive_Construct(void* ar, void* file, u32 mode, int bufSize, void* buf) {
     ar = OBJ(ar); slot(ar, 24) = mode; slot(ar, 36) = S(file); return ar;
 }
 static FILE* ar_stream(void* ar) { return stream(P(slot(ar, 36))); }
-EXPORT void Archive_Flush(void* ar) { if (FILE* f = ar_stream(OBJ(ar))) fflush(f); }
-EXPORT void Archive_Close(void* ar) { ar = OBJ(ar); Archive_Flush(ar); slot(ar, 36) = 0; }
-EXPORT void Archive_Destruct(void* ar) { }
+EXPORT void Archive_Close(void* ar) { ar = OBJ(ar); if (FILE* f = ar_stream(ar)) fflush(f); slot(ar, 36) = 0; }
 EXPORT void AfxThrowArchiveException(int cause, const WCHAR* name);
 static u32 ar_read(void* ar, void* buf, u32 n) { FILE* f = ar_stream(ar); return f ? (u32)fread(buf, 1, n, f) : 0; }
 static void ar_write(void* ar, const void* buf, u32 n) { if (FILE* f = ar_stream(ar)) fwrite(buf, 1, n, f); }

@@ -57,8 +57,6 @@ EXPORT void* operator_new(u32 n) { return arena_alloc(n); }
 EXPORT void operator_delete(void* p) { arena_free(P(S(p))); }
 EXPORT void* operator_new_array(u32 n) { return arena_alloc(n); }
 EXPORT void operator_delete_array(void* p) { arena_free(P(S(p))); }
-EXPORT void* CRTAllocator_Allocate(u32 n) { return arena_alloc(n); }
-EXPORT void CRTAllocator_Free(void* p) { arena_free(P(S(p))); }
 
 size_t wlen(const WCHAR* s) { size_t n = 0; if (s) while (s[n]) n++; return n; }
 wstr W(const WCHAR* s) { return s ? wstr(s, wlen(s)) : wstr(); }
@@ -108,9 +106,6 @@ void cs_init(void* str) { slot(str, 0) = 0; cs_set(str, wstr()); }
 EXPORT void* CString_Construct(void* p) { p = STR(p); cs_init(p); return p; }
 EXPORT void* CString_Construct_Copy(void* p, void* src) { p = STR(p); cs_init(p); cs_set(p, cs_get(STR(src))); return p; }
 EXPORT void* CString_Construct_Psz(void* p, const WCHAR* s) { p = STR(p); cs_init(p); cs_set(p, W(s)); return p; }
-EXPORT void* CString_Construct_PszA(void* p, const char* s) { p = STR(p); cs_init(p); cs_set(p, W(s)); return p; }
-EXPORT void* CString_Construct_Char(void* p, int ch, int n) { p = STR(p); cs_init(p); cs_set(p, wstr(n > 0 ? n : 0, (WCHAR)(unsigned char)ch)); return p; }
-EXPORT void* CString_Construct_Mgr(void* p, void* mgr) { return CString_Construct(p); }
 EXPORT void* CString_GetManager(void* p) { static u32* mgr = (u32*)arena_alloc(4); return mgr; }
 EXPORT void CString_Destruct(void* p) { p = STR(p); WCHAR* d = (WCHAR*)P(slot(p, 0)); if (d) arena_free((int*)d - 2); slot(p, 0) = 0; }
 EXPORT const WCHAR* CString_GetString(void* p) { p = STR(p); if (!slot(p, 0)) cs_init(p); return (const WCHAR*)P(slot(p, 0)); }
@@ -120,23 +115,10 @@ EXPORT void CString_Empty(void* p) { cs_set(STR(p), wstr()); }
 EXPORT WCHAR CString_GetAt(void* p, int i) { wstr s = cs_get(STR(p)); return i >= 0 && i < (int)s.size() ? s[i] : 0; }
 EXPORT void* CString_Assign_Psz(void* p, const WCHAR* s) { p = STR(p); cs_set(p, W(s)); return p; }
 EXPORT void* CString_Assign_Str(void* p, void* src) { p = STR(p); cs_set(p, cs_get(STR(src))); return p; }
-EXPORT void* CString_Append_Psz(void* p, const WCHAR* s) { p = STR(p); cs_set(p, cs_get(p) + W(s)); return p; }
-EXPORT void* CString_Append_PszA(void* p, const char* s) { p = STR(p); cs_set(p, cs_get(p) + W(s)); return p; }
-EXPORT void* CString_Append_Str(void* p, void* src) { p = STR(p); cs_set(p, cs_get(p) + cs_get(STR(src))); return p; }
 EXPORT int CString_Compare(void* p, const WCHAR* s) { int c = cs_get(STR(p)).compare(W(s)); return c < 0 ? -1 : c > 0; }
-EXPORT int CString_Find_Char(void* p, WCHAR ch, int start) {
-    wstr s = cs_get(STR(p)); if (start < 0) start = 0;
-    size_t i = start > (int)s.size() ? wstr::npos : s.find(ch, start); return i == wstr::npos ? -1 : (int)i;
-}
 EXPORT int CString_Find_Psz(void* p, const WCHAR* sub, int start) {
     wstr s = cs_get(STR(p)); if (start < 0) start = 0;
     size_t i = start > (int)s.size() ? wstr::npos : s.find(W(sub), start); return i == wstr::npos ? -1 : (int)i;
-}
-EXPORT int CString_Delete(void* p, int i, int n) {
-    p = STR(p); wstr s = cs_get(p);
-    if (i < 0) i = 0;
-    if (i < (int)s.size() && n > 0) s.erase(i, n);
-    cs_set(p, s); return (int)s.size();
 }
 EXPORT int CString_Replace(void* p, WCHAR a, WCHAR b) {
     p = STR(p); wstr s = cs_get(p); int n = 0;
@@ -149,13 +131,6 @@ static bool in_set(WCHAR c, const wstr& set) { return set.find(c) != wstr::npos;
 static const wstr WS = u" \t\r\n\v\f";
 EXPORT void* CString_TrimLeft(void* p) { p = STR(p); wstr s = cs_get(p); size_t i = 0; while (i < s.size() && in_set(s[i], WS)) i++; cs_set(p, s.substr(i)); return p; }
 EXPORT void* CString_TrimRight(void* p) { p = STR(p); wstr s = cs_get(p); size_t n = s.size(); while (n && in_set(s[n - 1], WS)) n--; cs_set(p, s.substr(0, n)); return p; }
-EXPORT void* CString_Trim(void* p) { return CString_TrimLeft(CString_TrimRight(p)); }
-EXPORT void* CString_Trim_Psz(void* p, const WCHAR* set) {
-    p = STR(p); wstr s = cs_get(p), t = W(set); size_t i = 0, n = s.size();
-    while (i < n && in_set(s[i], t)) i++;
-    while (n > i && in_set(s[n - 1], t)) n--;
-    cs_set(p, s.substr(i, n - i)); return p;
-}
 EXPORT void* CString_Left(void* p, void* out, int n) { wstr s = cs_get(STR(p)); if (n < 0) n = 0; out = STR(out); cs_init(out); cs_set(out, s.substr(0, n)); return out; }
 EXPORT void* CString_Right(void* p, void* out, int n) { wstr s = cs_get(STR(p)); if (n < 0) n = 0; if (n > (int)s.size()) n = (int)s.size(); out = STR(out); cs_init(out); cs_set(out, s.substr(s.size() - n)); return out; }
 EXPORT void* CString_Mid(void* p, void* out, int i, int n) {
@@ -168,15 +143,6 @@ EXPORT void* CString_SpanExcluding(void* p, void* out, const WCHAR* set) {
 }
 EXPORT void CString_Concatenate(void* out, const WCHAR* a, int na, const WCHAR* b, int nb) {
     out = STR(out); cs_set(out, wstr(a, na) + wstr(b, nb));
-}
-EXPORT WCHAR* CString_GetBuffer(void* p, int n) {
-    p = STR(p); wstr s = cs_get(p);
-    WCHAR* d = (WCHAR*)P(slot(p, 0));
-    if (cs_cap(d) < n) { cs_set(p, wstr(n, 0)); cs_set(p, s); d = (WCHAR*)P(slot(p, 0)); }
-    return d;
-}
-EXPORT void CString_ReleaseBuffer(void* p) {
-    p = STR(p); WCHAR* d = (WCHAR*)P(slot(p, 0)); cs_len(d) = (int)wlen(d);
 }
 EXPORT int CString_LoadString(void* p, u32 id) { cs_set(STR(p), wstr()); return 0; }
 

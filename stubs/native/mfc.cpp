@@ -53,7 +53,6 @@ EXPORT int GetObjectW(void* h, int n, void* out) {
     memcpy(out, it->second.data.data(), n);
     return n;
 }
-EXPORT int DeleteObject(void* h) { std::lock_guard<std::recursive_mutex> g(g_lock); return g_gdi.erase(H(h)) ? 1 : 0; }
 // LoadImageW: a bitmap resource is a placeholder record keeping its id
 EXPORT void* LoadImageW(void* inst, const WCHAR* name, u32 type, int cx, int cy, u32 flags) {
     u32 id = H(name);
@@ -87,12 +86,11 @@ EXPORT int InvalidateRect(void* h, void* r, int erase) { return wnd_get(H(h)) ? 
 EXPORT int UpdateWindow(void* h) { return wnd_get(H(h)) ? 1 : 0; }
 EXPORT void* GetDlgItem(void* h, int id) { Wnd* w = wnd_child(H(h), id, false); return w ? P(w->hwnd) : nullptr; }
 EXPORT void* GetFocus() { std::lock_guard<std::recursive_mutex> g(g_lock); for (u32 h = 0x100;; h++) { Wnd* w = wnd_get(h); if (!w) return nullptr; if (w->focus) return P(h); } }
-EXPORT int GetWindowTextW(void* h, WCHAR* buf, int n) {
+static int get_text(void* h, WCHAR* buf, int n) {
     Wnd* w = wnd_get(H(h)); if (!w || n <= 0) return 0;
     int len = (int)w->text.size(); if (len > n - 1) len = n - 1;
     memcpy(buf, w->text.data(), len * 2); buf[len] = 0; return len;
 }
-EXPORT int SetWindowTextW(void* h, const WCHAR* s) { Wnd* w = wnd_get(H(h)); if (!w) return 0; w->text = W(s); return 1; }
 
 EXPORT u32 SetTimer(void* h, u32 id, u32 elapse, void* proc) { Wnd* w = wnd_get(H(h)); if (!w) return 0; w->timers[id] = elapse; return id; }
 EXPORT int KillTimer(void* h, u32 id) { Wnd* w = wnd_get(H(h)); if (!w) return 0; return w->timers.erase(id) ? 1 : 0; }
@@ -120,7 +118,7 @@ static int def_proc(void* h, u32 msg, u32 wp, int lp) {
     const WCHAR* s = (const WCHAR*)P((u32)lp);
     switch (msg) {
     case 0x000C: w->text = W(s); return 1;                                  // WM_SETTEXT
-    case 0x000D: return GetWindowTextW(h, (WCHAR*)P((u32)lp), (int)wp);     // WM_GETTEXT
+    case 0x000D: return get_text(h, (WCHAR*)P((u32)lp), (int)wp);           // WM_GETTEXT
     case 0x000E: return (int)w->text.size();                               // WM_GETTEXTLENGTH
     case 0x0030: w->font = wp; return 0;                                   // WM_SETFONT
     case 0x0031: return (int)w->font;                                      // WM_GETFONT
@@ -200,14 +198,10 @@ EXPORT void* Wnd_SetFocus(void* p) {
 }
 // Default: the window's default processing of the message being handled (none outside a handler)
 EXPORT int Wnd_Default(void* p) { Wnd* w = W_of(p); return w && g_cur.msg ? def_proc(P(w->hwnd), g_cur.msg, g_cur.wp, g_cur.lp) : 0; }
-EXPORT void Wnd_SetWindowText(void* p, const WCHAR* s) { if (Wnd* w = W_of(p)) w->text = W(s); }
 EXPORT void Wnd_SetDlgItemText(void* p, int id, const WCHAR* s) { if (Wnd* w = W_of(p)) wnd_child(w->hwnd, id, true)->text = W(s); }
-EXPORT void* Wnd_GetParent(void* p) { Wnd* w = W_of(p); return w ? wnd_cwnd(wnd_get(w->parent)) : nullptr; }
 EXPORT void* GetParent(void* h) { Wnd* w = wnd_get(H(h)); return w ? P(w->parent) : nullptr; }
 // no ON_UPDATE_COMMAND_UI handlers in the parts' message maps: the controls stay as they are
 EXPORT void Wnd_UpdateDialogControls(void* p, void* target, int disableIfNoHandler) { }
-EXPORT void Wnd_CenterWindow(void* p, void* other) { }
-EXPORT void Wnd_OnDestroy(void* p) { }
 // DestroyWindow: the window leaves its parent and is hidden; the object lets go of it (m_hWnd 0)
 EXPORT int Wnd_DestroyWindow(void* p) {
     std::lock_guard<std::recursive_mutex> g(g_lock);
@@ -300,7 +294,6 @@ CRT(int, wcscpy_s, (WCHAR* dst, u32 n, const WCHAR* src)) {
     if (len + 1 > n) { dst[0] = 0; return 34; }
     memcpy(dst, src, (len + 1) * 2); return 0;
 }
-CRT(int, wcslen, (const WCHAR* s)) { return (int)wlen(s); }
 CRT(int, memcpy_s, (void* dst, u32 n, const void* src, u32 count)) {
     if (count == 0) return 0;
     if (!dst) return 22;

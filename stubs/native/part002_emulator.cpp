@@ -1,7 +1,8 @@
-// Stand-in for the E1/E20 emulator and what reaches it (002_part): its USB presence (UuidFromStringW
-// and the SetupDi enumeration of device interfaces), the module loader (LoadLibraryW, GetProcAddress,
-// FreeLibrary) and the two libraries it loads, the link library CommuniLink.dll (OpenLink, CloseLink)
-// and the firmware library FFWE20.dll (FFWE20Cmd_INIT, FFWE20Cmd_GetEINF).
+// Stand-in for the emulator of the emulator link component (002_part) and what reaches it: its USB
+// presence (UuidFromStringW and the SetupDi enumeration of device interfaces), the module loader
+// (LoadLibraryW, GetProcAddress, FreeLibrary) and the two libraries it loads, the link library
+// CommuniLink.dll (OpenLink, CloseLink) and the firmware library EmulatorFw.dll (FFWE20Cmd_INIT,
+// FFWE20Cmd_GetEINF).
 // The host says which emulators are connected with Emulators_Connect(file), one a line (a line that
 // does not start with a GUID is a comment): interface-class-GUID device-path kind firmware-version
 // status. The kind and version are what the emulator reports as its information, the status its
@@ -59,7 +60,7 @@ EXPORT int UuidFromStringW(const WCHAR* s, void* out) {
 }
 
 // SETUPAPI: a device information set is a snapshot of the present emulators of one interface class.
-// SP_DEVICE_INTERFACE_DATA: cbSize 28, class GUID at 4, flags at 20, the index in Reserved at 24.
+// SP_DEVICE_INTERFACE_DATA: cbSize 28, the index in Reserved at 24.
 // SP_DEVICE_INTERFACE_DETAIL_DATA_W: cbSize 6, the device path at 4.
 static std::map<u32, std::vector<Emulator>> g_sets;
 static u32 g_next_set = 0x5000;
@@ -74,8 +75,6 @@ EXPORT int SetupDiEnumDeviceInterfaces(void* set, void* devinfo, const void* cls
     data = P(S(data));
     auto it = g_sets.find(H(set));
     if (it == g_sets.end() || slot(data, 0) != 28 || index >= it->second.size()) return 0;
-    memcpy((char*)data + 4, &it->second[index].cls, sizeof(Guid));
-    slot(data, 20) = 1;
     slot(data, 24) = index;
     return 1;
 }
@@ -121,7 +120,7 @@ static int FFWE20Cmd_GetEINF(u32* info) {
 struct Module { const char* name; u32 handle; int loads; std::map<std::string, void*> exports; };
 static std::vector<Module> g_modules = {
     {"communilink.dll", 0x61000, 0, {{"OpenLink", (void*)OpenLink}, {"CloseLink", (void*)CloseLink}}},
-    {"ffwe20.dll", 0x62000, 0, {{"FFWE20Cmd_INIT", (void*)FFWE20Cmd_INIT}, {"FFWE20Cmd_GetEINF", (void*)FFWE20Cmd_GetEINF}}},
+    {"emulatorfw.dll", 0x62000, 0, {{"FFWE20Cmd_INIT", (void*)FFWE20Cmd_INIT}, {"FFWE20Cmd_GetEINF", (void*)FFWE20Cmd_GetEINF}}},
 };
 static Module* module(u32 handle) { for (Module& m : g_modules) if (m.handle == handle && m.loads > 0) return &m; return nullptr; }
 EXPORT void* LoadLibraryW(const WCHAR* name) {
@@ -143,6 +142,6 @@ EXPORT int FreeLibrary(void* h) {
     std::lock_guard<std::mutex> g(emu_lock);
     Module* m = module(H(h));
     if (!m) return 0;
-    if (--m->loads == 0 && m->handle == 0x62000) g_fw_link = 0;
+    m->loads--;
     return 1;
 }
