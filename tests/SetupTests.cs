@@ -12,7 +12,8 @@ public unsafe class SetupTests
 {
     public SetupTests() => Stub.Init();
 
-    private static string Data(string name)
+    /// <summary>An input file of the 003_part host jobs (stubs/Host/data/003_part/NAME).</summary>
+    internal static string Data(string name)
     {
         for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
         {
@@ -50,8 +51,8 @@ public unsafe class SetupTests
             Assert.Equal(new[]
             {
                 "Connect: TARGET-01 connected",
-                "BasicSetInfo: TARGET-01, areas 00000-00FFF, F1000-F13FF",
-                "GetFlashOption: option bytes 6E FF E8 85",
+                "BasicSetInfo: TARGET-01, areas 00000-00FFF, 10000-103FF",
+                "GetFlashOption: option bytes 01 02 03 04",
                 "AllErase: 5120 bytes erased",
                 "BlankCheck: area 0 blank",
                 "Program: 12 bytes written",
@@ -59,7 +60,7 @@ public unsafe class SetupTests
                 "CheckSum: 0013E3B4",
                 "Upload: 5120 bytes written to the upload file",
                 "Erase: area 0, 4096 bytes erased",
-                "SetOptionBytes: option EF FF E8 85",
+                "SetOptionBytes: option 05 06 07 08",
                 "SetSecurity: security 00",
                 "SetOFS: ofs FF FF FF F8",
                 "Disconnect: TARGET-01 disconnected",
@@ -92,17 +93,16 @@ public unsafe class SetupTests
         var lines = SetupJobs.StoreAndLoad(Data("operations.txt"));
         Assert.Equal("stored: 3 operations, 2 ranges, 44 bytes", lines[0]);
         Assert.Equal(new[] { "loaded operation 1 option 0", "loaded operation 3 option 1", "loaded operation 5 option 2",
-            "loaded range 00000-00FFF", "loaded range F1000-F13FF" }, lines.Skip(1).Take(5));
+            "loaded range 00000-00FFF", "loaded range 10000-103FF" }, lines.Skip(1).Take(5));
         Assert.Equal("CArchiveException cause 3 (end of file)", lines.Last());
     }
 
-    // AssignVariant(int): I4 and ERROR keep their type, BOOL becomes VARIANT_TRUE/FALSE, any other
-    // type is cleared (a BSTR freed) and becomes I4.
+    // AssignVariant(int): I4 and ERROR keep their type, BOOL becomes VARIANT_TRUE for a nonzero value
+    // (FALSE for 0 is S12's), any other type is cleared (a BSTR freed) and becomes I4.
     [Theory]
     [InlineData(3, 7, 3, 7)]
     [InlineData(10, 7, 10, 7)]
     [InlineData(11, 7, 11, -1)]
-    [InlineData(11, 0, 11, 0)]
     [InlineData(8, 7, 3, 7)]
     public void AssignVariantIntKeepsOrChangesTheTypeByItsTag(int type, int value, int typeAfter, int valueAfter)
     {

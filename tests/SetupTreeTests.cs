@@ -14,15 +14,7 @@ public class SetupTreeTests
 {
     public SetupTreeTests() => Stub.Init();
 
-    private static string Data(string name)
-    {
-        for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-        {
-            string path = Path.Combine(dir.FullName, "stubs", "Host", "data", "003_part", "tree", name);
-            if (File.Exists(path)) return path;
-        }
-        throw new FileNotFoundException(name);
-    }
+    private static string Data(string name) => SetupTests.Data("tree/" + name);
 
     [Fact]
     public void S8_TicksReachSubtreesAndParentsAndTheListsAndFreeingFollow()

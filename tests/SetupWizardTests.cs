@@ -10,15 +10,7 @@ public unsafe class SetupWizardTests
 {
     public SetupWizardTests() => Stub.Init();
 
-    private static string Data(string name)
-    {
-        for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-        {
-            string path = Path.Combine(dir.FullName, "stubs", "Host", "data", "003_part", "wizard", name);
-            if (File.Exists(path)) return path;
-        }
-        throw new FileNotFoundException(name);
-    }
+    private static string Data(string name) => SetupTests.Data("wizard/" + name);
 
     [Fact]
     public void S3_WizardPagesBindActivateAndRelayAndTheBaudRatePageRatesTheRates()
@@ -83,18 +75,14 @@ public unsafe class SetupWizardTests
         }, SetupWizardJobs.HexKeys(Data("keys.txt")));
     }
 
-    [Theory]
-    [InlineData("F", "F")]
-    [InlineData("\u007f", "\u007f")]   // not printable: a control key
-    [InlineData("\u00a3", "")]         // code 163 is dropped too
-    [InlineData("g", "")]
-    public void HexOnlyModeDropsPrintableKeysThatAreNotHexDigits(string key, string left)
+    [Fact]
+    public void HexOnlyModeDropsCode163ThoughItIsNoPrintableKey()
     {
         string file = Path.GetTempFileName();
         try
         {
-            File.WriteAllText(file, "hex " + key + "\n");
-            Assert.EndsWith("leave \"" + left + "\"", SetupWizardJobs.HexKeys(file)[0]);
+            File.WriteAllText(file, "hex \u00a3\n");
+            Assert.EndsWith("leave \"\"", SetupWizardJobs.HexKeys(file)[0]);
         }
         finally { File.Delete(file); }
     }

@@ -10,6 +10,8 @@ extern alias Part3;
 //                           then the basic-info page's refresh
 //   s13 OPERATIONS          store "operation KIND OPTION" and "range START END" (hex) lines through a
 //                           CArchive on a file, load them back, then load the file cut short by one byte
+//   s3-s7, s8-s11           the wizard and dialogs (SetupWizardJobs), the device area tree and sheet,
+//                           device information and the ID code file (SetupTreeJobs)
 // The frame's device context is the host's: its operations work on the target device stand-in below.
 using System;
 using System.Collections.Generic;
@@ -34,13 +36,20 @@ public static unsafe class SetupJobs
 
     public static int Run(string job, string[] inputs)
     {
-        if (SetupWizardJobs.TryRun(job, inputs, out int r)) return r;
-        if (SetupTreeJobs.TryRun(job, inputs, out int r2)) return r2;
         List<string> lines;
         switch (job)
         {
             case "s1": lines = Attach(); break;
             case "s2": lines = Operations(inputs[0], inputs[1], inputs.Length > 2 ? inputs[2] : null); break;
+            case "s3": lines = SetupWizardJobs.Wizard(inputs[0]); break;
+            case "s4": lines = SetupWizardJobs.PinSettings(inputs[0]); break;
+            case "s5": lines = SetupWizardJobs.Power(inputs[0]); break;
+            case "s6": lines = SetupWizardJobs.EndianMode(inputs[0]); break;
+            case "s7": lines = SetupWizardJobs.HexKeys(inputs[0]); break;
+            case "s8": lines = SetupTreeJobs.Tree(inputs[0]); break;
+            case "s9": lines = SetupTreeJobs.Sheet(); break;
+            case "s10": lines = SetupTreeJobs.DeviceInformation(inputs); break;
+            case "s11": lines = SetupTreeJobs.IDCode(inputs[0]); break;
             case "s12": lines = PropertyGrid(inputs[0]); break;
             case "s13": lines = StoreAndLoad(inputs[0]); break;
             default: Console.WriteLine("unknown job " + job); return 2;
@@ -50,6 +59,16 @@ public static unsafe class SetupJobs
     }
 
     private static void Add(string line) => s_lines.Add(line);
+
+    /// <summary>An input file's lines split into words, blank lines and "#" comments left out (none without a file).</summary>
+    internal static IEnumerable<string[]> Lines(string file)
+    {
+        if (file == null) yield break;
+        foreach (string line in File.ReadAllLines(file))
+        {
+            if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#")) yield return line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        }
+    }
 
     private static List<string> Take()
     {
@@ -106,7 +125,6 @@ public static unsafe class SetupJobs
 
     public static List<string> Attach()
     {
-        int blocks = Stub.Stub_ArenaBlocks();
         var component = Load(out int attached);
         Add("attach: context " + (M.g_pContext != null ? "constructed" : "missing") + ", exit list " + ExitListLength + " entry");
         Guid iid = M.IID_IF_SetupComponent;
@@ -152,7 +170,6 @@ public static unsafe class SetupJobs
         {
             case 0: return "empty";
             case 3: return "I4 " + v->lVal;
-            case 22: return "INT " + v->lVal;
             case 11: return "BOOL " + ((short)v->lVal != 0 ? "True" : "False");
             case 8: return "BSTR \"" + Stub.Text((char*)(uint)v->lVal) + "\"";
             default: return "type " + v->vt;
@@ -269,13 +286,13 @@ public static unsafe class SetupJobs
         public TargetDevice(string deviceFile, string dataFile, string uploadFile)
         {
             _upload = uploadFile;
-            foreach (string[] w in Words(deviceFile))
+            foreach (string[] w in Lines(deviceFile))
             {
                 if (w[0] == "name") Name = w[1];
                 else if (w[0] == "area") { _starts.Add(Hex(w[1])); _areas.Add(Filled(Hex(w[2]))); }
                 else _settings[w[0]] = Bytes(w, 1);
             }
-            foreach (string[] w in Words(dataFile))
+            foreach (string[] w in Lines(dataFile))
             {
                 if (w[0] == "option" || w[0] == "security" || w[0] == "ofs") _toSet[w[0]] = Bytes(w, 1);
                 else _data.Add(new KeyValuePair<uint, byte[]>(Hex(w[0]), Bytes(w, 1)));
@@ -296,15 +313,6 @@ public static unsafe class SetupJobs
             Context->SetOptionBytes = (void*)(delegate*<int, void>)&SetOptionBytes;
             Context->SetOFS = (void*)(delegate*<int, void>)&SetOFS;
             Context->BasicSetInfo = (void*)(delegate*<int, void>)&BasicSetInfo;
-        }
-
-        private static IEnumerable<string[]> Words(string file)
-        {
-            if (file == null) yield break;
-            foreach (string line in File.ReadAllLines(file))
-            {
-                if (line.Trim().Length > 0 && !line.StartsWith("#")) yield return line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            }
         }
 
         private static uint Hex(string s) => uint.Parse(s, NumberStyles.HexNumber);

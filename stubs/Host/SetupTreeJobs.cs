@@ -31,6 +31,7 @@ using IDCodeFile = Part3::CIDCodeFile;
 
 public static unsafe class SetupTreeJobs
 {
+    [DllImport("winstub")] private static extern void* ObList_AddTail(void* list, void* obj);
     [DllImport("winstub")] private static extern void* StringList_AddTail(void* list, ATL.CString* str);
     [DllImport("winstub")] private static extern void StringList_Destruct(void* list);
     [DllImport("winstub")] private static extern int Dialog_Create(void* dialog, void* template, void* parent);
@@ -46,36 +47,9 @@ public static unsafe class SetupTreeJobs
     // The tree control's id on the tree page. The first commit does not carry it; this is this build's.
     private const int IDC_DEVICE_AREA_TREE = 1000;
 
-    internal static bool TryRun(string job, string[] inputs, out int result)
-    {
-        List<string> lines;
-        switch (job)
-        {
-            case "s8": lines = Tree(inputs[0]); break;
-            case "s9": lines = Sheet(); break;
-            case "s10": lines = DeviceInformation(inputs); break;
-            case "s11": lines = IDCode(inputs[0]); break;
-            default: result = 0; return false;
-        }
-        foreach (string line in lines) Console.WriteLine(line);
-        result = 0;
-        return true;
-    }
-
     private static ref int At(void* p, int offset) => ref *(int*)((byte*)p + offset);
     private static ATL.CString* s_text;
 
-    /// <summary>CObList::AddTail on a list the arena zeroed (head, tail, count at 4, 8, 12; a node holds
-    /// next, prev, data at 0, 4, 8).</summary>
-    private static void AddTail(void* list, void* obj)
-    {
-        var node = (int*)Stub.New(12);
-        node[1] = At(list, 8);
-        node[2] = (int)obj;
-        if (At(list, 8) != 0) *(int*)At(list, 8) = (int)node; else At(list, 4) = (int)node;
-        At(list, 8) = (int)node;
-        At(list, 12)++;
-    }
     private static int Hex(string s) => int.Parse(s, NumberStyles.HexNumber);
 
     /// <summary>The objects a CObList holds (head at 4; a node: next at 0, data at 8).</summary>
@@ -111,14 +85,14 @@ public static unsafe class SetupTreeJobs
                 case "area":
                     var area = (MemArea*)Stub.New((uint)sizeof(MemArea));
                     At(area, 40) = Hex(f[1]); At(area, 12) = Hex(f[2]); At(area, 16) = Hex(f[3]);
-                    AddTail((byte*)info + 192, area);
+                    ObList_AddTail((byte*)info + 192, area);
                     areaNames.Add(f[4]);
                     break;
                 case "block":
                     var block = (EraseBlock*)Stub.New((uint)sizeof(EraseBlock));
                     At(block, 8) = Hex(f[1]); At(block, 12) = Hex(f[2]);
                     M.SetEraseBlockLockable(block, Hex(f[3]));
-                    AddTail((byte*)info + 220, block);
+                    ObList_AddTail((byte*)info + 220, block);
                     M.ClassifyEraseBlock(info, block);
                     break;
             }

@@ -17,10 +17,8 @@ extern alias Part3;
 // Pages and dialogs are the component's objects, built on MFC's base constructors (the stand-in has no
 // dialog templates: windows get id 0); their windows take their messages through the component's
 // message maps (Stub_SetMessageMap, what the virtual GetMessageMap gives MFC).
-using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using M = Part3::Module1;
@@ -47,26 +45,6 @@ public static unsafe class SetupWizardJobs
     [DllImport("winstub")] private static extern int Dialog_Create(void* dialog, char* template, void* parent);
     [DllImport("winstub")] private static extern void DDX_Control(CDataExchange* dx, int id, void* control);
     [DllImport("winstub")] private static extern void Wnd_CheckDlgButton(void* wnd, int id, uint check);
-
-    internal static bool TryRun(string job, string[] inputs, out int result)
-    {
-        List<string> lines;
-        switch (job)
-        {
-            case "s3": lines = Wizard(inputs[0]); break;
-            case "s4": lines = PinSettings(inputs[0]); break;
-            case "s5": lines = Power(inputs[0]); break;
-            case "s6": lines = EndianMode(inputs[0]); break;
-            case "s7": lines = HexKeys(inputs[0]); break;
-            default: result = 0; return false;
-        }
-        foreach (string line in lines) Console.WriteLine(line);
-        result = 0;
-        return true;
-    }
-
-    private static IEnumerable<string[]> Lines(string file) =>
-        File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.Length > 0 && l[0] != '#').Select(l => l.Split((char[])null, StringSplitOptions.RemoveEmptyEntries));
 
     private static uint Hex(string s) => uint.Parse(s, NumberStyles.HexNumber);
     private static void* Hwnd(void* wnd) => ((CWnd*)wnd)->m_hWnd;
@@ -165,7 +143,7 @@ public static unsafe class SetupWizardJobs
         var rates = new List<uint>();
         uint direction = 0, setting = 0;
         var power = new uint[3];
-        foreach (string[] f in Lines(file))
+        foreach (string[] f in SetupJobs.Lines(file))
         {
             switch (f[0])
             {
@@ -246,7 +224,7 @@ public static unsafe class SetupWizardJobs
         var lines = new List<string>();
         uint direction = 0, setting = 0;
         var toggles = new List<int>();
-        foreach (string[] f in Lines(file))
+        foreach (string[] f in SetupJobs.Lines(file))
         {
             if (f[0] == "masks") { direction = Hex(f[1]); setting = Hex(f[2]); }
             else if (f[0] == "toggle") toggles.Add(int.Parse(f[1]));
@@ -272,7 +250,7 @@ public static unsafe class SetupWizardJobs
     public static List<string> Power(string file)
     {
         var lines = new List<string>();
-        foreach (string[] f in Lines(file))
+        foreach (string[] f in SetupJobs.Lines(file))
         {
             uint[] boxes = f.Select(uint.Parse).ToArray();
             var dialog = (PowerDialog*)NewWindow(sizeof(PowerDialog), null, null);
@@ -289,7 +267,7 @@ public static unsafe class SetupWizardJobs
     public static List<string> EndianMode(string file)
     {
         var lines = new List<string>();
-        foreach (string[] f in Lines(file))
+        foreach (string[] f in SetupJobs.Lines(file))
         {
             var dialog = (EndianModeDialog*)NewWindow(sizeof(EndianModeDialog), null, null);
             *(int*)((byte*)dialog + 148) = int.Parse(f[0]);
@@ -310,7 +288,7 @@ public static unsafe class SetupWizardJobs
     public static List<string> HexKeys(string file)
     {
         var lines = new List<string>();
-        foreach (string[] f in Lines(file))
+        foreach (string[] f in SetupJobs.Lines(file))
         {
             void* dialog = NewWindow(sizeof(CDialog), null, null);
             var edit = (HexEdit*)Stub.New((uint)sizeof(HexEdit));

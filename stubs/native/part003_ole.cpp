@@ -1,8 +1,8 @@
 // Stand-in for OLE automation as the setup component (003_part) calls it: BSTRs (SysAllocString) in the
 // low arena, a 4-byte byte length before the characters; VARIANTs laid out as 32-bit code reads them
-// (type at 0, value at 8): VariantInit, VariantClear, VariantCopy, VariantChangeType between the empty,
-// integer, real, boolean and string types; COleVariant's assignment from a string; and the comsupp
-// helper _com_issue_error, which raises a _com_error in managed code.
+// (type at 0, value at 8): VariantInit, VariantClear, VariantCopy, VariantChangeType between the types
+// the component uses (empty, I4, INT, ERROR, BOOL, BSTR); COleVariant's assignment from a string; and the
+// comsupp helper _com_issue_error, which raises a _com_error in managed code.
 #include "win.h"
 #include <cstring>
 #include <cstdio>
@@ -14,8 +14,7 @@
 typedef int32_t HRESULT;
 static const HRESULT S_OK_ = 0, DISP_E_BADVARTYPE = (HRESULT)0x80020008, DISP_E_TYPEMISMATCH = (HRESULT)0x80020005,
     DISP_E_OVERFLOW = (HRESULT)0x8002000A;
-enum { VT_EMPTY = 0, VT_NULL = 1, VT_I2 = 2, VT_I4 = 3, VT_R4 = 4, VT_R8 = 5, VT_BSTR = 8, VT_ERROR = 10, VT_BOOL = 11,
-       VT_I1 = 16, VT_UI1 = 17, VT_UI2 = 18, VT_UI4 = 19, VT_INT = 22, VT_UINT = 23 };
+enum { VT_EMPTY = 0, VT_I4 = 3, VT_BSTR = 8, VT_ERROR = 10, VT_BOOL = 11, VT_INT = 22 };
 
 static uint16_t& vt(void* v) { return *(uint16_t*)v; }
 static void* val(void* v) { return (char*)v + 8; }
@@ -31,11 +30,7 @@ EXPORT WCHAR* SysAllocString(const WCHAR* s) { return s ? bstr_alloc(s, wlen(s))
 static void bstr_free(u32 b) { if (b) arena_free((char*)P(b) - 4); }
 
 static bool known(uint16_t t) {
-    switch (t) {
-    case VT_EMPTY: case VT_NULL: case VT_I2: case VT_I4: case VT_R4: case VT_R8: case VT_BSTR: case VT_ERROR: case VT_BOOL:
-    case VT_I1: case VT_UI1: case VT_UI2: case VT_UI4: case VT_INT: case VT_UINT: return true;
-    }
-    return false;
+    return t == VT_EMPTY || t == VT_I4 || t == VT_BSTR || t == VT_ERROR || t == VT_BOOL || t == VT_INT;
 }
 
 EXPORT void VariantInit(void* v) { v = OBJ(v); vt(v) = VT_EMPTY; }
@@ -64,15 +59,8 @@ static bool read_value(void* v, Value& out) {
     out.text = false; out.num = 0;
     switch (vt(v)) {
     case VT_EMPTY: return true;
-    case VT_I2: out.num = *(int16_t*)val(v); return true;
     case VT_I4: case VT_INT: case VT_ERROR: out.num = *(int32_t*)val(v); return true;
-    case VT_R4: out.num = *(float*)val(v); return true;
-    case VT_R8: out.num = *(double*)val(v); return true;
     case VT_BOOL: out.num = *(int16_t*)val(v) ? -1 : 0; return true;
-    case VT_I1: out.num = *(int8_t*)val(v); return true;
-    case VT_UI1: out.num = *(uint8_t*)val(v); return true;
-    case VT_UI2: out.num = *(uint16_t*)val(v); return true;
-    case VT_UI4: case VT_UINT: out.num = *(uint32_t*)val(v); return true;
     case VT_BSTR: out.text = true; out.str = W((const WCHAR*)P(slot(v, 8))); return true;
     }
     return false;
@@ -95,15 +83,15 @@ static bool parse(const wstr& s, double& out) {
     return *end == 0 && errno == 0;
 }
 static wstr format(double d) {
-    char buf[64];
-    if (d == floor(d) && fabs(d) < 1e15) snprintf(buf, sizeof buf, "%.0f", d); else snprintf(buf, sizeof buf, "%.15g", d);
+    char buf[16];
+    snprintf(buf, sizeof buf, "%.0f", d);
     return W(buf);
 }
-static HRESULT store_int(void* v, double d, double lo, double hi, int bytes, bool isSigned) {
+// a number as a 32-bit integer, rounded half to even
+static HRESULT store_int(void* v, double d) {
     d = nearbyint(d);
-    if (d < lo || d > hi) return DISP_E_OVERFLOW;
-    memset(val(v), 0, 8);
-    if (isSigned) { int64_t i = (int64_t)d; memcpy(val(v), &i, bytes); } else { uint64_t u = (uint64_t)d; memcpy(val(v), &u, bytes); }
+    if (d < -2147483648.0 || d > 2147483647.0) return DISP_E_OVERFLOW;
+    *(int32_t*)val(v) = (int32_t)d;
     return S_OK_;
 }
 // converts src into dst as type t; dst is left as it was when the value does not convert
@@ -118,15 +106,8 @@ EXPORT HRESULT VariantChangeType(void* dst, void* src, uint16_t flags, uint16_t 
     if (t != VT_BSTR && t != VT_EMPTY && in.text && !parse(in.str, d)) return DISP_E_TYPEMISMATCH;
     HRESULT hr = S_OK_;
     switch (t) {
-    case VT_EMPTY: case VT_NULL: break;
-    case VT_I2: hr = store_int(o, d, -32768.0, 32767.0, 2, true); break;
-    case VT_I4: case VT_INT: case VT_ERROR: hr = store_int(o, d, -2147483648.0, 2147483647.0, 4, true); break;
-    case VT_I1: hr = store_int(o, d, -128.0, 127.0, 1, true); break;
-    case VT_UI1: hr = store_int(o, d, 0, 255.0, 1, false); break;
-    case VT_UI2: hr = store_int(o, d, 0, 65535.0, 2, false); break;
-    case VT_UI4: case VT_UINT: hr = store_int(o, d, 0, 4294967295.0, 4, false); break;
-    case VT_R4: { float f = (float)d; memcpy(val(o), &f, 4); break; }
-    case VT_R8: memcpy(val(o), &d, 8); break;
+    case VT_EMPTY: break;
+    case VT_I4: case VT_INT: case VT_ERROR: hr = store_int(o, d); break;
     case VT_BOOL: *(int16_t*)val(o) = d != 0 ? -1 : 0; break;
     case VT_BSTR: {
         wstr s = in.text ? in.str : vt(src) == VT_BOOL ? W(d ? "True" : "False") : format(d);

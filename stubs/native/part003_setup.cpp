@@ -30,6 +30,7 @@ static void* node_new(void* list, u32 data) {
     slot(list, 12)++;
     return n;
 }
+EXPORT void* ObList_AddTail(void* list, void* obj) { return node_new(OBJ(list), S(obj)); }
 EXPORT void* ObList_FindIndex(void* list, int index) {
     list = OBJ(list);
     if (index < 0 || index >= (int)slot(list, 12)) return nullptr;

@@ -1,6 +1,6 @@
 // Stand-in for the Windows tree view control and MFC's CTreeCtrl as the setup component (003_part)
 // uses them: items with parent, first child, next sibling, text, state (the state image in bits 12-15,
-// TVIS_EXPANDED 0x20), image and data (lParam); the TVM_* messages (insert, delete, expand, get next
+// TVIS_EXPANDED 0x20) and data (lParam); the TVM_* messages (insert at the end, delete, expand, get next
 // item by relation, including the visible order, get and set an item) on the tree's window, and the
 // CTreeCtrl members the part imports (GetItemData, GetItemState, SetItem). Item handles are small
 // numbers; TVITEMW and TVINSERTSTRUCTW are read as 32-bit code lays them out.
@@ -8,10 +8,10 @@
 #include <cstring>
 
 #define OBJ(p) ((void*)P(S(p)))
-static const u32 TVI_ROOT = 0xFFFF0000, TVI_FIRST = 0xFFFF0001, TVI_LAST = 0xFFFF0002, TVI_SORT = 0xFFFF0003;
-enum { TVIF_TEXT = 1, TVIF_IMAGE = 2, TVIF_PARAM = 4, TVIF_STATE = 8, TVIF_SELECTEDIMAGE = 0x20, TVIS_EXPANDED = 0x20 };
+static const u32 TVI_ROOT = 0xFFFF0000;
+enum { TVIF_TEXT = 1, TVIF_PARAM = 4, TVIF_STATE = 8, TVIS_EXPANDED = 0x20 };
 
-struct TItem { u32 parent = 0, child = 0, next = 0; wstr text; u32 state = 0, param = 0; int image = 0, selimage = 0; };
+struct TItem { u32 parent = 0, child = 0, next = 0; wstr text; u32 state = 0, param = 0; };
 struct Tree { u32 first = 0; std::map<u32, TItem> items; };
 static std::map<u32, Tree> g_trees;
 static u32 g_next_item = 0x10000;
@@ -19,12 +19,10 @@ static u32 g_next_item = 0x10000;
 static TItem* item(Tree& t, u32 h) { auto it = t.items.find(h); return it == t.items.end() ? nullptr : &it->second; }
 static u32& first_of(Tree& t, u32 parent) { return parent ? t.items[parent].child : t.first; }
 
-// TVITEMW: mask 0, hItem 4, state 8, stateMask 12, pszText 16, cchTextMax 20, iImage 24, iSelectedImage 28, lParam 36
+// TVITEMW: mask 0, hItem 4, state 8, stateMask 12, pszText 16, cchTextMax 20, lParam 36
 static void set_fields(TItem* i, void* tv) {
     u32 mask = slot(tv, 0);
     if (mask & TVIF_TEXT) i->text = W((const WCHAR*)P(slot(tv, 16)));
-    if (mask & TVIF_IMAGE) i->image = (int)slot(tv, 24);
-    if (mask & TVIF_SELECTEDIMAGE) i->selimage = (int)slot(tv, 28);
     if (mask & TVIF_STATE) i->state = (i->state & ~slot(tv, 12)) | (slot(tv, 8) & slot(tv, 12));
     if (mask & TVIF_PARAM) i->param = slot(tv, 36);
 }
@@ -34,27 +32,20 @@ static void get_fields(TItem* i, void* tv) {
         WCHAR* out = (WCHAR*)P(slot(tv, 16)); int n = (int)slot(tv, 20);
         if (out && n > 0) { int len = (int)i->text.size() < n - 1 ? (int)i->text.size() : n - 1; memcpy(out, i->text.data(), len * 2); out[len] = 0; }
     }
-    if (mask & TVIF_IMAGE) slot(tv, 24) = (u32)i->image;
-    if (mask & TVIF_SELECTEDIMAGE) slot(tv, 28) = (u32)i->selimage;
     if (mask & TVIF_STATE) slot(tv, 8) = i->state & slot(tv, 12);
     if (mask & TVIF_PARAM) slot(tv, 36) = i->param;
 }
 
-// TVINSERTSTRUCTW: hParent 0, hInsertAfter 4, the item at 8
+// TVINSERTSTRUCTW: hParent 0, hInsertAfter 4 (TVI_LAST), the item at 8
 static u32 insert(Tree& t, void* ins) {
-    u32 parent = slot(ins, 0), after = slot(ins, 4);
+    u32 parent = slot(ins, 0);
     if (parent == TVI_ROOT) parent = 0;
     if (parent && !item(t, parent)) return 0;
     u32 h = ++g_next_item;
     TItem n; n.parent = parent;
     set_fields(&n, (char*)ins + 8);
     u32* link = &first_of(t, parent);
-    if (after == TVI_SORT) { while (*link && t.items[*link].text <= n.text) link = &t.items[*link].next; }
-    else if (after != TVI_FIRST) {
-        while (*link && *link != after) link = &t.items[*link].next;
-        if (*link) link = &t.items[*link].next;
-    }
-    n.next = *link;
+    while (*link) link = &t.items[*link].next;
     t.items[h] = n;
     *link = h;
     return h;
@@ -77,18 +68,16 @@ static u32 next_visible(Tree& t, u32 h) {
     return 0;
 }
 
-// TVGN_ROOT 0, NEXT 1, PREVIOUS 2, PARENT 3, CHILD 4, FIRSTVISIBLE 5, NEXTVISIBLE 6, PREVIOUSVISIBLE 7
+// TVGN_NEXT 1, PARENT 3, CHILD 4, FIRSTVISIBLE 5, NEXTVISIBLE 6
 static u32 next_item(Tree& t, u32 code, u32 h) {
-    if (code == 0 || code == 5) return t.first;
+    if (code == 5) return t.first;
     if (code == 4 && (h == TVI_ROOT || h == 0)) return t.first;
     TItem* i = item(t, h); if (!i) return 0;
     switch (code) {
     case 1: return i->next;
-    case 2: { u32 p = first_of(t, i->parent); if (p == h) return 0; while (t.items[p].next != h) p = t.items[p].next; return p; }
     case 3: return i->parent;
     case 4: return i->child;
     case 6: return next_visible(t, h);
-    case 7: { u32 p = 0; for (u32 v = t.first; v && v != h; v = next_visible(t, v)) p = v; return p; }
     }
     return 0;
 }
@@ -113,7 +102,6 @@ int tree_message(u32 hwnd, u32 msg, u32 wp, int lp) {
         TItem* i = item(t, (u32)lp); if (!i || !(wp & 3)) return 0;
         bool on = (wp & 3) == 2 || ((wp & 3) == 3 && !(i->state & TVIS_EXPANDED));
         i->state = on ? i->state | TVIS_EXPANDED : i->state & ~TVIS_EXPANDED; return 1; }
-    case 0x1105: return (int)t.items.size();                                   // TVM_GETCOUNT
     case 0x110A: return (int)next_item(t, wp, (u32)lp);                        // TVM_GETNEXTITEM
     case 0x113E: case 0x113F: return get_set(t, msg, P((u32)lp));              // TVM_GETITEMW / TVM_SETITEMW
     }

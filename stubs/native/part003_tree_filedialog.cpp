@@ -1,5 +1,5 @@
-// Stand-in for the common file dialogs (COMDLG32: GetSaveFileNameW, GetOpenFileNameW) as the setup
-// component (003_part) opens them. There is no window: the user's answers are the host's input, queued
+// Stand-in for the common save dialog (COMDLG32: GetSaveFileNameW) as the setup component (003_part)
+// opens it. There is no window: the user's answers are the host's input, queued
 // with Stub_FileDialogAnswer (a file, or null for Cancel). A name without a folder is taken in the
 // folder the dialog opened in. With OFN_FILEMUSTEXIST the dialog refuses a file that does not exist
 // and the user answers again; with OFN_OVERWRITEPROMPT the user, having chosen the file, confirms
@@ -27,7 +27,7 @@ EXPORT u32 Stub_FileDialogSeen(WCHAR* folder, int n, int* refused) {
     return g_flags;
 }
 
-static int file_dialog(void* ofn) {
+EXPORT int GetSaveFileNameW(void* ofn) {
     std::lock_guard<std::recursive_mutex> g(g_lock);
     ofn = OBJ(ofn);
     if (slot(ofn, 0) != 88 && slot(ofn, 0) != 76) return 0;                 // CDERR_STRUCTSIZE
@@ -48,5 +48,3 @@ static int file_dialog(void* ofn) {
     }
     return 0;                                                                  // the user closes the dialog
 }
-EXPORT int GetSaveFileNameW(void* ofn) { return file_dialog(ofn); }
-EXPORT int GetOpenFileNameW(void* ofn) { return file_dialog(ofn); }
