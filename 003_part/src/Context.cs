@@ -19,7 +19,6 @@ internal partial class Module1
     internal static unsafe CDLLContext* g_pContext;
     internal static unsafe CSetup_Component* theComponent;
 
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Construct")] internal static extern unsafe CString* ConstructString(CString* p0);
 
     /// <summary>
     /// The module's entry as the loader calls it: attach (1) constructs the global context, registers
@@ -30,7 +29,7 @@ internal partial class Module1
         if (dwReason == 1U)
         {
             g_pContext = (CDLLContext*)@new((uint)sizeof(CDLLContext));
-            ConstructString((CString*)((nint)g_pContext + 80));
+            cjp((CString*)((nint)g_pContext + 80));
             RegisterExitHandler();
             var vtbl = (CSetup_ComponentVtbl*)@new((uint)sizeof(CSetup_ComponentVtbl));
             vtbl->IsComponentAvailable = (delegate*<CSetup_Component*, uint>)&IsComponentAvailable;

@@ -13,9 +13,7 @@ internal partial class Module1
     // these are this build's.
     internal const uint IDD_DEVICE_AREA_ADDRESS = 171, IDD_DEVICE_AREA_TREE = 172;
 
-    [DllImport("mfc100u.dll", EntryPoint = "PropertyPage_Construct")] internal static extern unsafe CPropertyPage* ConstructPropertyPage(CPropertyPage* p0, uint p1, uint p2, uint p3);
     [DllImport("mfc100u.dll", EntryPoint = "Wnd_UpdateData")] internal static extern unsafe int UpdateData(CWnd* p0, int p1);
-    [DllImport("mfc100u.dll", EntryPoint = "StringList_AddTail")] internal static extern unsafe __POSITION* AddTailString(CStringList* p0, CString* p1);
 
     private static unsafe CRuntimeClass* s_basicInfoPropertyPageClass;
 
@@ -98,13 +96,13 @@ internal partial class Module1
 
     internal static unsafe CDeviceAreaAddressPage* ConstructDeviceAreaAddressPage(CDeviceAreaAddressPage* page)
     {
-        ConstructPropertyPage((CPropertyPage*)page, IDD_DEVICE_AREA_ADDRESS, 0, 0);
+        cjn((CPropertyPage*)page, IDD_DEVICE_AREA_ADDRESS, 0, 0);
         return page;
     }
 
     internal static unsafe CDeviceAreaTreePage* ConstructDeviceAreaTreePage(CDeviceAreaTreePage* page)
     {
-        ConstructPropertyPage((CPropertyPage*)page, IDD_DEVICE_AREA_TREE, 0, 0);
+        cjn((CPropertyPage*)page, IDD_DEVICE_AREA_TREE, 0, 0);
         return page;
     }
 
@@ -133,7 +131,7 @@ internal partial class Module1
         {
             for (__POSITION* position = GetStringListHeadPosition((CStringList*)data); position != null; position = (__POSITION*)*(int*)position)
             {
-                AddTailString(pstrList, GetStringAt((CStringList*)data, position));
+                cni(pstrList, GetStringAt((CStringList*)data, position));
             }
         }
         var child = (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 4u, (int)item);

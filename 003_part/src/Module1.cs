@@ -201,7 +201,7 @@ internal partial class Module1
 	internal static extern unsafe void cjm(CPropertyPage* p0);
 
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cjn", ExactSpelling = false, SetLastError = true)]
+	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertyPage_Construct", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern unsafe CPropertyPage* cjn(CPropertyPage* p0, uint p1, uint p2, uint p3);
 
@@ -376,7 +376,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cjp", ExactSpelling = false, SetLastError = true)]
+	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CString_Construct", ExactSpelling = false, SetLastError = true)]
 	internal static extern unsafe CString* cjp(CString* p0);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ckq", ExactSpelling = false, SetLastError = true)]
@@ -988,7 +988,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int cnh(CWnd* p0, uint p1, uint p2, int p3);
 
-	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cni", ExactSpelling = false, SetLastError = true)]
+	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringList_AddTail", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe __POSITION* cni(CStringList* p0, CString* p1);
