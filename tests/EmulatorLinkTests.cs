@@ -12,15 +12,7 @@ public unsafe class EmulatorLinkTests
 {
     public EmulatorLinkTests() => Stub.Init();
 
-    private static string Data(string name)
-    {
-        for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-        {
-            string path = Path.Combine(dir.FullName, "stubs", "Host", "data", "002_part", name);
-            if (File.Exists(path)) return path;
-        }
-        throw new FileNotFoundException(name);
-    }
+    private static string Data(string name) => HostData.Path("002_part", name);
 
     private const string First = @"\\?\usb#emulator#0A123456";
     private const string Second = @"\\?\usb#emulator#0B654321";

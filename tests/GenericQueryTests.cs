@@ -11,15 +11,7 @@ public unsafe class GenericQueryTests
 {
     public GenericQueryTests() => Stub.Init();
 
-    private static string Data(string name)
-    {
-        for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-        {
-            string path = Path.Combine(dir.FullName, "stubs", "Host", "data", "001_part", name);
-            if (File.Exists(path)) return path;
-        }
-        throw new FileNotFoundException(name);
-    }
+    private static string Data(string name) => HostData.Path("001_part", name);
 
     [Fact]
     public void G1_AttachHandsOutTheComponentAndTheContextsMyIF()

@@ -12,16 +12,7 @@ public unsafe class SetupTests
 {
     public SetupTests() => Stub.Init();
 
-    /// <summary>An input file of the 003_part host jobs (stubs/Host/data/003_part/NAME).</summary>
-    internal static string Data(string name)
-    {
-        for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-        {
-            string path = Path.Combine(dir.FullName, "stubs", "Host", "data", "003_part", name);
-            if (File.Exists(path)) return path;
-        }
-        throw new FileNotFoundException(name);
-    }
+    internal static string Data(string name) => HostData.Path("003_part", name);
 
     [Fact]
     public void S1_AttachHandsTheFrameTheCallbacksAndTheExitDestroysTheContext()
