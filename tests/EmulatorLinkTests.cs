@@ -65,9 +65,10 @@ public unsafe class EmulatorLinkTests
         EmulatorLinkJobs.Connect(Data("none.txt"));
         M.DllMain(null, 1u, null);
         var myIf = *(MyIF**)((byte*)M.g_pContext + 16);
-        fixed (char* emulator = First) Assert.Equal(-2147467259, M.MyIF_Open(myIf, emulator));
+        var vtbl = (Part2::CRFP_E1E20_MyIFVtbl*)*(uint*)myIf;
+        fixed (char* emulator = First) Assert.Equal(-2147467259, ((delegate*<MyIF*, char*, int>)vtbl->Open)(myIf, emulator));
         Assert.Equal(0, *(int*)((byte*)myIf + 572));
-        M.MyIF_Close(myIf);
+        ((delegate*<MyIF*, void>)vtbl->Close)(myIf);
         M.DllMain(null, 0u, null);
     }
 

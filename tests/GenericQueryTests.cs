@@ -22,6 +22,7 @@ public unsafe class GenericQueryTests
             "component interface: S_OK",
             "component AddRef: 1, Release: 0",
             "Initialize: 0, the context keeps the frame's interfaces: yes",
+            "ReportError: 0",
             "MyIF interface: S_OK, the context's own: yes",
             "MyIF AddRef: 1, Release: 0",
             "other interface: E_NOINTERFACE, nothing handed out",

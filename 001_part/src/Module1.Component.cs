@@ -30,6 +30,7 @@ internal unsafe partial class Module1
             vtbl->AddRef = (delegate*<CGenericQuery_Component*, uint>)&ComponentAddRef;
             vtbl->Release = (delegate*<CGenericQuery_Component*, uint>)&ComponentRelease;
             vtbl->Initialize = (delegate*<CGenericQuery_Component*, IF_MainFrameAddin*, IF_MainFrameOutput*, int>)&ComponentInitialize;
+            vtbl->ReportError = (delegate*<CGenericQuery_Component*, int, sbyte*, uint, int>)&ComponentReportError;
             theComponent = (CGenericQuery_Component*)Module1.@new((uint)sizeof(CGenericQuery_Component));
             theComponent->vptr = vtbl;
         }

@@ -1,5 +1,6 @@
 using System.Runtime.InteropServices;
 using System.Text;
+using static AfxMessageMap;
 
 // The query dialog's missing members (construction, initialisation, the run of the steps) and the
 // option dialog's, with the imports they and the first commit's code call.
@@ -8,22 +9,16 @@ internal unsafe partial class Module1
     // The dialogs' template ids: the first commit does not carry them; these are this build's.
     internal const uint IDD_QUERY_GENERIC_DEVICE = 3100U;
     internal const uint IDD_SELECT_GENERIC_OPTION = 3114U;
+    internal const uint WM_TIMER = 0x0113U;
 
     [DllImport("USER32.dll", EntryPoint = "SetTimer", CallingConvention = CallingConvention.StdCall)]
     internal static extern uint SetTimer(HWND__* p0, uint p1, uint p2, void* p3);
 
-    // The query dialog's message map. The host stand-in delivers the dialog's messages (its timer,
-    // Cancel) to the handlers itself, so the map holds no entries.
+    // The query dialog's message map: its timer (WM_TIMER) goes to QueryDialogOnTimer.
     private static AFX_MSGMAP* s_queryDialogMessageMap;
 
-    internal static AFX_MSGMAP* QueryDialogGetThisMessageMap()
-    {
-        if (s_queryDialogMessageMap == null)
-        {
-            s_queryDialogMessageMap = (AFX_MSGMAP*)Module1.@new((uint)sizeof(AFX_MSGMAP));
-        }
-        return s_queryDialogMessageMap;
-    }
+    internal static AFX_MSGMAP* QueryDialogGetThisMessageMap() => MessageMap(ref s_queryDialogMessageMap,
+        Entry(WM_TIMER, 0U, 0U, (void*)(delegate*<CQueryGenericDeviceDialog*, uint, void>)&QueryDialogOnTimer));
 
     /// <summary>The main frame hands the query dialog the open port of the device in boot mode.</summary>
     internal static CQueryGenericDeviceDialog* ConstructQueryDialog(CQueryGenericDeviceDialog* p, void* hPort, CWnd* pParent)

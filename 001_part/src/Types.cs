@@ -28,6 +28,7 @@ internal unsafe struct CGenericQuery_ComponentVtbl
     public void* AddRef;      // delegate*<CGenericQuery_Component*, uint>
     public void* Release;     // delegate*<CGenericQuery_Component*, uint>
     public void* Initialize;  // delegate*<CGenericQuery_Component*, IF_MainFrameAddin*, IF_MainFrameOutput*, int>
+    public void* ReportError; // delegate*<CGenericQuery_Component*, int, sbyte*, uint, int>
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 4)]

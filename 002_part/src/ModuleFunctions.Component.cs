@@ -6,6 +6,8 @@ internal partial class ModuleFunctions
     internal static unsafe CDLLContext* g_pContext;
 
     private static unsafe CRFP_E1E20_Component* s_pComponent;
+    private static unsafe CRFP_E1E20_ComponentVtbl* s_componentVtbl;
+    private static unsafe CRFP_E1E20_MyIFVtbl* s_myIfVtbl;
 
     /// <summary>The interfaces the start hands out: the component and the link interface (MyIF).</summary>
     internal static readonly Guid IID_Component = new Guid("efa17dbd-dae8-4103-b89a-c41214ef8d31");
@@ -20,7 +22,16 @@ internal partial class ModuleFunctions
         if (dwReason == 1u)
         {
             g_pContext = DLLContext_Construct((CDLLContext*)@new(24u));
+            if (s_componentVtbl == null)
+            {
+                s_componentVtbl = (CRFP_E1E20_ComponentVtbl*)@new((uint)sizeof(CRFP_E1E20_ComponentVtbl));
+                s_componentVtbl->GetMajorVersion = (delegate*<CRFP_E1E20_Component*, uint>)&Component_GetMajorVersion;
+                s_componentVtbl->GetMinorVersion = (delegate*<CRFP_E1E20_Component*, uint>)&Component_GetMinorVersion;
+                s_componentVtbl->Initialize = (delegate*<CRFP_E1E20_Component*, IF_MainFrameAddin*, IF_MainFrameOutput*, int>)&Component_Initialize;
+                s_componentVtbl->GetErrorMessage = (delegate*<CRFP_E1E20_Component*, int, sbyte*, uint, int>)&Component_GetErrorMessage;
+            }
             s_pComponent = (CRFP_E1E20_Component*)@new(4u);
+            *(int*)s_pComponent = (int)s_componentVtbl;
         }
         else if (dwReason == 0u)
         {
@@ -62,9 +73,23 @@ internal partial class ModuleFunctions
         *(int*)((byte*)t + 4) = (int)_pMainFrameOutput;
     }
 
-    /// <summary>Constructs the MyIF in its 620 bytes: the firmware interface, the link and the configuration text.</summary>
+    /// <summary>
+    /// Constructs the MyIF in its 620 bytes: its table of methods, the firmware interface, the link
+    /// and the configuration text.
+    /// </summary>
     internal static unsafe CRFP_E1E20_MyIF* va(CRFP_E1E20_MyIF* t)
     {
+        if (s_myIfVtbl == null)
+        {
+            s_myIfVtbl = (CRFP_E1E20_MyIFVtbl*)@new((uint)sizeof(CRFP_E1E20_MyIFVtbl));
+            s_myIfVtbl->GetMajorVersion = (delegate*<CRFP_E1E20_MyIF*, uint>)&MyIF_GetMajorVersion;
+            s_myIfVtbl->GetMinorVersion = (delegate*<CRFP_E1E20_MyIF*, uint>)&MyIF_GetMinorVersion;
+            s_myIfVtbl->GetConfigInfo = (delegate*<CRFP_E1E20_MyIF*, char*, uint, int>)&MyIF_GetConfigInfo;
+            s_myIfVtbl->OnNotify = (delegate*<CRFP_E1E20_MyIF*, uint, int>)&MyIF_OnNotify;
+            s_myIfVtbl->Close = (delegate*<CRFP_E1E20_MyIF*, void>)&MyIF_Close;
+            s_myIfVtbl->Open = (delegate*<CRFP_E1E20_MyIF*, char*, int>)&MyIF_Open;
+        }
+        *(int*)t = (int)s_myIfVtbl;
         *(CE1E20_FwIf**)((byte*)t + 4) = (CE1E20_FwIf*)@new(24u);
         *(CCommuniLink**)((byte*)t + 16) = (CCommuniLink*)@new(72u);
         CString_Construct((ATL.CString*)((byte*)t + 28));

@@ -5,13 +5,36 @@ using System.Runtime.InteropServices;
 // 4 bytes after it belong to that pointer and stay zero (arena objects lie below 2 GiB), except in
 // CCommuniLink.
 
-/// <summary>The component the host obtains through the start; its methods are Component_*.</summary>
+/// <summary>The component the host obtains through the start: its table of methods (Component_*) at 0.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 4)]
 internal struct CRFP_E1E20_Component { }
 
 /// <summary>
-/// The link interface (MyIF_*): the firmware library interface at 4, the link at 16, the
-/// configuration text at 28 and the open flag at 572.
+/// The component's table of methods. Each entry is a void* holding the function pointer (Mono cannot
+/// lay out a struct with function pointer fields).
+/// </summary>
+internal unsafe struct CRFP_E1E20_ComponentVtbl
+{
+    public void* GetMajorVersion;  // delegate*<CRFP_E1E20_Component*, uint>
+    public void* GetMinorVersion;  // delegate*<CRFP_E1E20_Component*, uint>
+    public void* Initialize;       // delegate*<CRFP_E1E20_Component*, IF_MainFrameAddin*, IF_MainFrameOutput*, int>
+    public void* GetErrorMessage;  // delegate*<CRFP_E1E20_Component*, int, sbyte*, uint, int>
+}
+
+/// <summary>The link interface's table of methods (MyIF_*), as the component's.</summary>
+internal unsafe struct CRFP_E1E20_MyIFVtbl
+{
+    public void* GetMajorVersion;  // delegate*<CRFP_E1E20_MyIF*, uint>
+    public void* GetMinorVersion;  // delegate*<CRFP_E1E20_MyIF*, uint>
+    public void* GetConfigInfo;    // delegate*<CRFP_E1E20_MyIF*, char*, uint, int>
+    public void* OnNotify;         // delegate*<CRFP_E1E20_MyIF*, uint, int>
+    public void* Close;            // delegate*<CRFP_E1E20_MyIF*, void>
+    public void* Open;             // delegate*<CRFP_E1E20_MyIF*, char*, int>
+}
+
+/// <summary>
+/// The link interface (MyIF_*): its table of methods at 0, the firmware library interface at 4, the
+/// link at 16, the configuration text at 28 and the open flag at 572.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 620)]
 internal struct CRFP_E1E20_MyIF { }

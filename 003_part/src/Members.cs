@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
+using static AfxMessageMap;
 
 // The part's own members its code calls and the first commit does not carry: runtime classes and
 // message maps, page construction and commit, the device area tree's collections, device
@@ -32,29 +33,6 @@ internal partial class Module1
             s_basicInfoPropertyPageClass = rc;
         }
         return s_basicInfoPropertyPageClass;
-    }
-
-    private static unsafe AFX_MSGMAP_ENTRY Entry(uint nMessage, uint nCode, uint nID, void* pfn) =>
-        new AFX_MSGMAP_ENTRY { nMessage = nMessage, nCode = nCode, nID = nID, nLastID = nID, pfn = pfn };
-
-    /// <summary>
-    /// A class's message map, made once: entries (message, code, id range, handler) ending in an
-    /// empty one. nSig stays 0: a handler is called with its own signature.
-    /// </summary>
-    private static unsafe AFX_MSGMAP* MessageMap(ref AFX_MSGMAP* map, params AFX_MSGMAP_ENTRY[] handlers)
-    {
-        if (map == null)
-        {
-            var entries = (AFX_MSGMAP_ENTRY*)@new((uint)((handlers.Length + 1) * sizeof(AFX_MSGMAP_ENTRY)));
-            for (int i = 0; i < handlers.Length; i++)
-            {
-                entries[i] = handlers[i];
-            }
-            var m = (AFX_MSGMAP*)@new((uint)sizeof(AFX_MSGMAP));
-            *(int*)((nint)m + 4) = (int)entries;
-            map = m;
-        }
-        return map;
     }
 
     private static unsafe AFX_MSGMAP* s_addressPageMap, s_sheetMap, s_treeMap, s_lockingTreeMap, s_otpTreeMap, s_treePageMap, s_hexEditMap,

@@ -16,8 +16,6 @@ internal unsafe struct IF_DeviceContext
 {
     public void* Program, AllErase, CompareFile, Disconnect, Connect, BlankCheck, Erase, CheckSum, Upload, SetSecurity, GetFlashOption, SetOptionBytes, SetOFS, BasicSetInfo;
 }
-// a message map entry: message, notification code, id range, signature, handler (a function pointer)
-internal unsafe struct AFX_MSGMAP_ENTRY { public uint nMessage, nCode, nID, nLastID, nSig; public void* pfn; }
 [StructLayout(LayoutKind.Explicit, Size = 200)] internal struct CSetupApp { }
 
 // device information: kind at 16, function info at 100 (a word per function type: bit 0 supported,

@@ -14,7 +14,10 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using M = Part2::ModuleFunctions;
+using Component = Part2::CRFP_E1E20_Component;
+using ComponentVtbl = Part2::CRFP_E1E20_ComponentVtbl;
 using MyIF = Part2::CRFP_E1E20_MyIF;
+using MyIFVtbl = Part2::CRFP_E1E20_MyIFVtbl;
 using FwIf = Part2::CE1E20_FwIf;
 using Link = Part2::CCommuniLink;
 using SelectDialog = Part2::CE1E20_Dialog_SelectEmulator;
@@ -49,21 +52,29 @@ public static unsafe class EmulatorLinkJobs
         return pv;
     }
 
+    // The component's and the MyIF's methods, called through their tables (the slot at 0) as the frame does.
+    private static ComponentVtbl* Vtbl(Component* component) => (ComponentVtbl*)*(uint*)component;
+    private static MyIFVtbl* Vtbl(MyIF* myIf) => (MyIFVtbl*)*(uint*)myIf;
+
+    private static int Initialize(Component* component, IF_MainFrameAddin* addin, IF_MainFrameOutput* output) =>
+        ((delegate*<Component*, IF_MainFrameAddin*, IF_MainFrameOutput*, int>)Vtbl(component)->Initialize)(component, addin, output);
+
     public static List<string> Attach()
     {
         var lines = new List<string>();
         M.DllMain(null, 1u, null);
-        var component = (Part2::CRFP_E1E20_Component*)Interface(M.IID_Component, out int hr);
-        lines.Add("component interface: " + Hr(hr) + ", version " + M.Component_GetMajorVersion(component) + "." + M.Component_GetMinorVersion(component));
+        var component = (Component*)Interface(M.IID_Component, out int hr);
+        ComponentVtbl* vtbl = Vtbl(component);
+        lines.Add("component interface: " + Hr(hr) + ", version " + ((delegate*<Component*, uint>)vtbl->GetMajorVersion)(component) + "." + ((delegate*<Component*, uint>)vtbl->GetMinorVersion)(component));
         IF_MainFrameAddin* addin = Program.NewAddin();
         IF_MainFrameOutput* output = Program.NewOutput();
-        int result = M.Component_Initialize(component, addin, output);
+        int result = Initialize(component, addin, output);
         bool kept = *(int*)M.g_pContext == (int)addin && *(int*)((byte*)M.g_pContext + 4) == (int)output;
         lines.Add("Initialize: " + Hr(result) + ", the context keeps the frame's interfaces: " + (kept ? "yes" : "no"));
-        lines.Add("GetErrorMessage: " + M.Component_GetErrorMessage(component, 0, null, 0u));
+        lines.Add("GetErrorMessage: " + ((delegate*<Component*, int, sbyte*, uint, int>)vtbl->GetErrorMessage)(component, 0, null, 0u));
         var myIf = (MyIF*)Interface(M.IID_MyIF, out hr);
         bool own = myIf != null && myIf == *(MyIF**)((byte*)M.g_pContext + 16);
-        lines.Add("MyIF interface: " + Hr(hr) + ", the context's own: " + (own ? "yes" : "no") + ", version " + M.MyIF_GetMajorVersion(myIf) + "." + M.MyIF_GetMinorVersion(myIf));
+        lines.Add("MyIF interface: " + Hr(hr) + ", the context's own: " + (own ? "yes" : "no") + ", version " + ((delegate*<MyIF*, uint>)Vtbl(myIf)->GetMajorVersion)(myIf) + "." + ((delegate*<MyIF*, uint>)Vtbl(myIf)->GetMinorVersion)(myIf));
         void* other = Interface(Guid.Empty, out hr);
         lines.Add("other interface: " + Hr(hr) + (other == null ? ", nothing handed out" : ""));
         M.DllMain(null, 0u, null);
@@ -128,7 +139,7 @@ public static unsafe class EmulatorLinkJobs
     {
         lines.Add(Connect(emulators));
         M.DllMain(null, 1u, null);
-        M.Component_Initialize((Part2::CRFP_E1E20_Component*)Interface(M.IID_Component, out _), Program.NewAddin(), Program.NewOutput());
+        Initialize((Component*)Interface(M.IID_Component, out _), Program.NewAddin(), Program.NewOutput());
         var myIf = (MyIF*)Interface(M.IID_MyIF, out _);
         SelectDialog* dialog = NewDialog();
         lines.Add(Tick(dialog));
@@ -140,13 +151,15 @@ public static unsafe class EmulatorLinkJobs
 
     private static int Open(MyIF* myIf, string emulator)
     {
-        fixed (char* text = emulator) return M.MyIF_Open(myIf, text);
+        fixed (char* text = emulator) return ((delegate*<MyIF*, char*, int>)Vtbl(myIf)->Open)(myIf, text);
     }
+
+    private static void Close(MyIF* myIf) => ((delegate*<MyIF*, void>)Vtbl(myIf)->Close)(myIf);
 
     private static string ConfigInfo(MyIF* myIf, uint size, out int hr)
     {
         char* buffer = (char*)Stub.New(2u * size + 2u);
-        hr = M.MyIF_GetConfigInfo(myIf, buffer, size);
+        hr = ((delegate*<MyIF*, char*, uint, int>)Vtbl(myIf)->GetConfigInfo)(myIf, buffer, size);
         return new string(buffer);
     }
 
@@ -163,14 +176,14 @@ public static unsafe class EmulatorLinkJobs
         {
             if (nIDEvent != 3u)
             {
-                M.MyIF_Close(myIf);
+                Close(myIf);
                 Open(myIf, emulator);
             }
-            M.MyIF_OnNotify(myIf, nIDEvent);
+            ((delegate*<MyIF*, uint, int>)Vtbl(myIf)->OnNotify)(myIf, nIDEvent);
             text = ConfigInfo(myIf, 512u, out hr);
             lines.Add("event " + nIDEvent + ": configuration text " + (text.Length != 0 ? "kept '" + text + "'" : "dropped"));
         }
-        M.MyIF_Close(myIf);
+        Close(myIf);
         M.DllMain(null, 0u, null);
         return lines;
     }
@@ -208,9 +221,9 @@ public static unsafe class EmulatorLinkJobs
         var fwIf = *(FwIf**)((byte*)myIf + 4);
         lines.Add("firmware: info 1 (kind): " + M.FwIf_GetInfo1(fwIf) + ", info 2 (version): 0x" + M.FwIf_GetInfo2(fwIf).ToString("X4") + ", status: " + M.FwIf_RefreshAndGetStatus(fwIf));
         lines.Add("open: " + State(myIf));
-        M.MyIF_Close(myIf);
+        Close(myIf);
         lines.Add("closed: " + State(myIf));
-        M.MyIF_Close(myIf);
+        Close(myIf);
         lines.Add("closed again: " + State(myIf));
         M.DllMain(null, 0u, null);
         return lines;

@@ -89,6 +89,7 @@ public static unsafe class GenericQueryJobs
         int result = Initialize(component, addin, output);
         bool kept = M.g_pContext->m_pMainFrameAddin == addin && M.g_pContext->m_pMainFrameOutput == output;
         Add("Initialize: " + result + ", the context keeps the frame's interfaces: " + (kept ? "yes" : "no"));
+        Add("ReportError: " + ((delegate*<Component*, int, sbyte*, uint, int>)component->vptr->ReportError)(component, 0, null, 0U));
         iid = M.IID_IF_GenericQueryMyIF;
         int hr = M.GetComponentInterface((_GUID*)&iid, &pv);
         var myIF = (Part1::CGenericQuery_MyIF*)pv;
@@ -119,6 +120,8 @@ public static unsafe class GenericQueryJobs
         M.ConstructQueryDialog(dialog, port, null);
         M.Create((CDialog*)dialog, M.IDD_QUERY_GENERIC_DEVICE, null);
         void* hDlg = ((CWnd*)dialog)->m_hWnd;
+        // The dialog's window takes its messages through the class's message map.
+        Stub.Stub_SetMessageMap(hDlg, M.QueryDialogGetMessageMap(dialog));
         var shown = new ManualResetEventSlim();
         var pressed = new ManualResetEventSlim();
         if (cancel) s_onOutput = () => { s_onOutput = null; shown.Set(); pressed.Wait(); };
@@ -129,14 +132,14 @@ public static unsafe class GenericQueryJobs
             M.QueryDialogOnCancel(dialog);
             uint elapse = Stub.Stub_TimerElapse(hDlg, 1U);
             Add("Cancel: cancel requested " + dialog->m_bCancelRequested + ", timer 1 every " + elapse + " ms, wait cursor " + (Stub.Stub_WaitCursor() > 0 ? "on" : "off"));
-            M.QueryDialogOnTimer(dialog, 1U);
+            FireTimer1(hDlg);
             Add("timer 1 while the worker is busy (m_bThreadBusy " + dialog->m_bThreadBusy + "): dialog " + (Stub.Stub_DialogResult(hDlg) == 0 ? "still open" : "ended"));
             pressed.Set();
             int ticks = 1;
             while (Stub.Stub_DialogResult(hDlg) == 0 && ticks < 40)
             {
                 Thread.Sleep((int)elapse);
-                M.QueryDialogOnTimer(dialog, 1U);
+                FireTimer1(hDlg);
                 ticks++;
             }
             int result = Stub.Stub_DialogResult(hDlg);
@@ -154,6 +157,9 @@ public static unsafe class GenericQueryJobs
         M.DllMain(null, 0U, null);
         return Take();
     }
+
+    /// <summary>Timer 1 elapses: WM_TIMER with its id goes to the window.</summary>
+    private static void FireTimer1(void* hDlg) => Stub.SendMessageW(hDlg, M.WM_TIMER, 1U, 0);
 
     /// <summary>The option dialog with the options of OPTIONS: listed, the user picks one, OK.</summary>
     public static List<string> Choose(string optionsFile)

@@ -75,6 +75,9 @@ public static unsafe class Stub
                 case 0x0102: // WM_CHAR: character, repeat count, flags
                     ((delegate*<void*, uint, uint, uint, void>)pfn)(that, wParam, (uint)lParam & 0xFFFF, (uint)lParam >> 16);
                     return 0;
+                case 0x0113: // WM_TIMER: the timer id
+                    ((delegate*<void*, uint, void>)pfn)(that, wParam);
+                    return 0;
                 case 0x036A: // WM_KICKIDLE: idle message kind, idle count
                     return ((delegate*<void*, uint, int, int>)pfn)(that, wParam, lParam);
             }

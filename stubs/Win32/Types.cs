@@ -50,6 +50,8 @@ public unsafe struct _SP_DEVICE_INTERFACE_DETAIL_DATA_W { public uint cbSize; pu
 [StructLayout(LayoutKind.Explicit, Size = 24)] public struct CRuntimeClass { [FieldOffset(0)] public uint m_lpszClassName; }
 [StructLayout(LayoutKind.Explicit, Size = 4)] public struct CPlex { [FieldOffset(0)] public uint pNext; }
 [StructLayout(LayoutKind.Explicit, Size = 8)] public struct AFX_MSGMAP { [FieldOffset(0)] public uint pfnGetBaseMap; [FieldOffset(4)] public uint lpEntries; }
+// a message map entry: message, notification code, id range, signature, handler (a function pointer)
+public unsafe struct AFX_MSGMAP_ENTRY { public uint nMessage, nCode, nID, nLastID, nSig; public void* pfn; }
 [StructLayout(LayoutKind.Explicit, Size = 16)] public struct AFX_MAINTAIN_STATE2 { [FieldOffset(0)] public uint m_pPrevModuleState; }
 
 [StructLayout(LayoutKind.Explicit, Size = 64)]
