@@ -60,6 +60,17 @@ public unsafe class EmulatorLinkTests
     }
 
     [Fact]
+    public void E3_ASecondCloseDoesNotFreeTheLinkLibraryAgain()
+    {
+        // Another user of the link library holds it while the emulator is opened and closed twice.
+        HINSTANCE__* held;
+        fixed (char* name = "CommuniLink.dll") held = M.LoadLibraryW(name);
+        EmulatorLinkJobs.OpenAndClose(Data("emulators.txt"));
+        Assert.True(M.GetProcAddress(held, "CloseLink") != null);
+        M.FreeLibrary(held);
+    }
+
+    [Fact]
     public void E3_AnEmulatorThatIsNotConnectedDoesNotOpen()
     {
         EmulatorLinkJobs.Connect(Data("none.txt"));

@@ -88,6 +88,23 @@ public unsafe class SetupTests
         Assert.Equal("CArchiveException cause 3 (end of file)", lines.Last());
     }
 
+    [Fact]
+    public void TheOperationListsHeadItemIsItsFirstOperation()
+    {
+        // A list of two operations in 32-bit CList layout: head at 4, tail at 8, count at 12; a node
+        // is next, prev and the operation at 8.
+        var list = (Part3::OperationList*)Stub.New(28);
+        byte* first = (byte*)Stub.New(16), second = (byte*)Stub.New(16);
+        *(uint*)first = (uint)second;
+        *(uint*)(second + 4) = (uint)first;
+        *(int*)(first + 8) = 1;
+        *(int*)(second + 8) = 3;
+        *(uint*)((byte*)list + 4) = (uint)first;
+        *(uint*)((byte*)list + 8) = (uint)second;
+        *(int*)((byte*)list + 12) = 2;
+        Assert.Equal(1, M.GetOperationListHeadItem(list)->nOperation);
+    }
+
     // AssignVariant(int): I4 and ERROR keep their type, BOOL becomes VARIANT_TRUE for a nonzero value
     // (FALSE for 0 is S12's), any other type is cleared (a BSTR freed) and becomes I4.
     [Theory]

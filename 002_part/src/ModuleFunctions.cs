@@ -482,7 +482,7 @@ internal partial class ModuleFunctions
 
     /// <summary>
     /// Unloads the communication link library and clears the state that depends on it. The handle
-    /// at offset 16 is not reset here, so this method never marks the link as unloaded itself.
+    /// at offset 16 is reset here, which marks the link as unloaded.
     /// </summary>
     internal static unsafe void CommuniLink_Unload(CCommuniLink* t)
     {
@@ -494,6 +494,7 @@ internal partial class ModuleFunctions
             // Moving it after the free would make it work against unloaded code.
             qp(t);
             FreeLibrary(*(HINSTANCE__**)((byte*)t + 16));
+            *(HINSTANCE__**)((byte*)t + 16) = null;
             // Once the library is freed, every slot from offset 24 through 68 (twelve 4-byte
             // slots) is zeroed so no entry is left pointing into unloaded code. This loop must
             // stay after FreeLibrary and must cover any slot added to that range.
@@ -848,12 +849,12 @@ internal partial class ModuleFunctions
 
     internal static unsafe int WinApp_SupportsAutosaveAtRestart(CWinApp* t)
     {
-        return *(int*)((byte*)t + 172) & 8;
+        return *(int*)((byte*)t + 172) & 4;
     }
 
     internal static unsafe int WinApp_SupportsAutosaveAtInterval(CWinApp* t)
     {
-        return *(int*)((byte*)t + 172) & 4;
+        return *(int*)((byte*)t + 172) & 8;
     }
 
     internal static unsafe int WinApp_SupportsApplicationRecovery(CWinApp* t)
@@ -962,10 +963,13 @@ internal partial class ModuleFunctions
         {
             qp(*(CCommuniLink**)((byte*)t + 16));
         }
-        // The link is unloaded before the firmware library is freed. The field at offset 572 is
-        // then cleared to mark the interface as closed.
+        // The link is unloaded before the firmware library, if there is one, is freed. The field
+        // at offset 572 is then cleared to mark the interface as closed.
         CommuniLink_Unload(*(CCommuniLink**)((byte*)t + 16));
-        FwIf_UnloadLibrary(*(CE1E20_FwIf**)((byte*)t + 4));
+        if (fwIf != null)
+        {
+            FwIf_UnloadLibrary(fwIf);
+        }
         *(int*)((byte*)t + 572) = 0;
     }
 }

@@ -688,8 +688,8 @@ internal partial class Module1 {
 
     /// <summary>
     /// When hex-only mode is off every character passes through. When it is on, hex digits and
-    /// non-printable keys such as backspace pass, code 163 is also let through, and any other
-    /// printable character is dropped by not calling the default handler.
+    /// non-printable keys such as backspace pass, except code 163, which is dropped like any other
+    /// printable character by not calling the default handler.
     /// </summary>
     internal static unsafe void HexEditOnChar(CHexEdit* _this, uint nChar, uint nRepCnt, uint nFlags) {
         if (*(int*)((nint)_this + 116) == 0) {
@@ -970,7 +970,7 @@ internal partial class Module1 {
     /// Throws on an empty list rather than returning null; check IsOperationListEmpty first.
     /// </summary>
     internal static unsafe MyOperation* GetOperationListHeadItem(OperationList* _this) {
-        uint t = (uint)(*(int*)((nint)_this + 8));
+        uint t = (uint)(*(int*)((nint)_this + 4));
         if (t == 0u) {
             AfxThrowInvalidArgException();
         }
