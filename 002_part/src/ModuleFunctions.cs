@@ -958,7 +958,7 @@ internal partial class ModuleFunctions
     {
         CE1E20_FwIf* fwIf = *(CE1E20_FwIf**)((byte*)t + 4);
         // qp runs on the link only when there is no firmware interface, or when tf reports OK or
-        // WARNING. tf can be called twice here. The unload steps after it run in every case.
+        // WARNING. tf can be called twice here. The link's unload after it runs in every case.
         if (fwIf == null || tf(fwIf) == E_E1E20_FWIF.FWIF_OK || tf(*(CE1E20_FwIf**)((byte*)t + 4)) == E_E1E20_FWIF.FWIF_WARNING)
         {
             qp(*(CCommuniLink**)((byte*)t + 16));
