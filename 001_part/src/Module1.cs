@@ -369,32 +369,32 @@ internal unsafe partial class Module1
         p->m_nField2 = 0;
         p->m_nField3 = 0;
         var myIF = (CGenericQuery_MyIF*)Module1.@new(4);
-        // flag records whether construction finished. If ConstructMyIF throws, the finally block
-        // frees the raw memory so it does not leak. Once flag is set, ownership passes to the
+        // isConstructed records whether construction finished. If ConstructMyIF throws, the finally block
+        // frees the raw memory so it does not leak. Once isConstructed is set, ownership passes to the
         // context.
-        bool flag = false;
-        CGenericQuery_MyIF* ptr;
+        bool isConstructed = false;
+        CGenericQuery_MyIF* constructedMyIF;
         try
         {
             if (myIF != null)
             {
-                ptr = ConstructMyIF(myIF);
-                flag = true;
+                constructedMyIF = ConstructMyIF(myIF);
+                isConstructed = true;
             }
             else
             {
-                ptr = null;
-                flag = true;
+                constructedMyIF = null;
+                isConstructed = true;
             }
         }
         finally
         {
-            if (!flag)
+            if (!isConstructed)
             {
                 Module1.delete((void*)myIF);
             }
         }
-        p->m_pMyIF = ptr;
+        p->m_pMyIF = constructedMyIF;
         return p;
     }
 
@@ -643,19 +643,19 @@ internal unsafe partial class Module1
     {
         if (nIDText != 0U)
         {
-            void* ptr;
-            CFont* ptr2 = p->m_pBoldFont;
-            if (ptr2 == null)
+            void* hFont;
+            CFont* boldFont = p->m_pBoldFont;
+            if (boldFont == null)
             {
-                ptr = null;
+                hFont = null;
             }
             else
             {
-                ptr = ((CGdiObject*)ptr2)->m_hObject;
+                hFont = ((CGdiObject*)boldFont)->m_hObject;
             }
             // 48 is WM_SETFONT. A null m_pBoldFont sends a null handle, which makes the control
             // fall back to the system font.
-            Module1.SendMessageW(Module1.GetDlgItem((CWnd*)p, (int)nIDText)->m_hWnd, 48U, (uint)ptr, 0);
+            Module1.SendMessageW(Module1.GetDlgItem((CWnd*)p, (int)nIDText)->m_hWnd, 48U, (uint)hFont, 0);
             // WM_SETFONT is sent with lParam 0, which asks for no redraw, so the label is
             // invalidated explicitly to repaint in the new font.
             Module1.InvalidateRect(Module1.GetDlgItem((CWnd*)p, (int)nIDText)->m_hWnd, null, 1);
@@ -676,21 +676,21 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe void SetResultBitmap(CQueryGenericDeviceDialog* p, uint nCtrlID, int bSuccess)
     {
-        CWnd* ptr = Module1.GetDlgItem((CWnd*)p, (int)nCtrlID);
+        CWnd* pictureWnd = Module1.GetDlgItem((CWnd*)p, (int)nCtrlID);
         uint nResourceID = (uint)((bSuccess == 0) ? 3002 : 3001);
         // The resource id is passed as a pointer, in the MAKEINTRESOURCE form. Type 0 is
         // IMAGE_BITMAP, and size 0,0 keeps the bitmap's own size. Flags 4128 (0x1020) are
         // LR_LOADTRANSPARENT | LR_LOADMAP3DCOLORS, so the background takes the dialog colours.
-        HBITMAP__* ptr2 = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)nResourceID, 0U, 0, 0, 4128U);
+        HBITMAP__* hBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)nResourceID, 0U, 0, 0, 4128U);
         // 370 is STM_SETIMAGE. It returns the bitmap the control held before, which this code then
         // owns.
-        HBITMAP__* ptr3 = (HBITMAP__*)Module1.SendMessageW(ptr->m_hWnd, 370U, 0U, (int)ptr2);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hBitmap);
         // The old bitmap is deleted so that repeated updates of the same control do not leak GDI
         // handles. On the first update the control holds none, so the return is null and nothing
         // is deleted.
-        if (ptr3 != null)
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr3));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
     }
 
@@ -702,31 +702,31 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe int QueryDeviceCode(CQueryGenericDeviceDialog* p, byte** pszDeviceCodeData, uint* pdwRxDataSize)
     {
-        CFont* ptr = p->m_pBoldFont;
-        void* ptr2;
-        if (ptr == null)
+        CFont* boldFont = p->m_pBoldFont;
+        void* hFont;
+        if (boldFont == null)
         {
-            ptr2 = null;
+            hFont = null;
         }
         else
         {
-            ptr2 = ((CGdiObject*)ptr)->m_hObject;
+            hFont = ((CGdiObject*)boldFont)->m_hObject;
         }
-        var wParam = (uint)ptr2;
+        var wParam = (uint)hFont;
         Module1.SendMessageW(Module1.GetDlgItem((CWnd*)p, 3107)->m_hWnd, 48U, wParam, 0);
         Module1.InvalidateRect(Module1.GetDlgItem((CWnd*)p, 3107)->m_hWnd, null, 1);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
-        HBITMAP__* ptr3;
+        HBITMAP__* hOldBitmap;
         // Success is tested as == 1, so any other value from the inquiry, including other nonzero
         // codes, takes the failure path.
         if (DeviceCodeInquiry(&p->m_BootCmd, 0, 0U, pszDeviceCodeData, pdwRxDataSize) == 1)
         {
-            var wnd3 = Module1.GetDlgItem((CWnd*)p, 3101);
-            HBITMAP__* ptr4 = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3001, 0U, 0, 0, 4128U);
-            ptr3 = (HBITMAP__*)Module1.SendMessageW(wnd3->m_hWnd, 370U, 0U, (int)ptr4);
-            if (ptr3 != null)
+            var successPictureWnd = Module1.GetDlgItem((CWnd*)p, 3101);
+            HBITMAP__* hSuccessBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3001, 0U, 0, 0, 4128U);
+            hOldBitmap = (HBITMAP__*)Module1.SendMessageW(successPictureWnd->m_hWnd, 370U, 0U, (int)hSuccessBitmap);
+            if (hOldBitmap != null)
             {
-                Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr3));
+                Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
             }
             // 5 is SW_SHOW. The picture stays hidden until the result of its step is known.
             Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3101), 5);
@@ -734,12 +734,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd4 = Module1.GetDlgItem((CWnd*)p, 3101);
-        HBITMAP__* ptr5 = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        ptr3 = (HBITMAP__*)Module1.SendMessageW(wnd4->m_hWnd, 370U, 0U, (int)ptr5);
-        if (ptr3 != null)
+        var failurePictureWnd = Module1.GetDlgItem((CWnd*)p, 3101);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        hOldBitmap = (HBITMAP__*)Module1.SendMessageW(failurePictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr3));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3101), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -752,41 +752,41 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe int QueryClockMode(CQueryGenericDeviceDialog* p, byte** pszClockModeData, uint* pdwRxDataSize)
     {
-        CFont* ptr = p->m_pBoldFont;
-        void* ptr2;
-        if (ptr == null)
+        CFont* boldFont = p->m_pBoldFont;
+        void* hFont;
+        if (boldFont == null)
         {
-            ptr2 = null;
+            hFont = null;
         }
         else
         {
-            ptr2 = ((CGdiObject*)ptr)->m_hObject;
+            hFont = ((CGdiObject*)boldFont)->m_hObject;
         }
-        var wParam = (uint)ptr2;
+        var wParam = (uint)hFont;
         Module1.SendMessageW(Module1.GetDlgItem((CWnd*)p, 3109)->m_hWnd, 48U, wParam, 0);
         Module1.InvalidateRect(Module1.GetDlgItem((CWnd*)p, 3109)->m_hWnd, null, 1);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
-        HBITMAP__* ptr3;
+        HBITMAP__* hOldBitmap;
         if (ClockModeInquiry(&p->m_BootCmd, 0, 0U, pszClockModeData, pdwRxDataSize) == 1)
         {
-            var wnd3 = Module1.GetDlgItem((CWnd*)p, 3103);
-            HBITMAP__* ptr4 = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3001, 0U, 0, 0, 4128U);
-            ptr3 = (HBITMAP__*)Module1.SendMessageW(wnd3->m_hWnd, 370U, 0U, (int)ptr4);
-            if (ptr3 != null)
+            var successPictureWnd = Module1.GetDlgItem((CWnd*)p, 3103);
+            HBITMAP__* hSuccessBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3001, 0U, 0, 0, 4128U);
+            hOldBitmap = (HBITMAP__*)Module1.SendMessageW(successPictureWnd->m_hWnd, 370U, 0U, (int)hSuccessBitmap);
+            if (hOldBitmap != null)
             {
-                Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr3));
+                Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
             }
             Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3103), 5);
             Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
             Module1.Sleep(100U);
             return 1;
         }
-        var wnd4 = Module1.GetDlgItem((CWnd*)p, 3103);
-        HBITMAP__* ptr5 = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        ptr3 = (HBITMAP__*)Module1.SendMessageW(wnd4->m_hWnd, 370U, 0U, (int)ptr5);
-        if (ptr3 != null)
+        var failurePictureWnd = Module1.GetDlgItem((CWnd*)p, 3103);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        hOldBitmap = (HBITMAP__*)Module1.SendMessageW(failurePictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr3));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3103), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -799,17 +799,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static unsafe int QueryMultiplicationRatio(CQueryGenericDeviceDialog* p, byte** pszMultRatioData, uint* pdwRxDataSize)
     {
-        CFont* ptr = p->m_pBoldFont;
-        void* ptr2;
-        if (ptr == null)
+        CFont* boldFont = p->m_pBoldFont;
+        void* hFont;
+        if (boldFont == null)
         {
-            ptr2 = null;
+            hFont = null;
         }
         else
         {
-            ptr2 = ((CGdiObject*)ptr)->m_hObject;
+            hFont = ((CGdiObject*)boldFont)->m_hObject;
         }
-        var wParam = (uint)ptr2;
+        var wParam = (uint)hFont;
         Module1.SendMessageW(Module1.GetDlgItem((CWnd*)p, 3111)->m_hWnd, 48U, wParam, 0);
         Module1.InvalidateRect(Module1.GetDlgItem((CWnd*)p, 3111)->m_hWnd, null, 1);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -819,12 +819,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd3 = Module1.GetDlgItem((CWnd*)p, 3105);
-        HBITMAP__* ptr3 = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        HBITMAP__* ptr4 = (HBITMAP__*)Module1.SendMessageW(wnd3->m_hWnd, 370U, 0U, (int)ptr3);
-        if (ptr4 != null)
+        var pictureWnd = Module1.GetDlgItem((CWnd*)p, 3105);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr4));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3105), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -844,12 +844,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd = Module1.GetDlgItem((CWnd*)p, 3105);
-        HBITMAP__* ptr = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        HBITMAP__* ptr2 = (HBITMAP__*)Module1.SendMessageW(wnd->m_hWnd, 370U, 0U, (int)ptr);
-        if (ptr2 != null)
+        var pictureWnd = Module1.GetDlgItem((CWnd*)p, 3105);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr2));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3105), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -868,12 +868,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd = Module1.GetDlgItem((CWnd*)p, 3105);
-        HBITMAP__* ptr = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        HBITMAP__* ptr2 = (HBITMAP__*)Module1.SendMessageW(wnd->m_hWnd, 370U, 0U, (int)ptr);
-        if (ptr2 != null)
+        var pictureWnd = Module1.GetDlgItem((CWnd*)p, 3105);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr2));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3105), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -891,12 +891,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd = Module1.GetDlgItem((CWnd*)p, 3105);
-        HBITMAP__* ptr = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        HBITMAP__* ptr2 = (HBITMAP__*)Module1.SendMessageW(wnd->m_hWnd, 370U, 0U, (int)ptr);
-        if (ptr2 != null)
+        var pictureWnd = Module1.GetDlgItem((CWnd*)p, 3105);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr2));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3105), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -914,12 +914,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd = Module1.GetDlgItem((CWnd*)p, 3105);
-        HBITMAP__* ptr = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        HBITMAP__* ptr2 = (HBITMAP__*)Module1.SendMessageW(wnd->m_hWnd, 370U, 0U, (int)ptr);
-        if (ptr2 != null)
+        var pictureWnd = Module1.GetDlgItem((CWnd*)p, 3105);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr2));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3105), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -937,12 +937,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd = Module1.GetDlgItem((CWnd*)p, 3105);
-        HBITMAP__* ptr = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        HBITMAP__* ptr2 = (HBITMAP__*)Module1.SendMessageW(wnd->m_hWnd, 370U, 0U, (int)ptr);
-        if (ptr2 != null)
+        var pictureWnd = Module1.GetDlgItem((CWnd*)p, 3105);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr2));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3105), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -960,12 +960,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd = Module1.GetDlgItem((CWnd*)p, 3105);
-        HBITMAP__* ptr = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        HBITMAP__* ptr2 = (HBITMAP__*)Module1.SendMessageW(wnd->m_hWnd, 370U, 0U, (int)ptr);
-        if (ptr2 != null)
+        var pictureWnd = Module1.GetDlgItem((CWnd*)p, 3105);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr2));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3105), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -983,12 +983,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd = Module1.GetDlgItem((CWnd*)p, 3105);
-        HBITMAP__* ptr = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        HBITMAP__* ptr2 = (HBITMAP__*)Module1.SendMessageW(wnd->m_hWnd, 370U, 0U, (int)ptr);
-        if (ptr2 != null)
+        var pictureWnd = Module1.GetDlgItem((CWnd*)p, 3105);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr2));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3105), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -1006,12 +1006,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd = Module1.GetDlgItem((CWnd*)p, 3105);
-        HBITMAP__* ptr = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        HBITMAP__* ptr2 = (HBITMAP__*)Module1.SendMessageW(wnd->m_hWnd, 370U, 0U, (int)ptr);
-        if (ptr2 != null)
+        var pictureWnd = Module1.GetDlgItem((CWnd*)p, 3105);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr2));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3105), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -1030,12 +1030,12 @@ internal unsafe partial class Module1
             Module1.Wait(100U);
             return 1;
         }
-        var wnd = Module1.GetDlgItem((CWnd*)p, 3105);
-        HBITMAP__* ptr = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
-        HBITMAP__* ptr2 = (HBITMAP__*)Module1.SendMessageW(wnd->m_hWnd, 370U, 0U, (int)ptr);
-        if (ptr2 != null)
+        var pictureWnd = Module1.GetDlgItem((CWnd*)p, 3105);
+        HBITMAP__* hFailureBitmap = (HBITMAP__*)Module1.LoadImageW(AfxGetModuleState()->m_hCurrentResourceHandle, (char*)3002, 0U, 0, 0, 4128U);
+        HBITMAP__* hOldBitmap = (HBITMAP__*)Module1.SendMessageW(pictureWnd->m_hWnd, 370U, 0U, (int)hFailureBitmap);
+        if (hOldBitmap != null)
         {
-            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)ptr2));
+            Module1.DeleteGdiObject(Module1.GdiObjectFromHandle((void*)hOldBitmap));
         }
         Module1.ShowWindow(Module1.GetDlgItem((CWnd*)p, 3105), 5);
         Module1.UpdateWindow(((CWnd*)p)->m_hWnd);
@@ -1059,47 +1059,47 @@ internal unsafe partial class Module1
         const uint maxMem = 268435455U;
         if ((ar->m_nMode & 1) == 0)
         {
-            uint num = (uint)nCount;
-            while (num > 0U)
+            uint remainingCount = (uint)nCount;
+            while (remainingCount > 0U)
             {
-                uint num2;
-                if (num < maxMem)
+                uint chunkCount;
+                if (remainingCount < maxMem)
                 {
-                    num2 = num;
+                    chunkCount = remainingCount;
                 }
                 else
                 {
-                    num2 = maxMem;
+                    chunkCount = maxMem;
                 }
-                Module1.ArchiveWrite(ar, pElements, num2 * 8U);
-                num -= num2;
-                pElements = (MEM_AREA*)((byte*)pElements + num2 * 8U);
+                Module1.ArchiveWrite(ar, pElements, chunkCount * 8U);
+                remainingCount -= chunkCount;
+                pElements = (MEM_AREA*)((byte*)pElements + chunkCount * 8U);
             }
         }
         else
         {
-            uint num3 = (uint)nCount;
-            while (num3 > 0U)
+            uint remainingCount = (uint)nCount;
+            while (remainingCount > 0U)
             {
-                uint num4;
-                if (num3 < maxMem)
+                uint chunkCount;
+                if (remainingCount < maxMem)
                 {
-                    num4 = num3;
+                    chunkCount = remainingCount;
                 }
                 else
                 {
-                    num4 = maxMem;
+                    chunkCount = maxMem;
                 }
-                uint num5 = num4 * 8U;
+                uint chunkBytes = chunkCount * 8U;
                 // A short read means the archive ended early. Code 3 is
                 // CArchiveException::endOfFile. The break is only reached if the throw returns.
-                if (Module1.ArchiveRead(ar, pElements, num5) != num5)
+                if (Module1.ArchiveRead(ar, pElements, chunkBytes) != chunkBytes)
                 {
                     Module1.AfxThrowArchiveException(3, null);
                     break;
                 }
-                num3 -= num4;
-                pElements = (MEM_AREA*)((byte*)pElements + num5);
+                remainingCount -= chunkCount;
+                pElements = (MEM_AREA*)((byte*)pElements + chunkBytes);
             }
         }
     }
@@ -1169,45 +1169,45 @@ internal unsafe partial class Module1
         const uint maxMem = 536870911U;
         if ((ar->m_nMode & 1) == 0)
         {
-            uint num = (uint)nCount;
-            while (num > 0U)
+            uint remainingCount = (uint)nCount;
+            while (remainingCount > 0U)
             {
-                uint num2;
-                if (num < maxMem)
+                uint chunkCount;
+                if (remainingCount < maxMem)
                 {
-                    num2 = num;
+                    chunkCount = remainingCount;
                 }
                 else
                 {
-                    num2 = maxMem;
+                    chunkCount = maxMem;
                 }
-                Module1.ArchiveWrite(ar, pElements, num2 * 4U);
-                num -= num2;
-                pElements = (CSelectionItem**)((byte*)pElements + num2 * 4U);
+                Module1.ArchiveWrite(ar, pElements, chunkCount * 4U);
+                remainingCount -= chunkCount;
+                pElements = (CSelectionItem**)((byte*)pElements + chunkCount * 4U);
             }
         }
         else
         {
-            uint num3 = (uint)nCount;
-            while (num3 > 0U)
+            uint remainingCount = (uint)nCount;
+            while (remainingCount > 0U)
             {
-                uint num4;
-                if (num3 < maxMem)
+                uint chunkCount;
+                if (remainingCount < maxMem)
                 {
-                    num4 = num3;
+                    chunkCount = remainingCount;
                 }
                 else
                 {
-                    num4 = maxMem;
+                    chunkCount = maxMem;
                 }
-                uint num5 = num4 * 4U;
-                if (Module1.ArchiveRead(ar, pElements, num5) != num5)
+                uint chunkBytes = chunkCount * 4U;
+                if (Module1.ArchiveRead(ar, pElements, chunkBytes) != chunkBytes)
                 {
                     Module1.AfxThrowArchiveException(3, null);
                     break;
                 }
-                num3 -= num4;
-                pElements = (CSelectionItem**)((byte*)pElements + num5);
+                remainingCount -= chunkCount;
+                pElements = (CSelectionItem**)((byte*)pElements + chunkBytes);
             }
         }
     }
