@@ -1,5 +1,5 @@
 extern alias Part1;
-// 001_part, the generic boot-device query component: jobs G1-G5 through the host's job code, and
+// 001_part, the generic boot-device query component: the host's jobs g1-g5 through its job code, and
 // the rules they rest on.
 using System;
 using System.IO;
@@ -14,7 +14,7 @@ public unsafe class GenericQueryTests
     private static string Data(string name) => HostData.Path("001_part", name);
 
     [Fact]
-    public void G1_AttachHandsOutTheComponentAndTheContextsMyIF()
+    public void AttachHandsOutTheComponentAndTheContextsMyIF()
     {
         Assert.Equal(new[]
         {
@@ -31,7 +31,7 @@ public unsafe class GenericQueryTests
     }
 
     [Fact]
-    public void G2_QueryRunsEveryStepAndHandsItsDataToTheHost()
+    public void QueryRunsEveryStepAndHandsItsDataToTheHost()
     {
         var lines = GenericQueryJobs.Query(Data("device.txt"), false);
         var output = lines.Where(l => l.StartsWith("output: ")).ToList();
@@ -48,7 +48,7 @@ public unsafe class GenericQueryTests
     [InlineData("DeviceCode", 0, "label 3107: bold, picture 3101: bitmap 3002")]
     [InlineData("ClockMode", 1, "label 3109: bold, picture 3103: bitmap 3002")]
     [InlineData("EraseBlock", 9, "label 3111: bold, picture 3105: bitmap 3002")]
-    public void G2_AStepTheDeviceFailsEndsTheRunThereWithTheFailureBitmap(string inquiry, int stepsDone, string failed)
+    public void AStepTheDeviceFailsEndsTheRunThereWithTheFailureBitmap(string inquiry, int stepsDone, string failed)
     {
         string device = Path.GetTempFileName();
         try
@@ -65,7 +65,7 @@ public unsafe class GenericQueryTests
     }
 
     [Fact]
-    public void G3_CancelStopsTheWorkerAndTheTimerEndsTheDialogOnlyOnceItIsIdle()
+    public void CancelStopsTheWorkerAndTheTimerEndsTheDialogOnlyOnceItIsIdle()
     {
         var lines = GenericQueryJobs.Query(Data("device.txt"), true);
         Assert.Single(lines, l => l.StartsWith("output: "));
@@ -76,7 +76,7 @@ public unsafe class GenericQueryTests
     }
 
     [Fact]
-    public void G4_TheOptionDialogListsTheHostsOptionsAndReturnsTheChosenOne()
+    public void TheOptionDialogListsTheHostsOptionsAndReturnsTheChosenOne()
     {
         Assert.Equal(new[]
         {
@@ -89,7 +89,7 @@ public unsafe class GenericQueryTests
     }
 
     [Fact]
-    public void G5_AreasAndItemsComeBackAndAFileEndingEarlyRaisesEndOfFile()
+    public void AreasAndItemsComeBackAndAFileEndingEarlyRaisesEndOfFile()
     {
         var lines = GenericQueryJobs.StoreAndLoad(Data("areas.txt"));
         Assert.Equal("stored: 3 memory areas, 2 selection items, 36 bytes", lines[0]);
