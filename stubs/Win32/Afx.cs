@@ -44,9 +44,9 @@ public static unsafe class AfxMessageMap
             {
                 entries[i] = handlers[i];
             }
-            var m = (AFX_MSGMAP*)Stub.New((uint)sizeof(AFX_MSGMAP));
-            m->lpEntries = (uint)entries;
-            map = m;
+            var msgMap = (AFX_MSGMAP*)Stub.New((uint)sizeof(AFX_MSGMAP));
+            msgMap->lpEntries = (uint)entries;
+            map = msgMap;
         }
         return map;
     }

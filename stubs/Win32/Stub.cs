@@ -24,7 +24,7 @@ public static unsafe class Stub
     public const int EndOfFile = 3;
     private static bool s_init;
     private delegate void Thrower(int kind, int cause);
-    private static readonly Thrower s_keep = Throw;
+    private static readonly Thrower s_thrower = Throw;
 
     private static void Throw(int kind, int cause)
     {
@@ -41,7 +41,7 @@ public static unsafe class Stub
     {
         if (s_init) return;
         s_init = true;
-        Stub_SetThrower(s_keep);
+        Stub_SetThrower(s_thrower);
         Stub_SetWindowProc(s_windowProc);
     }
 
@@ -61,15 +61,15 @@ public static unsafe class Stub
     private static int Dispatch(uint cwnd, uint map, uint msg, uint wParam, int lParam)
     {
         var that = (void*)cwnd;
-        for (byte* e = (byte*)*(uint*)((byte*)map + 4); *(void**)(e + 24) != null; e += 32)
+        for (byte* entry = (byte*)*(uint*)((byte*)map + 4); *(void**)(entry + 24) != null; entry += 32)
         {
-            if (*(uint*)e != msg) continue;
-            void* pfn = *(void**)(e + 24);
+            if (*(uint*)entry != msg) continue;
+            void* pfn = *(void**)(entry + 24);
             switch (msg)
             {
                 case 0x0111: // WM_COMMAND: a control's notification code and id
                     uint id = wParam & 0xFFFF;
-                    if (wParam >> 16 != *(uint*)(e + 4) || id < *(uint*)(e + 8) || id > *(uint*)(e + 12)) continue;
+                    if (wParam >> 16 != *(uint*)(entry + 4) || id < *(uint*)(entry + 8) || id > *(uint*)(entry + 12)) continue;
                     ((delegate*<void*, void>)pfn)(that);
                     return 0;
                 case 0x0102: // WM_CHAR: character, repeat count, flags

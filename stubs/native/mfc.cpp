@@ -27,9 +27,9 @@ EXPORT void Sleep(u32 ms) { usleep((useconds_t)ms * 1000); }
 
 // module state: resource handle at 12
 EXPORT void* AfxGetModuleState() {
-    static void* st = nullptr;
-    if (!st) { st = arena_alloc(64); slot(st, 12) = 0x400000 >> 12; }
-    return st;
+    static void* state = nullptr;
+    if (!state) { state = arena_alloc(64); slot(state, 12) = 0x400000 >> 12; }
+    return state;
 }
 
 // GDI: fonts keep their LOGFONT, bitmaps their resource id; handles are small numbers
@@ -158,14 +158,14 @@ static int def_proc(void* h, u32 msg, u32 wp, int lp) {
     // property sheet: the current page (PSM_SETCURSEL's lParam is the page's window here), and the
     // pages marked changed, which enable the Apply button (ID_APPLY_NOW 0x3021)
     case 0x0465: {                                                         // PSM_SETCURSEL
-        Wnd* np = wnd_get((u32)lp); if (!np) return 0;
+        Wnd* page = wnd_get((u32)lp); if (!page) return 0;
         if (Wnd* old = wnd_get(w->props[0x0465])) old->visible = false;
-        np->visible = true; w->props[0x0465] = np->hwnd; return 1; }
+        page->visible = true; w->props[0x0465] = page->hwnd; return 1; }
     case 0x0476: return (int)w->props[0x0465];                             // PSM_GETCURRENTPAGEHWND
     case 0x0468: case 0x046D: {                                            // PSM_CHANGED / PSM_UNCHANGED
-        if (Wnd* pg = wnd_get(wp)) pg->props[0x0468] = msg == 0x0468;
+        if (Wnd* page = wnd_get(wp)) page->props[0x0468] = msg == 0x0468;
         bool any = false;
-        for (u32 c : w->children) if (Wnd* x = wnd_get(c)) any = any || (x->props.count(0x0468) && x->props[0x0468]);
+        for (u32 c : w->children) if (Wnd* child = wnd_get(c)) any = any || (child->props.count(0x0468) && child->props[0x0468]);
         wnd_child(w->hwnd, 0x3021, true)->enabled = any; return 0; }
     }
     return 0;
