@@ -21,15 +21,15 @@ internal unsafe partial class Module1
     internal static int BootCmdInquiry(CGenericBootCmd* p, byte bCommand, byte** ppRxData, uint* pdwRxDataSize)
     {
         var frame = (byte*)Module1.@new(258U);
-        var count = (uint*)Module1.@new(4U);
+        var transferred = (uint*)Module1.@new(4U);
         frame[0] = bCommand;
         frame[1] = (byte)(0 - bCommand);
         int result = 0;
-        if (WriteFile(p->m_hPort, frame, 2U, count, null) != 0 && *count == 2U
-            && ReadFile(p->m_hPort, frame, 2U, count, null) != 0 && *count == 2U && frame[0] == bCommand)
+        if (WriteFile(p->m_hPort, frame, 2U, transferred, null) != 0 && *transferred == 2U
+            && ReadFile(p->m_hPort, frame, 2U, transferred, null) != 0 && *transferred == 2U && frame[0] == bCommand)
         {
             uint size = frame[1];
-            if (ReadFile(p->m_hPort, frame + 2, size + 1U, count, null) != 0 && *count == size + 1U)
+            if (ReadFile(p->m_hPort, frame + 2, size + 1U, transferred, null) != 0 && *transferred == size + 1U)
             {
                 byte sum = 0;
                 for (uint i = 0; i < size + 3U; i++)
@@ -51,7 +51,7 @@ internal unsafe partial class Module1
             }
         }
         Module1.delete(frame);
-        Module1.delete(count);
+        Module1.delete(transferred);
         return result;
     }
 

@@ -55,13 +55,13 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int GetComponentInterface(_GUID* riid, void** ppv)
     {
-        Guid component = IID_IF_GenericQueryComponent, myIF = IID_IF_GenericQueryMyIF;
-        if (IsEqualGUID(riid, (_GUID*)&component) != 0)
+        Guid componentIid = IID_IF_GenericQueryComponent, myIFIid = IID_IF_GenericQueryMyIF;
+        if (IsEqualGUID(riid, (_GUID*)&componentIid) != 0)
         {
             *ppv = theComponent;
             return S_OK;
         }
-        if (IsEqualGUID(riid, (_GUID*)&myIF) != 0)
+        if (IsEqualGUID(riid, (_GUID*)&myIFIid) != 0)
         {
             *ppv = g_pContext->m_pMyIF;
             return S_OK;
