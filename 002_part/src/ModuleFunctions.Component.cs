@@ -67,7 +67,7 @@ internal partial class ModuleFunctions
     }
 
     /// <summary>Keeps the host's add-in and output interfaces in the context, at 0 and 4.</summary>
-    internal static unsafe void qu(CDLLContext* t, IF_MainFrameAddin* _pMainFrameAddin, IF_MainFrameOutput* _pMainFrameOutput)
+    internal static unsafe void DLLContext_Initialize(CDLLContext* t, IF_MainFrameAddin* _pMainFrameAddin, IF_MainFrameOutput* _pMainFrameOutput)
     {
         *(int*)t = (int)_pMainFrameAddin;
         *(int*)((byte*)t + 4) = (int)_pMainFrameOutput;

@@ -881,7 +881,7 @@ internal partial class ModuleFunctions
     {
         // Passes the host's add-in and output interfaces to the global context, and always reports
         // success.
-        qu(g_pContext, _pMainFrameAddin, _pMainFrameOutput);
+        DLLContext_Initialize(g_pContext, _pMainFrameAddin, _pMainFrameOutput);
         return 0;
     }
 
