@@ -77,7 +77,7 @@ internal partial class ModuleFunctions
     /// Constructs the MyIF in its 620 bytes: its table of methods, the firmware interface, the link
     /// and the configuration text.
     /// </summary>
-    internal static unsafe CRFP_E1E20_MyIF* va(CRFP_E1E20_MyIF* t)
+    internal static unsafe CRFP_E1E20_MyIF* MyIF_Construct(CRFP_E1E20_MyIF* t)
     {
         if (s_myIfVtbl == null)
         {
@@ -97,8 +97,8 @@ internal partial class ModuleFunctions
         return t;
     }
 
-    /// <summary>Destroys what va made; the memory of the MyIF itself is freed by the caller.</summary>
-    internal static unsafe void vb(CRFP_E1E20_MyIF* t)
+    /// <summary>Destroys what MyIF_Construct made; the memory of the MyIF itself is freed by the caller.</summary>
+    internal static unsafe void MyIF_Destruct(CRFP_E1E20_MyIF* t)
     {
         CString_Destruct((ATL.CString*)((byte*)t + 28));
         delete(*(CCommuniLink**)((byte*)t + 16));

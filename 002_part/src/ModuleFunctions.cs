@@ -522,7 +522,7 @@ internal partial class ModuleFunctions
         *(int*)((byte*)t + 4) = 0;
         *(int*)((byte*)t + 8) = 0;
         *(int*)((byte*)t + 12) = 0;
-        // The 620-byte allocation must match the size va expects to initialise. If the object
+        // The 620-byte allocation must match the size MyIF_Construct expects to initialise. If the object
         // layout grows, this constant must grow with it.
         CRFP_E1E20_MyIF* memory = (CRFP_E1E20_MyIF*)@new(620u);
         bool constructed = false;
@@ -530,13 +530,13 @@ internal partial class ModuleFunctions
         try
         {
             // A null allocation leaves a null interface pointer in the context instead of calling
-            // va on it. DLLContext_Destruct checks for that null.
-            myIf = memory != null ? va(memory) : null;
+            // MyIF_Construct on it. DLLContext_Destruct checks for that null.
+            myIf = memory != null ? MyIF_Construct(memory) : null;
             constructed = true;
         }
         finally
         {
-            // If va throws, constructed stays false and the raw block is released here so it does
+            // If MyIF_Construct throws, constructed stays false and the raw block is released here so it does
             // not leak. On success the block is owned by the context and freed in
             // DLLContext_Destruct.
             if (!constructed)
@@ -557,9 +557,9 @@ internal partial class ModuleFunctions
         CRFP_E1E20_MyIF* myIf = *(CRFP_E1E20_MyIF**)((byte*)t + 16);
         if (myIf != null)
         {
-            // vb tears the interface object down before delete releases its memory. Reversing the
-            // two calls would make vb run on freed memory.
-            vb(myIf);
+            // MyIF_Destruct tears the interface object down before delete releases its memory. Reversing the
+            // two calls would make MyIF_Destruct run on freed memory.
+            MyIF_Destruct(myIf);
             delete(myIf);
         }
     }
