@@ -42,7 +42,7 @@ internal partial class ModuleFunctions
     /// Lists the connected emulators (the device paths of their USB interface) in list 1006,
     /// keeping the selected index, or the text at 564 when there is none. Returns how many are connected.
     /// </summary>
-    internal static unsafe int rw(CE1E20_Dialog_SelectEmulator* t)
+    internal static unsafe int SelectEmulatorDialog_ListEmulators(CE1E20_Dialog_SelectEmulator* t)
     {
         CListBox* list = (CListBox*)((byte*)t + 152);
         HWND__* listWindow = *(HWND__**)((byte*)t + 184);

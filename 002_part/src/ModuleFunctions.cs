@@ -579,9 +579,9 @@ internal partial class ModuleFunctions
 
     internal static unsafe void SelectEmulatorDialog_OnTimer(CE1E20_Dialog_SelectEmulator* t, uint nIDEvent)
     {
-        // The OK button (ID 1) is enabled and focused only while rw reports a nonzero result.
+        // The OK button (ID 1) is enabled and focused only while SelectEmulatorDialog_ListEmulators reports a nonzero result.
         // Otherwise it stays disabled, so OK cannot be pressed without one.
-        if (rw(t) != 0)
+        if (SelectEmulatorDialog_ListEmulators(t) != 0)
         {
             Wnd_SetFocus(Wnd_GetDlgItem((CWnd*)t, 1));
             Wnd_EnableWindow(Wnd_GetDlgItem((CWnd*)t, 1), 1);
