@@ -120,7 +120,7 @@ internal partial class ModuleFunctions
             return -2147467259;
         }
         FFWE20Cmd_INIT(CommuniLink_GetLinkHandle(link));
-        sz(fwIf);
+        FwIf_Refresh(fwIf);
         CString_Assign((ATL.CString*)((byte*)t + 28), _lpstrEmulator);
         *(int*)((byte*)t + 572) = 1;
         return 0;

@@ -126,7 +126,7 @@ internal partial class ModuleFunctions
     /// Asks the emulator for its information: kind at 8, firmware version at 12 and its answer, the
     /// status, at 16. Fails when the library is not loaded.
     /// </summary>
-    internal static unsafe E_E1E20_FWIF sz(CE1E20_FwIf* t)
+    internal static unsafe E_E1E20_FWIF FwIf_Refresh(CE1E20_FwIf* t)
     {
         if (*(HINSTANCE__**)t == null)
         {
@@ -142,11 +142,11 @@ internal partial class ModuleFunctions
 
     /// <summary>
     /// Checks the firmware: OK when the emulator answers without fault, WARNING when it reports a
-    /// status, sz's error when the library is not loaded.
+    /// status, FwIf_Refresh's error when the library is not loaded.
     /// </summary>
-    internal static unsafe E_E1E20_FWIF tf(CE1E20_FwIf* t)
+    internal static unsafe E_E1E20_FWIF FwIf_CheckFirmware(CE1E20_FwIf* t)
     {
-        E_E1E20_FWIF result = sz(t);
+        E_E1E20_FWIF result = FwIf_Refresh(t);
         if (result != E_E1E20_FWIF.FWIF_OK)
         {
             return result;
@@ -176,7 +176,7 @@ internal partial class ModuleFunctions
     }
 
     /// <summary>Closes the link if it is open and forgets its handle, so a second call does nothing.</summary>
-    internal static unsafe void qp(CCommuniLink* t)
+    internal static unsafe void CommuniLink_Close(CCommuniLink* t)
     {
         int link = *(int*)((byte*)t + 20);
         if (link != 0)

@@ -490,9 +490,9 @@ internal partial class ModuleFunctions
         // unload is skipped, so calling this twice is harmless.
         if (*(HINSTANCE__**)((byte*)t + 16) != null)
         {
-            // qp runs on the link before FreeLibrary, while the loaded module is still mapped.
+            // CommuniLink_Close runs on the link before FreeLibrary, while the loaded module is still mapped.
             // Moving it after the free would make it work against unloaded code.
-            qp(t);
+            CommuniLink_Close(t);
             FreeLibrary(*(HINSTANCE__**)((byte*)t + 16));
             *(HINSTANCE__**)((byte*)t + 16) = null;
             // Once the library is freed, every slot from offset 24 through 68 (twelve 4-byte
@@ -808,9 +808,9 @@ internal partial class ModuleFunctions
 
     internal static unsafe int FwIf_RefreshAndGetStatus(CE1E20_FwIf* t)
     {
-        // sz refreshes the status before the field at offset 16 is read. Without the call, this
+        // FwIf_Refresh refreshes the status before the field at offset 16 is read. Without the call, this
         // method returns whatever value was last stored.
-        sz(t);
+        FwIf_Refresh(t);
         return *(int*)((byte*)t + 16);
     }
 
@@ -957,11 +957,11 @@ internal partial class ModuleFunctions
     internal static unsafe void MyIF_Close(CRFP_E1E20_MyIF* t)
     {
         CE1E20_FwIf* fwIf = *(CE1E20_FwIf**)((byte*)t + 4);
-        // qp runs on the link only when there is no firmware interface, or when tf reports OK or
-        // WARNING. tf can be called twice here. The link's unload after it runs in every case.
-        if (fwIf == null || tf(fwIf) == E_E1E20_FWIF.FWIF_OK || tf(*(CE1E20_FwIf**)((byte*)t + 4)) == E_E1E20_FWIF.FWIF_WARNING)
+        // CommuniLink_Close runs on the link only when there is no firmware interface, or when FwIf_CheckFirmware reports OK or
+        // WARNING. FwIf_CheckFirmware can be called twice here. The link's unload after it runs in every case.
+        if (fwIf == null || FwIf_CheckFirmware(fwIf) == E_E1E20_FWIF.FWIF_OK || FwIf_CheckFirmware(*(CE1E20_FwIf**)((byte*)t + 4)) == E_E1E20_FWIF.FWIF_WARNING)
         {
-            qp(*(CCommuniLink**)((byte*)t + 16));
+            CommuniLink_Close(*(CCommuniLink**)((byte*)t + 16));
         }
         // The link is unloaded before the firmware library, if there is one, is freed. The field
         // at offset 572 is then cleared to mark the interface as closed.
