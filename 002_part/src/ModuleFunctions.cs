@@ -691,22 +691,22 @@ internal partial class ModuleFunctions
     {
         // The first int of the env file acts as its loaded flag and is also the return value. When
         // it is 0, the out pointer is left untouched and must not be read.
-        int num = *(int*)t;
-        if (num != 0)
+        int isLoaded = *(int*)t;
+        if (isLoaded != 0)
         {
             *_ppFpgaSettings = (_emu_fpga_info*)((byte*)t + 8);
         }
         else
         {
-            num = 0;
+            isLoaded = 0;
         }
-        return num;
+        return isLoaded;
     }
 
     internal static unsafe int EnvFile_GetModeEntry(CE1E20_EnvFile* t, MODE_ENTRY_TYPE _eMode, _mode_entry** _ppModeEntry)
     {
-        int num = *(int*)t;
-        if (num != 0)
+        int entryFound = *(int*)t;
+        if (entryFound != 0)
         {
             // Only mode values 0 and 1 are valid. Each mode entry is 8 bytes starting at offset
             // 56, so mode 1 lands at offset 64. Larger values return 0 and leave the out pointer
@@ -717,10 +717,10 @@ internal partial class ModuleFunctions
             }
             else
             {
-                num = 0;
+                entryFound = 0;
             }
         }
-        return num;
+        return entryFound;
     }
 
     internal static unsafe void FwIf_Destruct(CE1E20_FwIf* t)
@@ -922,20 +922,20 @@ internal partial class ModuleFunctions
 
     internal static unsafe int MyIF_GetConfigInfo(CRFP_E1E20_MyIF* t, char* _lpstrConfigInfo, uint dwStrSize)
     {
-        int num = 0;
+        int hresult = 0;
         ATL.CSimpleString* configInfo = (ATL.CSimpleString*)((byte*)t + 28);
         // The copy needs room for the text plus its terminator, so a length equal to dwStrSize is
         // already too long. In that case the E_FAIL HRESULT (-2147467259) is returned and the
         // buffer is not written.
         if ((uint)CString_GetLength(configInfo) >= dwStrSize)
         {
-            num = -2147467259;
+            hresult = -2147467259;
         }
         else
         {
             wcscpy_s(_lpstrConfigInfo, dwStrSize, CString_GetString(configInfo));
         }
-        return num;
+        return hresult;
     }
 
     internal static unsafe int MyIF_OnNotify(CRFP_E1E20_MyIF* t, uint nIDEvent)
