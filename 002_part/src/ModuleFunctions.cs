@@ -445,10 +445,10 @@ internal partial class ModuleFunctions
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int _wtoi(char* p0);
 
-    [DllImport("MSVCR100.dll", EntryPoint = "WideToLong", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("MSVCR100.dll", EntryPoint = "_wtol", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int WideToLong(char* p0);
+    internal static extern unsafe int _wtol(char* p0);
 
     [DllImport("mfc100u.dll", EntryPoint = "File_Close", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
