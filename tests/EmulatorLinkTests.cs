@@ -1,5 +1,5 @@
 extern alias Part2;
-// 002_part, the E1/E20 emulator link component: jobs E1-E5 through the host's job code, and the
+// 002_part, the E1/E20 emulator link component: jobs e1-e5 through the host's job code, and the
 // rules and error paths they rest on.
 using System;
 using System.IO;
@@ -18,7 +18,7 @@ public unsafe class EmulatorLinkTests
     private const string Second = @"\\?\usb#emulator#0B654321";
 
     [Fact]
-    public void E1_AttachHandsOutTheComponentAndTheMyIFTheContextOwnsAndDestroys()
+    public void AttachHandsOutTheComponentAndTheMyIFTheContextOwnsAndDestroys()
     {
         Assert.Equal(new[]
         {
@@ -32,7 +32,7 @@ public unsafe class EmulatorLinkTests
     }
 
     [Fact]
-    public void E2_ConfigurationTextIsCopiedOutOrRefusedAndDroppedOnEvents0To2()
+    public void ConfigurationTextIsCopiedOutOrRefusedAndDroppedOnEvents0To2()
     {
         var lines = EmulatorLinkJobs.ConfigInfo(Data("emulators.txt"));
         Assert.Equal(new[]
@@ -48,7 +48,7 @@ public unsafe class EmulatorLinkTests
     }
 
     [Fact]
-    public void E3_OpenReportsTheEmulatorAndCloseUnloadsBothLibrariesEvenTwice()
+    public void OpenReportsTheEmulatorAndCloseUnloadsBothLibrariesEvenTwice()
     {
         var lines = EmulatorLinkJobs.OpenAndClose(Data("emulators.txt"));
         Assert.Equal("Open: S_OK", lines[3]);
@@ -60,7 +60,7 @@ public unsafe class EmulatorLinkTests
     }
 
     [Fact]
-    public void E3_ASecondCloseDoesNotFreeTheLinkLibraryAgain()
+    public void ASecondCloseDoesNotFreeTheLinkLibraryAgain()
     {
         // Another user of the link library holds it while the emulator is opened and closed twice.
         HINSTANCE__* held;
@@ -71,7 +71,7 @@ public unsafe class EmulatorLinkTests
     }
 
     [Fact]
-    public void E3_AnEmulatorThatIsNotConnectedDoesNotOpen()
+    public void AnEmulatorThatIsNotConnectedDoesNotOpen()
     {
         EmulatorLinkJobs.Connect(Data("none.txt"));
         M.DllMain(null, 1u, null);
@@ -84,7 +84,7 @@ public unsafe class EmulatorLinkTests
     }
 
     [Fact]
-    public void E3_AFailedFreeLibraryKeepsTheFirmwareLibraryLoaded()
+    public void AFailedFreeLibraryKeepsTheFirmwareLibraryLoaded()
     {
         var fwIf = (FwIf*)Stub.New(24u);
         Assert.Equal(Part2::E_E1E20_FWIF.FWIF_OK, M.FwIf_LoadLibrary(fwIf));
@@ -95,7 +95,7 @@ public unsafe class EmulatorLinkTests
     }
 
     [Fact]
-    public void E4_OkIsEnabledOnlyWithAnEmulatorAndReturnsTheEntryCancelReturnsNothing()
+    public void OkIsEnabledOnlyWithAnEmulatorAndReturnsTheEntryCancelReturnsNothing()
     {
         Assert.Equal(new[]
         {
@@ -113,7 +113,7 @@ public unsafe class EmulatorLinkTests
     }
 
     [Fact]
-    public void E5_TheLoadedSettingsFileHandsOutFpgaSettingsAndModes0And1()
+    public void TheLoadedSettingsFileHandsOutFpgaSettingsAndModes0And1()
     {
         var lines = EmulatorLinkJobs.Settings(Data("env.ini"));
         Assert.Equal("before loading: FPGA settings 0; mode 0 0; mode 1 0; mode 2 0", lines[0]);
