@@ -97,8 +97,8 @@ internal unsafe partial class Module1
     [DllImport("mfc100u.dll", EntryPoint = "GetFileStatus", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int GetFileStatus(char* p0, CFileStatus* p1, CAtlTransactionManager* p2);
 
-    [DllImport("MSVCR100.dll", EntryPoint = "Free", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void Free(void* p0);
+    [DllImport("MSVCR100.dll", EntryPoint = "free", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static extern unsafe void free(void* p0);
 
     [DllImport("MSVCR100.dll", EntryPoint = "operator_delete", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe void delete(void* p0);
@@ -106,8 +106,8 @@ internal unsafe partial class Module1
     [DllImport("mfc100u.dll", EntryPoint = "GetLength", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int GetLength(CSimpleStringT* p0);
 
-    [DllImport("MSVCR100.dll", EntryPoint = "WideStringLength", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe int WideStringLength(char* p0);
+    [DllImport("MSVCR100.dll", EntryPoint = "wcslen", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static extern unsafe int wcslen(char* p0);
 
     [DllImport("mfc100u.dll", EntryPoint = "Append", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe CStringT* Append(CStringT* p0, char* p1);
@@ -139,8 +139,8 @@ internal unsafe partial class Module1
     [DllImport("mfc100u.dll", EntryPoint = "Find", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.ThisCall, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe int Find(CStringT* p0, char* p1, int p2);
 
-    [DllImport("MSVCR100.dll", EntryPoint = "Allocate", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe void* Allocate(uint p0);
+    [DllImport("MSVCR100.dll", EntryPoint = "malloc", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.Cdecl, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    internal static extern unsafe void* malloc(uint p0);
 
     [DllImport("mfc100u.dll", EntryPoint = "AfxGetModuleState", ExactSpelling = false, PreserveSig = true, CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode, BestFitMapping = true, ThrowOnUnmappableChar = false, SetLastError = true), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
     internal static extern unsafe AFX_MODULE_STATE* AfxGetModuleState();
