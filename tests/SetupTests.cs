@@ -146,7 +146,7 @@ public unsafe class SetupTests
         var settings = (byte*)Stub.New(552);
         foreach (int offset in new[] { 0, 32, 48, 60, 112 + 4, 112 + 56 })
         {
-            fixed (char* text = "text") M.ckp(M.cjp((ATL.CString*)(settings + offset)), text);
+            fixed (char* text = "text") M.CopyString(M.ConstructString((ATL.CString*)(settings + offset)), text);
         }
         *(int*)(settings + 548) = 5;
         M.ReleaseSettings((int)settings, 0);

@@ -29,7 +29,7 @@ internal partial class Module1
         if (dwReason == 1U)
         {
             g_pContext = (CDLLContext*)@new((uint)sizeof(CDLLContext));
-            cjp((CString*)((nint)g_pContext + 80));
+            ConstructString((CString*)((nint)g_pContext + 80));
             RegisterExitHandler();
             var vtbl = (CSetup_ComponentVtbl*)@new((uint)sizeof(CSetup_ComponentVtbl));
             vtbl->IsComponentAvailable = (delegate*<CSetup_Component*, uint>)&IsComponentAvailable;

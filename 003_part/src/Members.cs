@@ -74,13 +74,13 @@ internal partial class Module1
 
     internal static unsafe CDeviceAreaAddressPage* ConstructDeviceAreaAddressPage(CDeviceAreaAddressPage* page)
     {
-        cjn((CPropertyPage*)page, IDD_DEVICE_AREA_ADDRESS, 0, 0);
+        ConstructPropertyPage((CPropertyPage*)page, IDD_DEVICE_AREA_ADDRESS, 0, 0);
         return page;
     }
 
     internal static unsafe CDeviceAreaTreePage* ConstructDeviceAreaTreePage(CDeviceAreaTreePage* page)
     {
-        cjn((CPropertyPage*)page, IDD_DEVICE_AREA_TREE, 0, 0);
+        ConstructPropertyPage((CPropertyPage*)page, IDD_DEVICE_AREA_TREE, 0, 0);
         return page;
     }
 
@@ -109,7 +109,7 @@ internal partial class Module1
         {
             for (__POSITION* position = GetStringListHeadPosition((CStringList*)data); position != null; position = (__POSITION*)*(int*)position)
             {
-                cni(pstrList, GetStringAt((CStringList*)data, position));
+                AddTail(pstrList, GetStringAt((CStringList*)data, position));
             }
         }
         var child = (_TREEITEM*)SendMessageW(*(int*)((nint)tree + 32), 4362u, 4u, (int)item);

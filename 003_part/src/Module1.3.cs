@@ -35,7 +35,7 @@ internal partial class Module1
                     {
                         chunk = 268435455;
                     }
-                    coh(ar, (void*)current, chunk * 8);
+                    ArchiveWrite(ar, (void*)current, chunk * 8);
                     remaining = remaining - chunk;
                     // Advances by the bytes just handled so the next piece starts where this one
                     // ended.
@@ -62,7 +62,7 @@ internal partial class Module1
                     var bytes = chunk * 8;
                     // A short byte count means the stream ran out. It raises an archive exception
                     // with code 3, and the remaining elements are left as they were.
-                    if (cog(ar, (void*)current, bytes) != bytes)
+                    if (ArchiveRead(ar, (void*)current, bytes) != bytes)
                     {
                         AfxThrowArchiveException(3, 0);
                         break;
@@ -101,7 +101,7 @@ internal partial class Module1
                     {
                         chunk = 268435455;
                     }
-                    coh(ar, (void*)current, chunk * 8);
+                    ArchiveWrite(ar, (void*)current, chunk * 8);
                     remaining = remaining - chunk;
                     current = (Range*) ((int) (chunk * 8) + (nint)current);
                 } while (remaining > 0);
@@ -124,7 +124,7 @@ internal partial class Module1
                         chunk = 268435455;
                     }
                     var bytes = chunk * 8;
-                    if (cog(ar, (void*)current, bytes) != bytes)
+                    if (ArchiveRead(ar, (void*)current, bytes) != bytes)
                     {
                         AfxThrowArchiveException(3, 0);
                         break;
@@ -138,7 +138,7 @@ internal partial class Module1
 
     internal static unsafe void DestroySingleLock(CSingleLock* singleLock)
     {
-        coq(singleLock);
+        UnlockSingleLock(singleLock);
     }
 
     internal static unsafe int LockCriticalSection(CCriticalSection* section, uint dwTimeout)
@@ -174,12 +174,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyBaudrateInfo(WizardInfo.BaudrateInfo* info)
     {
-        cjq((ATL.be*)info);
+        DestroyString((ATL.be*)info);
     }
 
     internal static unsafe void DestroyPowerInfo(WizardInfo.PowerInfo* info)
     {
-        cjq((ATL.be*)((nint)info + 4));
+        DestroyString((ATL.be*)((nint)info + 4));
     }
 
     /// <summary>
@@ -208,12 +208,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyMarshalContextNode(msclr.interop.details.ea* node)
     {
-        cjd(*(int*)node);
+        DeleteArray(*(int*)node);
     }
 
     internal static unsafe CRuntimeClass* GetPropertyCtrlRuntimeClass()
     {
-        return cjg();
+        return GetPropertyGridCtrlClass();
     }
 
     internal static unsafe AFX_MSGMAP* GetPropertyCtrlMessageMap(COtherInfoPropertyCtrl* ctrl)
@@ -223,12 +223,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyPinSettingsDialog(CPinSettingsDialog* dialog)
     {
-        cle((CDialog*)dialog);
+        DestroyDialogBase((CDialog*)dialog);
     }
 
     internal static unsafe void PropertyCtrlOnSetFocus(COtherInfoPropertyCtrl* ctrl, CWnd* pOldWnd)
     {
-        cjc((CMFCPropertyGridCtrl*)ctrl, pOldWnd);
+        PropertyGridCtrlOnSetFocus((CMFCPropertyGridCtrl*)ctrl, pOldWnd);
         // Forces a full repaint of the control's window, erasing the background, after the base
         // focus handling.
         InvalidateRect(((int*)ctrl)[8], 0, 1);
@@ -236,12 +236,12 @@ internal partial class Module1
 
     internal static unsafe char* GetPropertyName(CMFCPropertyGridProperty* property)
     {
-        return cko((ATL.bf*)((nint)property + 132));
+        return GetString((ATL.bf*)((nint)property + 132));
     }
 
     internal static unsafe CRuntimeClass* GetPropertyPageRuntimeClass()
     {
-        return cjo();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void PropertyPageDoDataExchange(COtherInfoPropertyPage* page, CDataExchange* pDX)
@@ -250,7 +250,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* GetPropertyWndRuntimeClass()
     {
-        return ckm();
+        return GetWndClass();
     }
 
     internal static unsafe AFX_MSGMAP* GetPropertyWndMessageMap(COtherInfoPropertyWnd* wnd)
@@ -412,7 +412,7 @@ internal partial class Module1
 
     internal static unsafe void SetPropertyDescription(CMFCPropertyGridProperty* property, ATL.be* strDescr)
     {
-        ckp((ATL.be*)((nint)property + 136), strDescr);
+        CopyString((ATL.be*)((nint)property + 136), strDescr);
     }
 
     /// <summary>
@@ -481,7 +481,7 @@ internal partial class Module1
 
     internal static unsafe int PinSettingsDialogOnKickIdle(CPinSettingsDialog* dialog, uint wParam, int lParam)
     {
-        cma((CWnd*)dialog, (CCmdTarget*)dialog, 0);
+        UpdateDialogControls((CWnd*)dialog, (CCmdTarget*)dialog, 0);
         return 0;
     }
 
@@ -491,13 +491,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetDialogModeDirection(CPinSettingsDialog* dialog, uint dwModeDirection)
     {
-        cnq((CWnd*)dialog, 3002, dwModeDirection & 128);
-        cnq((CWnd*)dialog, 3003, dwModeDirection & 32);
-        cnq((CWnd*)dialog, 3004, dwModeDirection & 16);
-        cnq((CWnd*)dialog, 3005, dwModeDirection & 8);
-        cnq((CWnd*)dialog, 3006, dwModeDirection & 4);
-        cnq((CWnd*)dialog, 3007, dwModeDirection & 2);
-        cnq((CWnd*)dialog, 3008, dwModeDirection & 1);
+        CheckDlgButton((CWnd*)dialog, 3002, dwModeDirection & 128);
+        CheckDlgButton((CWnd*)dialog, 3003, dwModeDirection & 32);
+        CheckDlgButton((CWnd*)dialog, 3004, dwModeDirection & 16);
+        CheckDlgButton((CWnd*)dialog, 3005, dwModeDirection & 8);
+        CheckDlgButton((CWnd*)dialog, 3006, dwModeDirection & 4);
+        CheckDlgButton((CWnd*)dialog, 3007, dwModeDirection & 2);
+        CheckDlgButton((CWnd*)dialog, 3008, dwModeDirection & 1);
     }
 
     /// <summary>
@@ -505,13 +505,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetDialogModeSetting(CPinSettingsDialog* dialog, uint dwModeSetting)
     {
-        cnq((CWnd*)dialog, 3009, dwModeSetting & 128);
-        cnq((CWnd*)dialog, 3010, dwModeSetting & 32);
-        cnq((CWnd*)dialog, 3011, dwModeSetting & 16);
-        cnq((CWnd*)dialog, 3012, dwModeSetting & 8);
-        cnq((CWnd*)dialog, 3013, dwModeSetting & 4);
-        cnq((CWnd*)dialog, 3014, dwModeSetting & 2);
-        cnq((CWnd*)dialog, 3015, dwModeSetting & 1);
+        CheckDlgButton((CWnd*)dialog, 3009, dwModeSetting & 128);
+        CheckDlgButton((CWnd*)dialog, 3010, dwModeSetting & 32);
+        CheckDlgButton((CWnd*)dialog, 3011, dwModeSetting & 16);
+        CheckDlgButton((CWnd*)dialog, 3012, dwModeSetting & 8);
+        CheckDlgButton((CWnd*)dialog, 3013, dwModeSetting & 4);
+        CheckDlgButton((CWnd*)dialog, 3014, dwModeSetting & 2);
+        CheckDlgButton((CWnd*)dialog, 3015, dwModeSetting & 1);
     }
 
     /// <summary>
@@ -522,65 +522,65 @@ internal partial class Module1
     {
         *(int*)((nint)dialog + 152) = 0;
         *(int*)((nint)dialog + 156) = 0;
-        if (cnp((CWnd*)dialog, 3002) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3002) != 0)
         {
             *(int*)((nint)dialog + 152) = *(int*)((nint)dialog + 152) | 128;
         }
-        if (cnp((CWnd*)dialog, 3003) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3003) != 0)
         {
             *(int*)((nint)dialog + 152) = *(int*)((nint)dialog + 152) | 32;
         }
-        if (cnp((CWnd*)dialog, 3004) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3004) != 0)
         {
             *(int*)((nint)dialog + 152) = *(int*)((nint)dialog + 152) | 16;
         }
-        if (cnp((CWnd*)dialog, 3005) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3005) != 0)
         {
             *(int*)((nint)dialog + 152) = *(int*)((nint)dialog + 152) | 8;
         }
-        if (cnp((CWnd*)dialog, 3006) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3006) != 0)
         {
             *(int*)((nint)dialog + 152) = *(int*)((nint)dialog + 152) | 4;
         }
-        if (cnp((CWnd*)dialog, 3007) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3007) != 0)
         {
             *(int*)((nint)dialog + 152) = *(int*)((nint)dialog + 152) | 2;
         }
-        if (cnp((CWnd*)dialog, 3008) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3008) != 0)
         {
             *(int*)((nint)dialog + 152) = *(int*)((nint)dialog + 152) | 1;
         }
-        if (cnp((CWnd*)dialog, 3009) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3009) != 0)
         {
             *(int*)((nint)dialog + 156) = *(int*)((nint)dialog + 156) | 128;
         }
-        if (cnp((CWnd*)dialog, 3010) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3010) != 0)
         {
             *(int*)((nint)dialog + 156) = *(int*)((nint)dialog + 156) | 32;
         }
-        if (cnp((CWnd*)dialog, 3011) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3011) != 0)
         {
             *(int*)((nint)dialog + 156) = *(int*)((nint)dialog + 156) | 16;
         }
-        if (cnp((CWnd*)dialog, 3012) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3012) != 0)
         {
             *(int*)((nint)dialog + 156) = *(int*)((nint)dialog + 156) | 8;
         }
-        if (cnp((CWnd*)dialog, 3013) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3013) != 0)
         {
             *(int*)((nint)dialog + 156) = *(int*)((nint)dialog + 156) | 4;
         }
-        if (cnp((CWnd*)dialog, 3014) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3014) != 0)
         {
             *(int*)((nint)dialog + 156) = *(int*)((nint)dialog + 156) | 2;
         }
-        if (cnp((CWnd*)dialog, 3015) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3015) != 0)
         {
             *(int*)((nint)dialog + 156) = *(int*)((nint)dialog + 156) | 1;
         }
         // The masks must be stored before this final call so they are in place once the dialog
         // closes.
-        clb((CDialog*)dialog);
+        DialogOnOK((CDialog*)dialog);
     }
 
     internal static unsafe void PowerDialogDoDataExchange(CPowerDialog* dialog, CDataExchange* pDX)
@@ -596,30 +596,30 @@ internal partial class Module1
     {
         // When control 3077 reports nonzero, the three controls 3057, 3079 and 3081 get flag 1,
         // otherwise 0.
-        if (cnp((CWnd*)dialog, 3077) != 0)
+        if (IsDlgButtonChecked((CWnd*)dialog, 3077) != 0)
         {
-            cjh(cji((CWnd*)dialog, 3057), 1);
-            cjh(cji((CWnd*)dialog, 3079), 1);
-            cjh(cji((CWnd*)dialog, 3081), 1);
+            EnableWindow(GetDlgItem((CWnd*)dialog, 3057), 1);
+            EnableWindow(GetDlgItem((CWnd*)dialog, 3079), 1);
+            EnableWindow(GetDlgItem((CWnd*)dialog, 3081), 1);
             // If neither 3079 nor 3081 reports nonzero, 3079 is set so that one of the pair is
             // always chosen while 3077 is on.
-            if (cnp((CWnd*)dialog, 3079) == 0 && cnp((CWnd*)dialog, 3081) == 0)
+            if (IsDlgButtonChecked((CWnd*)dialog, 3079) == 0 && IsDlgButtonChecked((CWnd*)dialog, 3081) == 0)
             {
-                cnq((CWnd*)dialog, 3079, 1u);
+                CheckDlgButton((CWnd*)dialog, 3079, 1u);
             }
         }
         else
         {
-            cjh(cji((CWnd*)dialog, 3057), 0);
-            cjh(cji((CWnd*)dialog, 3079), 0);
-            cjh(cji((CWnd*)dialog, 3081), 0);
+            EnableWindow(GetDlgItem((CWnd*)dialog, 3057), 0);
+            EnableWindow(GetDlgItem((CWnd*)dialog, 3079), 0);
+            EnableWindow(GetDlgItem((CWnd*)dialog, 3081), 0);
         }
     }
 
     internal static unsafe void DestroyRfpCommand(CRFPCommand* command)
     {
-        cnm((ATL.bf*)((nint)command + 4));
-        cnm((ATL.bf*)((nint)command + 8));
+        EmptyString((ATL.bf*)((nint)command + 4));
+        EmptyString((ATL.bf*)((nint)command + 8));
     }
 
     internal static unsafe CWnd* GetNextTabItem(CWnd* wnd, CWnd* pWndCtl, int bPrevious)
@@ -635,12 +635,12 @@ internal partial class Module1
             // tab search from the first item.
             hWndCtrl = (HWND__*)(*(int*)((nint)pWndCtl + 32));
         }
-        return clr(GetNextDlgTabItem(*(int*)((nint)wnd + 32), hWndCtrl, bPrevious));
+        return WndFromHandle(GetNextDlgTabItem(*(int*)((nint)wnd + 32), hWndCtrl, bPrevious));
     }
 
     internal static unsafe void DestroySetupApp(CSetupApp* app)
     {
-        cpp((CWinApp*)app);
+        DestroyWinApp((CWinApp*)app);
     }
 
     internal static unsafe uint GetRecoveryPingInterval(CWinApp* app)
@@ -872,7 +872,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* GetBaudratePageRuntimeClass()
     {
-        return cjo();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void BaudratePageDoDataExchange(CWizPageBaudrate* page, CDataExchange* pDX)
@@ -892,12 +892,12 @@ internal partial class Module1
     internal static unsafe int BaudratePageOnSetActive(CWizPageBaudrate* page)
     {
         *(int*)((nint)page + 288) = 1;
-        return cpu((CPropertyPage*)page);
+        return PropertyPageOnSetActive((CPropertyPage*)page);
     }
 
     internal static unsafe int BaudratePageOnKickIdle(CWizPageBaudrate* page, uint wParam, int lParam)
     {
-        cma((CWnd*)page, (CCmdTarget*)page, 0);
+        UpdateDialogControls((CWnd*)page, (CCmdTarget*)page, 0);
         return 0;
     }
 
@@ -996,7 +996,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* GetClockPageRuntimeClass()
     {
-        return cjo();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void ClockPageDoDataExchange(CWizPageClock* page, CDataExchange* pDX)
@@ -1017,12 +1017,12 @@ internal partial class Module1
     internal static unsafe int ClockPageOnSetActive(CWizPageClock* page)
     {
         *(int*)((nint)page + 868) = 1;
-        return cpu((CPropertyPage*)page);
+        return PropertyPageOnSetActive((CPropertyPage*)page);
     }
 
     internal static unsafe int ClockPageOnKickIdle(CWizPageClock* page, uint wParam, int lParam)
     {
-        cma((CWnd*)page, (CCmdTarget*)page, 0);
+        UpdateDialogControls((CWnd*)page, (CCmdTarget*)page, 0);
         return 0;
     }
 
@@ -1035,7 +1035,7 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* GetCommunicationPageRuntimeClass()
     {
-        return cjo();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void CommunicationPageDoDataExchange(CWizPageCommunication* page, CDataExchange* pDX)
@@ -1053,27 +1053,27 @@ internal partial class Module1
 
     internal static unsafe int CommunicationPageOnInitDialog(CWizPageCommunication* page)
     {
-        cjl((CDialog*)page);
-        *(int*)((nint)page + 516) = clr(GetParent(*(int*)((nint)page + 32)));
-        cqc((CWnd*)((nint)page + 400), 0u, 8388608u, 0u);
+        DialogOnInitDialog((CDialog*)page);
+        *(int*)((nint)page + 516) = WndFromHandle(GetParent(*(int*)((nint)page + 32)));
+        ModifyStyle((CWnd*)((nint)page + 400), 0u, 8388608u, 0u);
         return 0;
     }
 
     internal static unsafe int CommunicationPageOnSetActive(CWizPageCommunication* page)
     {
         *(int*)((nint)page + 520) = 1;
-        return cpu((CPropertyPage*)page);
+        return PropertyPageOnSetActive((CPropertyPage*)page);
     }
 
     internal static unsafe int CommunicationPageOnKickIdle(CWizPageCommunication* page, uint wParam, int lParam)
     {
-        cma((CWnd*)page, (CCmdTarget*)page, 0);
+        UpdateDialogControls((CWnd*)page, (CCmdTarget*)page, 0);
         return 0;
     }
 
     internal static unsafe CRuntimeClass* GetPinSettingsPageRuntimeClass()
     {
-        return cjo();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void PinSettingsPageDoDataExchange(CWizPagePinSettings* page, CDataExchange* pDX)
@@ -1087,48 +1087,48 @@ internal partial class Module1
 
     internal static unsafe int PinSettingsPageOnInitDialog(CWizPagePinSettings* page)
     {
-        cjl((CDialog*)page);
-        *(int*)((nint)page + 168) = clr(GetParent(*(int*)((nint)page + 32)));
+        DialogOnInitDialog((CDialog*)page);
+        *(int*)((nint)page + 168) = WndFromHandle(GetParent(*(int*)((nint)page + 32)));
         return 0;
     }
 
     internal static unsafe int PinSettingsPageOnSetActive(CWizPagePinSettings* page)
     {
         *(int*)((nint)page + 172) = 1;
-        return cpu((CPropertyPage*)page);
+        return PropertyPageOnSetActive((CPropertyPage*)page);
     }
 
     internal static unsafe int PinSettingsPageOnKickIdle(CWizPagePinSettings* page, uint wParam, int lParam)
     {
-        cma((CWnd*)page, (CCmdTarget*)page, 0);
+        UpdateDialogControls((CWnd*)page, (CCmdTarget*)page, 0);
         return 0;
     }
 
     internal static unsafe void SetPageModeDirection(CWizPagePinSettings* page, uint dwModeDirection)
     {
-        cnq((CWnd*)page, 3002, dwModeDirection & 128);
-        cnq((CWnd*)page, 3003, dwModeDirection & 32);
-        cnq((CWnd*)page, 3004, dwModeDirection & 16);
-        cnq((CWnd*)page, 3005, dwModeDirection & 8);
-        cnq((CWnd*)page, 3006, dwModeDirection & 4);
-        cnq((CWnd*)page, 3007, dwModeDirection & 2);
-        cnq((CWnd*)page, 3008, dwModeDirection & 1);
+        CheckDlgButton((CWnd*)page, 3002, dwModeDirection & 128);
+        CheckDlgButton((CWnd*)page, 3003, dwModeDirection & 32);
+        CheckDlgButton((CWnd*)page, 3004, dwModeDirection & 16);
+        CheckDlgButton((CWnd*)page, 3005, dwModeDirection & 8);
+        CheckDlgButton((CWnd*)page, 3006, dwModeDirection & 4);
+        CheckDlgButton((CWnd*)page, 3007, dwModeDirection & 2);
+        CheckDlgButton((CWnd*)page, 3008, dwModeDirection & 1);
     }
 
     internal static unsafe void SetPageModeSetting(CWizPagePinSettings* page, uint dwModeSetting)
     {
-        cnq((CWnd*)page, 3009, dwModeSetting & 128);
-        cnq((CWnd*)page, 3010, dwModeSetting & 32);
-        cnq((CWnd*)page, 3011, dwModeSetting & 16);
-        cnq((CWnd*)page, 3012, dwModeSetting & 8);
-        cnq((CWnd*)page, 3013, dwModeSetting & 4);
-        cnq((CWnd*)page, 3014, dwModeSetting & 2);
-        cnq((CWnd*)page, 3015, dwModeSetting & 1);
+        CheckDlgButton((CWnd*)page, 3009, dwModeSetting & 128);
+        CheckDlgButton((CWnd*)page, 3010, dwModeSetting & 32);
+        CheckDlgButton((CWnd*)page, 3011, dwModeSetting & 16);
+        CheckDlgButton((CWnd*)page, 3012, dwModeSetting & 8);
+        CheckDlgButton((CWnd*)page, 3013, dwModeSetting & 4);
+        CheckDlgButton((CWnd*)page, 3014, dwModeSetting & 2);
+        CheckDlgButton((CWnd*)page, 3015, dwModeSetting & 1);
     }
 
     internal static unsafe CRuntimeClass* GetPowerPageRuntimeClass()
     {
-        return cjo();
+        return GetPropertyPageClass();
     }
 
     internal static unsafe void PowerPageDoDataExchange(CWizPagePower* page, CDataExchange* pDX)
@@ -1142,46 +1142,46 @@ internal partial class Module1
 
     internal static unsafe int PowerPageOnInitDialog(CWizPagePower* page)
     {
-        cjl((CDialog*)page);
-        *(int*)((nint)page + 168) = clr(GetParent(*(int*)((nint)page + 32)));
+        DialogOnInitDialog((CDialog*)page);
+        *(int*)((nint)page + 168) = WndFromHandle(GetParent(*(int*)((nint)page + 32)));
         return 0;
     }
 
     internal static unsafe int PowerPageOnSetActive(CWizPagePower* page)
     {
         *(int*)((nint)page + 172) = 1;
-        return cpu((CPropertyPage*)page);
+        return PropertyPageOnSetActive((CPropertyPage*)page);
     }
 
     internal static unsafe int PowerPageOnKickIdle(CWizPagePower* page, uint wParam, int lParam)
     {
-        cma((CWnd*)page, (CCmdTarget*)page, 0);
+        UpdateDialogControls((CWnd*)page, (CCmdTarget*)page, 0);
         return 0;
     }
 
     internal static unsafe void UpdatePowerPageControls(CWizPagePower* page)
     {
-        if (cnp((CWnd*)page, 3077) != 0)
+        if (IsDlgButtonChecked((CWnd*)page, 3077) != 0)
         {
-            cjh(cji((CWnd*)page, 3057), 1);
-            cjh(cji((CWnd*)page, 3079), 1);
-            cjh(cji((CWnd*)page, 3081), 1);
-            if (cnp((CWnd*)page, 3079) == 0 && cnp((CWnd*)page, 3081) == 0)
+            EnableWindow(GetDlgItem((CWnd*)page, 3057), 1);
+            EnableWindow(GetDlgItem((CWnd*)page, 3079), 1);
+            EnableWindow(GetDlgItem((CWnd*)page, 3081), 1);
+            if (IsDlgButtonChecked((CWnd*)page, 3079) == 0 && IsDlgButtonChecked((CWnd*)page, 3081) == 0)
             {
-                cnq((CWnd*)page, 3079, 1u);
+                CheckDlgButton((CWnd*)page, 3079, 1u);
             }
         }
         else
         {
-            cjh(cji((CWnd*)page, 3057), 0);
-            cjh(cji((CWnd*)page, 3079), 0);
-            cjh(cji((CWnd*)page, 3081), 0);
+            EnableWindow(GetDlgItem((CWnd*)page, 3057), 0);
+            EnableWindow(GetDlgItem((CWnd*)page, 3079), 0);
+            EnableWindow(GetDlgItem((CWnd*)page, 3081), 0);
         }
     }
 
     internal static unsafe CRuntimeClass* GetWizSheetRuntimeClass()
     {
-        return cmj();
+        return GetPropertySheetClass();
     }
 
     internal static unsafe AFX_MSGMAP* GetWizSheetMessageMap(CWizSheet* sheet)
@@ -1191,14 +1191,14 @@ internal partial class Module1
 
     internal static unsafe int WizSheetOnInitDialog(CWizSheet* sheet)
     {
-        return cme((CPropertySheet*)sheet);
+        return PropertySheetOnInitDialog((CPropertySheet*)sheet);
     }
 
     internal static unsafe int WizSheetOnKickIdle(CWizSheet* sheet, uint wParam, int lParam)
     {
         // With no active page, the sheet answers the idle message itself: 1 while the idle count
         // in lParam is 2 or less, then 0.
-        var page = clz((CPropertySheet*)sheet);
+        var page = GetActivePage((CPropertySheet*)sheet);
         if (page == null)
         {
             int result;

@@ -110,7 +110,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "MFCPropertyGridCtrl_OnSetFocus", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void cjc(CMFCPropertyGridCtrl* p0, CWnd* p1);
+	internal static extern unsafe void PropertyGridCtrlOnSetFocus(CMFCPropertyGridCtrl* p0, CWnd* p1);
 
 	/// <summary>
 	/// With Cdecl the caller removes the arguments from the stack. Declaring a Cdecl export as
@@ -119,7 +119,7 @@ internal partial class Module1
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "operator_delete_array", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void cjd(void* p0);
+	internal static extern unsafe void DeleteArray(void* p0);
 
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "operator_delete", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -139,22 +139,22 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "MFCPropertyGridCtrl_GetThisClass", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe CRuntimeClass* cjg();
+	internal static extern unsafe CRuntimeClass* GetPropertyGridCtrlClass();
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Dialog_Create", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe int bbi(CDialog* p0, char* p1, CWnd* p2);
+	internal static extern unsafe int CreateDialog(CDialog* p0, char* p1, CWnd* p2);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Wnd_EnableWindow", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int cjh(CWnd* p0, int p1);
+	internal static extern unsafe int EnableWindow(CWnd* p0, int p1);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Wnd_GetDlgItem", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CWnd* cji(CWnd* p0, int p1);
+	internal static extern unsafe CWnd* GetDlgItem(CWnd* p0, int p1);
 
 	/// <summary>
 	/// The left and top fields always come back as 0. Right and bottom are the client width and
@@ -193,7 +193,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Dialog_OnInitDialog", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int cjl(CDialog* p0);
+	internal static extern unsafe int DialogOnInitDialog(CDialog* p0);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cjm", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -203,12 +203,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertyPage_Construct", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe CPropertyPage* cjn(CPropertyPage* p0, uint p1, uint p2, uint p3);
+	internal static extern unsafe CPropertyPage* ConstructPropertyPage(CPropertyPage* p0, uint p1, uint p2, uint p3);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "PropertyPage_GetThisClass", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe CRuntimeClass* cjo();
+	internal static extern unsafe CRuntimeClass* GetPropertyPageClass();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -218,7 +218,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CString_Destruct", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void cjq(CString* p0);
+	internal static extern unsafe void DestroyString(CString* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -243,12 +243,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CString_Compare", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe int cjv(CString* p0, char* p1);
+	internal static extern unsafe int CompareString(CString* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "OleVariant_Assign_Str", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe COleVariant* cjw(COleVariant* p0, CString* p1);
+	internal static extern unsafe COleVariant* SetVariantString(COleVariant* p0, CString* p1);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cjx", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -283,7 +283,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "OleVariant_Assign_Psz", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe COleVariant* cjw(COleVariant* p0, char* p1);
+	internal static extern unsafe COleVariant* SetVariantString(COleVariant* p0, char* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ckb", ExactSpelling = false, SetLastError = true)]
@@ -337,12 +337,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Wnd_Default", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe int cki(CWnd* p0);
+	internal static extern unsafe int DefaultHandler(CWnd* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Wnd_DestroyWindow", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe int ckj(CWnd* p0);
+	internal static extern unsafe int DestroyWindowBase(CWnd* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ckk", ExactSpelling = false, SetLastError = true)]
@@ -357,7 +357,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "Wnd_GetThisClass", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe CRuntimeClass* ckm();
+	internal static extern unsafe CRuntimeClass* GetWndClass();
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ckn", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -367,17 +367,17 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CString_GetString", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* cko(CPath* p0);
+	internal static extern unsafe char* GetString(CPath* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CString_Assign_Str", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe CString* ckp(CString* p0, CString* p1);
+	internal static extern unsafe CString* CopyString(CString* p0, CString* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CString_Construct", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe CString* cjp(CString* p0);
+	internal static extern unsafe CString* ConstructString(CString* p0);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ckq", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -392,7 +392,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CString_Assign_Psz", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CString* ckp(CString* p0, char* p1);
+	internal static extern unsafe CString* CopyString(CString* p0, char* p1);
 
 	/// <summary>
 	/// The argument is in milliseconds. Sleep(0) only gives up the rest of the time slice. On the
@@ -535,7 +535,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Dialog_OnOK", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void clb(CDialog* p0);
+	internal static extern unsafe void DialogOnOK(CDialog* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -570,7 +570,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Dialog_Destruct", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe void cle(CDialog* p0);
+	internal static extern unsafe void DestroyDialogBase(CDialog* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -590,7 +590,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ObList_FindIndex", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe __POSITION* cli(CObList* p0, int p1);
+	internal static extern unsafe __POSITION* FindIndex(CObList* p0, int p1);
 
 	/// <summary>
 	/// The int holds the button state: 0 is unchecked, 1 is checked, and 2 is indeterminate for
@@ -671,7 +671,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "GdiObject_Attach", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe int clq(CGdiObject* p0, void* p1);
+	internal static extern unsafe int AttachGdiObject(CGdiObject* p0, void* p1);
 
 	/// <summary>
 	/// The returned font must be freed with DeleteObject once no DC still has it selected. Deleting
@@ -694,7 +694,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "Wnd_FromHandle", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe CWnd* clr(HWND__* p0);
+	internal static extern unsafe CWnd* WndFromHandle(HWND__* p0);
 
 	/// <summary>
 	/// For a top-level popup window this returns the owner, not a parent. For a window with
@@ -708,7 +708,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "GdiObject_FromHandle", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe CGdiObject* cls(void* p0);
+	internal static extern unsafe CGdiObject* FontFromHandle(void* p0);
 
 	/// <summary>
 	/// The rectangle is in screen coordinates and includes the frame. To reposition a child with
@@ -777,17 +777,17 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertySheet_EndDialog", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void cly(CPropertySheet* p0, int p1);
+	internal static extern unsafe void SendSheetCommand(CPropertySheet* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertySheet_GetActivePage", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe CPropertyPage* clz(CPropertySheet* p0);
+	internal static extern unsafe CPropertyPage* GetActivePage(CPropertySheet* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Wnd_UpdateDialogControls", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void cma(CWnd* p0, CCmdTarget* p1, int p2);
+	internal static extern unsafe void UpdateDialogControls(CWnd* p0, CCmdTarget* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -807,7 +807,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertySheet_OnInitDialog", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int cme(CPropertySheet* p0);
+	internal static extern unsafe int PropertySheetOnInitDialog(CPropertySheet* p0);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cmf", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -832,12 +832,12 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "PropertySheet_GetThisClass", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe CRuntimeClass* cmj();
+	internal static extern unsafe CRuntimeClass* GetPropertySheetClass();
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringList_Destruct", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe void cmk(CStringList* p0);
+	internal static extern unsafe void DestroyStringList(CStringList* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "ckt", ExactSpelling = false, SetLastError = true)]
@@ -862,7 +862,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "TreeCtrl_SetItem", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe int cmo(CTreeCtrl* p0, _TREEITEM* p1, uint p2, char* p3, int p4, int p5, uint p6, uint p7, int p8);
+	internal static extern unsafe int SetTreeItem(CTreeCtrl* p0, _TREEITEM* p1, uint p2, char* p3, int p4, int p5, uint p6, uint p7, int p8);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cmp", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -921,7 +921,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "TreeCtrl_GetItemState", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe uint cmw(CTreeCtrl* p0, _TREEITEM* p1, uint p2);
+	internal static extern unsafe uint GetTreeItemState(CTreeCtrl* p0, _TREEITEM* p1, uint p2);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cmx", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -991,7 +991,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "StringList_AddTail", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe __POSITION* cni(CStringList* p0, CString* p1);
+	internal static extern unsafe __POSITION* AddTail(CStringList* p0, CString* p1);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cnj", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1011,7 +1011,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CString_Empty", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe void cnm(CPath* p0);
+	internal static extern unsafe void EmptyString(CPath* p0);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cnn", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1060,17 +1060,17 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Wnd_IsDlgButtonChecked", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe uint cnp(CWnd* p0, int p1);
+	internal static extern unsafe uint IsDlgButtonChecked(CWnd* p0, int p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Wnd_CheckDlgButton", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe void cnq(CWnd* p0, int p1, uint p2);
+	internal static extern unsafe void CheckDlgButton(CWnd* p0, int p1, uint p2);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Wnd_OnSetFocus", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void cnr(CWnd* p0, CWnd* p1);
+	internal static extern unsafe void WndOnSetFocus(CWnd* p0, CWnd* p1);
 
 	/// <summary>
 	/// A negative result (high bit set) means the key is down, and the low bit holds the toggle
@@ -1225,7 +1225,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Archive_Read", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe uint cog(CArchive* p0, void* p1, uint p2);
+	internal static extern unsafe uint ArchiveRead(CArchive* p0, void* p1, uint p2);
 
 	/// <summary>
 	/// As with the other MFC throw helpers, this call does not return.
@@ -1238,7 +1238,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Archive_Write", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe void coh(CArchive* p0, void* p1, uint p2);
+	internal static extern unsafe void ArchiveWrite(CArchive* p0, void* p1, uint p2);
 
 	/// <summary>
 	/// Each buffer size is in characters and includes the terminator. A component is skipped by
@@ -1263,7 +1263,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Plex_FreeDataChain", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe void cok(CPlex* p0);
+	internal static extern unsafe void FreePlexChain(CPlex* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1313,7 +1313,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "SingleLock_Unlock", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe int coq(CSingleLock* p0);
+	internal static extern unsafe int UnlockSingleLock(CSingleLock* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1486,7 +1486,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CString_Assign_Var", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe CString* ckp(CString* p0, tagVARIANT* p1);
+	internal static extern unsafe CString* CopyString(CString* p0, tagVARIANT* p1);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cpa", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1652,7 +1652,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "CString_Assign_PszA", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
-	internal static extern unsafe CString* ckp(CString* p0, sbyte* p1);
+	internal static extern unsafe CString* CopyString(CString* p0, sbyte* p1);
 
 	[DllImport("MSVCR100.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "iswprint", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1705,7 +1705,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "WinApp_Destruct", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void cpp(CWinApp* p0);
+	internal static extern unsafe void DestroyWinApp(CWinApp* p0);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1774,7 +1774,7 @@ internal partial class Module1
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "PropertyPage_OnSetActive", ExactSpelling = false, SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int cpu(CPropertyPage* p0);
+	internal static extern unsafe int PropertyPageOnSetActive(CPropertyPage* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cpv", ExactSpelling = false, SetLastError = true)]
@@ -1894,7 +1894,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "Wnd_ModifyStyle", ExactSpelling = false, SetLastError = true)]
-	internal static extern unsafe int cqc(CWnd* p0, uint p1, uint p2, uint p3);
+	internal static extern unsafe int ModifyStyle(CWnd* p0, uint p1, uint p2, uint p3);
 
 	[DllImport("mfc100u.dll", CallingConvention = CallingConvention.ThisCall, EntryPoint = "cqd", ExactSpelling = false, SetLastError = true)]
 	[SuppressUnmanagedCodeSecurity]

@@ -186,8 +186,8 @@ public static unsafe class SetupJobs
                 string[] f = line.Substring(9).Split('|');
                 var value = (COleVariant*)Stub.New(16);
                 fixed (char* text = f[1]) M.ConstructVariant(value, text);
-                var name = M.cjp((CString*)Stub.New(4));
-                fixed (char* n = f[0]) M.ckp(name, n);
+                var name = M.ConstructString((CString*)Stub.New(4));
+                fixed (char* n = f[0]) M.CopyString(name, n);
                 var property = (CMFCPropertyGridProperty*)Stub.New((uint)sizeof(CMFCPropertyGridProperty));
                 fixed (char* d = f[2]) MFCPropertyGridProperty_Construct(property, name, value, d);
                 if (f.Length > 3 && f[3] == "readonly") M.AllowPropertyEdit(property, 0);

@@ -62,7 +62,7 @@ public static unsafe class SetupWizardJobs
     private static void* NewPage(int size, void* sheet)
     {
         var page = (CPropertyPage*)Stub.New((uint)size);
-        M.cjn(page, 0, 0, 0);
+        M.ConstructPropertyPage(page, 0, 0, 0);
         Dialog_Create(page, null, sheet);
         return page;
     }
