@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 
 // Imports in the forms in which Module1.2.cs and Module1.3.cs call them besides those Module1.cs
-// declares (another pointer type, a 32-bit slot passed as int, ATL.be/ATL.bf for CString/CPath):
-// the same entry points, declared once more.
+// declares (another pointer or return type, a 32-bit slot passed as int): the same entry points,
+// declared once more.
 internal partial class Module1
 {
     // other parameter or return types
@@ -25,8 +25,4 @@ internal partial class Module1
     [DllImport("MSVCR100.dll", EntryPoint = "operator_delete")] internal static extern void delete(int p0);
     [DllImport("MSVCR100.dll", EntryPoint = "operator_delete_array")] internal static extern void DeleteArray(int p0);
     [DllImport("mfc100u.dll", EntryPoint = "AfxThrowArchiveException")] internal static extern void AfxThrowArchiveException(int p0, int p1);
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Destruct")] internal static extern unsafe void DestroyString(be* p0);
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Assign_Str")] internal static extern unsafe be* CopyString(be* p0, be* p1);
-    [DllImport("mfc100u.dll", EntryPoint = "CString_GetString")] internal static extern unsafe char* GetString(bf* p0);
-    [DllImport("mfc100u.dll", EntryPoint = "CString_Empty")] internal static extern unsafe void EmptyString(bf* p0);
 }

@@ -174,12 +174,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyBaudrateInfo(WizardInfo.BaudrateInfo* info)
     {
-        DestroyString((ATL.be*)info);
+        DestroyString((ATL.CString*)info);
     }
 
     internal static unsafe void DestroyPowerInfo(WizardInfo.PowerInfo* info)
     {
-        DestroyString((ATL.be*)((nint)info + 4));
+        DestroyString((ATL.CString*)((nint)info + 4));
     }
 
     /// <summary>
@@ -193,7 +193,7 @@ internal partial class Module1
         brl((DetailInfo*)((nint)info + 112));
     }
 
-    internal static unsafe void TidyWideString(std.dz* text)
+    internal static unsafe void TidyWideString(std.wstring* text)
     {
         // A capacity of 8 or more wide characters means the text lives in a separate heap block
         // that must be released. Smaller text is stored inline and needs no release.
@@ -206,7 +206,7 @@ internal partial class Module1
         *(short*)text = 0;
     }
 
-    internal static unsafe void DestroyMarshalContextNode(msclr.interop.details.ea* node)
+    internal static unsafe void DestroyMarshalContextNode(msclr.interop.details.char_buffer* node)
     {
         DeleteArray(*(int*)node);
     }
@@ -236,7 +236,7 @@ internal partial class Module1
 
     internal static unsafe char* GetPropertyName(CMFCPropertyGridProperty* property)
     {
-        return GetString((ATL.bf*)((nint)property + 132));
+        return GetString((ATL.CPath*)((nint)property + 132));
     }
 
     internal static unsafe CRuntimeClass* GetPropertyPageRuntimeClass()
@@ -405,14 +405,14 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe ATL.be* GetPropertyDescription(CMFCPropertyGridProperty* property)
+    internal static unsafe ATL.CString* GetPropertyDescription(CMFCPropertyGridProperty* property)
     {
-        return (ATL.be*)((nint)property + 136);
+        return (ATL.CString*)((nint)property + 136);
     }
 
-    internal static unsafe void SetPropertyDescription(CMFCPropertyGridProperty* property, ATL.be* strDescr)
+    internal static unsafe void SetPropertyDescription(CMFCPropertyGridProperty* property, ATL.CString* strDescr)
     {
-        CopyString((ATL.be*)((nint)property + 136), strDescr);
+        CopyString((ATL.CString*)((nint)property + 136), strDescr);
     }
 
     /// <summary>
@@ -618,8 +618,8 @@ internal partial class Module1
 
     internal static unsafe void DestroyRfpCommand(CRFPCommand* command)
     {
-        EmptyString((ATL.bf*)((nint)command + 4));
-        EmptyString((ATL.bf*)((nint)command + 8));
+        EmptyString((ATL.CPath*)((nint)command + 4));
+        EmptyString((ATL.CPath*)((nint)command + 8));
     }
 
     internal static unsafe CWnd* GetNextTabItem(CWnd* wnd, CWnd* pWndCtl, int bPrevious)

@@ -3,7 +3,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 using ATL;
-using c.Progress;
+using CrtImplementationDetails.Progress;
 
 internal partial class Module1
 {

@@ -93,22 +93,18 @@ internal struct gg { public int handle; }
 internal struct gh { public int handle; }
 internal struct gi { public int handle; }
 
-namespace ATL
-{
-    // the part's other names of CString and CPath
-    [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct be { }
-    [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct bf { }
-}
 namespace std
 {
-    // a wide string: text (or its block) at 0, length at 16, capacity at 20
-    [StructLayout(LayoutKind.Explicit, Size = 24)] internal struct dz { }
+    // std::wstring: text (or its block) at 0, length at 16, capacity at 20
+    [StructLayout(LayoutKind.Explicit, Size = 24)] internal struct wstring { }
 }
 namespace msclr.interop.details
 {
-    internal struct ea { public int ptr; }
+    // marshal.h's char_buffer: its array at 0, freed with delete[]
+    internal struct char_buffer { public int ptr; }
 }
-namespace c.Progress
+// the C++/CLI startup's <CrtImplementationDetails>::Progress
+namespace CrtImplementationDetails.Progress
 {
     internal enum State { Uninitialized, Started, Initialized }
 }
