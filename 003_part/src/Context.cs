@@ -2,8 +2,8 @@ using System;
 using System.Runtime.InteropServices;
 
 // The component's life: the global context and the component the exported start hands out, the
-// context's part of AttachMainFrame (bik), its release, the exit list that destroys it, and the
-// operations of the device context the main frame hands in (bzd … bzq).
+// context's part of AttachMainFrame, its release, the exit list that destroys it, and the operations
+// of the device context the main frame hands in (DeviceContextProgram … DeviceContextBasicSetInfo).
 // The context: the frame's interfaces at 4 and 8, the frame's device context at 28, the device
 // manager, device information, settings, operation, programmer and log at 32 to 52, the project
 // folder (a CString) at 80.
@@ -69,7 +69,7 @@ internal partial class Module1
     /// The context keeps the frame's interfaces and hands the frame the operation callbacks, each
     /// notified under its name with the callback as data.
     /// </summary>
-    internal static unsafe void bik(CDLLContext* context, IF_MainFrameAddin* pMainFrameAddin, IF_MainFrameOutput* pMainFrameOutput)
+    internal static unsafe void ContextAttachMainFrame(CDLLContext* context, IF_MainFrameAddin* pMainFrameAddin, IF_MainFrameOutput* pMainFrameOutput)
     {
         *(int*)((nint)context + 4) = (int)pMainFrameAddin;
         *(int*)((nint)context + 8) = (int)pMainFrameOutput;
@@ -139,7 +139,7 @@ internal partial class Module1
     [DllImport("mfc100u.dll", EntryPoint = "ObList_RemoveAll")] internal static extern unsafe void RemoveAllObjects(CObList* p0);
 
     /// <summary>The global context's destructor, which RegisterExitHandler puts on the exit list.</summary>
-    internal static unsafe void cbn()
+    internal static unsafe void DestroyGlobalContext()
     {
         DestroyString((CString*)((nint)g_pContext + 80));
         delete(g_pContext);
@@ -182,18 +182,18 @@ internal partial class Module1
     internal static unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> pDelete, void* pObject) => pDelete(pObject);
 
     // The operations of the frame's device context, called through its table with the context.
-    internal static unsafe void bzd(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->Program)(context);
-    internal static unsafe void bze(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->AllErase)(context);
-    internal static unsafe void bzf(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->CompareFile)(context);
-    internal static unsafe void bzg(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->Disconnect)(context);
-    internal static unsafe void bzh(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->Connect)(context);
-    internal static unsafe void bzi(int context, int nArea) => ((delegate*<int, int, void>)((IF_DeviceContext*)context)->BlankCheck)(context, nArea);
-    internal static unsafe void bzj(int context, int nArea) => ((delegate*<int, int, void>)((IF_DeviceContext*)context)->Erase)(context, nArea);
-    internal static unsafe void bzk(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->CheckSum)(context);
-    internal static unsafe void bzl(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->Upload)(context);
-    internal static unsafe void bzm(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->SetSecurity)(context);
-    internal static unsafe void bzn(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->GetFlashOption)(context);
-    internal static unsafe void bzo(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->SetOptionBytes)(context);
-    internal static unsafe void bzp(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->SetOFS)(context);
-    internal static unsafe void bzq(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->BasicSetInfo)(context);
+    internal static unsafe void DeviceContextProgram(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->Program)(context);
+    internal static unsafe void DeviceContextAllErase(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->AllErase)(context);
+    internal static unsafe void DeviceContextCompareFile(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->CompareFile)(context);
+    internal static unsafe void DeviceContextDisconnect(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->Disconnect)(context);
+    internal static unsafe void DeviceContextConnect(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->Connect)(context);
+    internal static unsafe void DeviceContextBlankCheck(int context, int nArea) => ((delegate*<int, int, void>)((IF_DeviceContext*)context)->BlankCheck)(context, nArea);
+    internal static unsafe void DeviceContextErase(int context, int nArea) => ((delegate*<int, int, void>)((IF_DeviceContext*)context)->Erase)(context, nArea);
+    internal static unsafe void DeviceContextCheckSum(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->CheckSum)(context);
+    internal static unsafe void DeviceContextUpload(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->Upload)(context);
+    internal static unsafe void DeviceContextSetSecurity(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->SetSecurity)(context);
+    internal static unsafe void DeviceContextGetFlashOption(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->GetFlashOption)(context);
+    internal static unsafe void DeviceContextSetOptionBytes(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->SetOptionBytes)(context);
+    internal static unsafe void DeviceContextSetOFS(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->SetOFS)(context);
+    internal static unsafe void DeviceContextBasicSetInfo(int context) => ((delegate*<int, void>)((IF_DeviceContext*)context)->BasicSetInfo)(context);
 }

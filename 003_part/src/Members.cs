@@ -51,25 +51,25 @@ internal partial class Module1
         Entry(WM_CHAR, 0, 0, (void*)(delegate*<CHexEdit*, uint, uint, uint, void>)&HexEditOnChar),
         Entry(WM_SETFOCUS, 0, 0, (void*)(delegate*<CHexEdit*, CWnd*, void>)&HexEditOnSetFocus));
     internal static unsafe AFX_MSGMAP* GetManageOperationMessageMap() => MessageMap(ref s_operationMap);
-    internal static unsafe AFX_MSGMAP* bso() => MessageMap(ref s_otherCtrlMap,
+    internal static unsafe AFX_MSGMAP* GetPropertyCtrlThisMessageMap() => MessageMap(ref s_otherCtrlMap,
         Entry(WM_SETFOCUS, 0, 0, (void*)(delegate*<COtherInfoPropertyCtrl*, CWnd*, void>)&PropertyCtrlOnSetFocus));
-    internal static unsafe AFX_MSGMAP* bth() => MessageMap(ref s_otherWndMap);
-    internal static unsafe AFX_MSGMAP* buz() => MessageMap(ref s_pinDialogMap,
+    internal static unsafe AFX_MSGMAP* GetPropertyWndThisMessageMap() => MessageMap(ref s_otherWndMap);
+    internal static unsafe AFX_MSGMAP* GetPinSettingsDialogThisMessageMap() => MessageMap(ref s_pinDialogMap,
         Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CPinSettingsDialog*, uint, int, int>)&PinSettingsDialogOnKickIdle));
-    internal static unsafe AFX_MSGMAP* bvm() => MessageMap(ref s_powerDialogMap,
+    internal static unsafe AFX_MSGMAP* GetPowerDialogThisMessageMap() => MessageMap(ref s_powerDialogMap,
         Entry(WM_COMMAND, 0, 3077, (void*)(delegate*<CPowerDialog*, void>)&UpdatePowerDialogControls));
-    internal static unsafe AFX_MSGMAP* cbz() => MessageMap(ref s_baudratePageMap,
+    internal static unsafe AFX_MSGMAP* GetBaudratePageThisMessageMap() => MessageMap(ref s_baudratePageMap,
         Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizPageBaudrate*, uint, int, int>)&BaudratePageOnKickIdle));
-    internal static unsafe AFX_MSGMAP* cdc() => MessageMap(ref s_clockPageMap,
+    internal static unsafe AFX_MSGMAP* GetClockPageThisMessageMap() => MessageMap(ref s_clockPageMap,
         Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizPageClock*, uint, int, int>)&ClockPageOnKickIdle));
-    internal static unsafe AFX_MSGMAP* cee() => MessageMap(ref s_communicationPageMap,
+    internal static unsafe AFX_MSGMAP* GetCommunicationPageThisMessageMap() => MessageMap(ref s_communicationPageMap,
         Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizPageCommunication*, uint, int, int>)&CommunicationPageOnKickIdle));
-    internal static unsafe AFX_MSGMAP* cfa() => MessageMap(ref s_pinPageMap,
+    internal static unsafe AFX_MSGMAP* GetPinSettingsPageThisMessageMap() => MessageMap(ref s_pinPageMap,
         Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizPagePinSettings*, uint, int, int>)&PinSettingsPageOnKickIdle));
-    internal static unsafe AFX_MSGMAP* cfs() => MessageMap(ref s_powerPageMap,
+    internal static unsafe AFX_MSGMAP* GetPowerPageThisMessageMap() => MessageMap(ref s_powerPageMap,
         Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizPagePower*, uint, int, int>)&PowerPageOnKickIdle),
         Entry(WM_COMMAND, 0, 3077, (void*)(delegate*<CWizPagePower*, void>)&UpdatePowerPageControls));
-    internal static unsafe AFX_MSGMAP* cgi() => MessageMap(ref s_wizSheetMap,
+    internal static unsafe AFX_MSGMAP* GetWizSheetThisMessageMap() => MessageMap(ref s_wizSheetMap,
         Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizSheet*, uint, int, int>)&WizSheetOnKickIdle));
 
     internal static unsafe CDeviceAreaAddressPage* ConstructDeviceAreaAddressPage(CDeviceAreaAddressPage* page)
@@ -139,7 +139,7 @@ internal partial class Module1
     internal static unsafe int GetFuncEnableType3(CManage_DeviceInfo* info, int nFuncType) => *(int*)((nint)info + 100 + 4 * nFuncType) >> 1 & 1;
 
     /// <summary>The wizard information's strings: the clock's two, the baud rate's and the power's.</summary>
-    internal static unsafe void brf(WizardInfo* info)
+    internal static unsafe void DestroyWizardInfo(WizardInfo* info)
     {
         DestroyString((CString*)info);
         DestroyString((CString*)((nint)info + 32));
@@ -148,7 +148,7 @@ internal partial class Module1
     }
 
     /// <summary>The detail information's strings: the program options' and the offset options'.</summary>
-    internal static unsafe void brl(DetailInfo* info)
+    internal static unsafe void DestroyDetailInfo(DetailInfo* info)
     {
         DestroyProgramOptionInfo((DetailInfo.ProgramOptionInfo*)info);
         DestroyOffsetOptionInfo((DetailInfo.OffsetOptionInfo*)((nint)info + 52));

@@ -189,8 +189,8 @@ internal partial class Module1
     internal static unsafe void DestroyManageSetupInfo(CManage_SetupInfo* info)
     {
         *(int*)((nint)info + 548) = 0;
-        brf((WizardInfo*)info);
-        brl((DetailInfo*)((nint)info + 112));
+        DestroyWizardInfo((WizardInfo*)info);
+        DestroyDetailInfo((DetailInfo*)((nint)info + 112));
     }
 
     internal static unsafe void TidyWideString(std.wstring* text)
@@ -218,7 +218,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetPropertyCtrlMessageMap(COtherInfoPropertyCtrl* ctrl)
     {
-        return bso();
+        return GetPropertyCtrlThisMessageMap();
     }
 
     internal static unsafe void DestroyPinSettingsDialog(CPinSettingsDialog* dialog)
@@ -255,7 +255,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetPropertyWndMessageMap(COtherInfoPropertyWnd* wnd)
     {
-        return bth();
+        return GetPropertyWndThisMessageMap();
     }
 
     /// <summary>
@@ -476,7 +476,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetPinSettingsDialogMessageMap(CPinSettingsDialog* dialog)
     {
-        return buz();
+        return GetPinSettingsDialogThisMessageMap();
     }
 
     internal static unsafe int PinSettingsDialogOnKickIdle(CPinSettingsDialog* dialog, uint wParam, int lParam)
@@ -589,7 +589,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetPowerDialogMessageMap(CPowerDialog* dialog)
     {
-        return bvm();
+        return GetPowerDialogThisMessageMap();
     }
 
     internal static unsafe void UpdatePowerDialogControls(CPowerDialog* dialog)
@@ -703,7 +703,7 @@ internal partial class Module1
 
     internal static unsafe int AttachMainFrame(CSetup_Component* component, IF_MainFrameAddin* _pMainFrameAddin, IF_MainFrameOutput* _pMainFrameOutput)
     {
-        bik(g_pContext, _pMainFrameAddin, _pMainFrameOutput);
+        ContextAttachMainFrame(g_pContext, _pMainFrameAddin, _pMainFrameOutput);
         return 0;
     }
 
@@ -743,7 +743,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzd(*(int*)context);
+            DeviceContextProgram(*(int*)context);
         }
     }
 
@@ -752,7 +752,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bze(*(int*)context);
+            DeviceContextAllErase(*(int*)context);
         }
     }
 
@@ -761,7 +761,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzf(*(int*)context);
+            DeviceContextCompareFile(*(int*)context);
         }
     }
 
@@ -770,7 +770,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzg(*(int*)context);
+            DeviceContextDisconnect(*(int*)context);
         }
     }
 
@@ -779,7 +779,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzq(*(int*)context);
+            DeviceContextBasicSetInfo(*(int*)context);
         }
     }
 
@@ -788,7 +788,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzh(*(int*)context);
+            DeviceContextConnect(*(int*)context);
         }
     }
 
@@ -798,7 +798,7 @@ internal partial class Module1
         if (*(int*)context != 0)
         {
             // The second argument is fixed at 0 for blank check, as it is for erase below.
-            bzi(*(int*)context, 0);
+            DeviceContextBlankCheck(*(int*)context, 0);
         }
     }
 
@@ -807,7 +807,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzj(*(int*)context, 0);
+            DeviceContextErase(*(int*)context, 0);
         }
     }
 
@@ -816,7 +816,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzk(*(int*)context);
+            DeviceContextCheckSum(*(int*)context);
         }
     }
 
@@ -825,7 +825,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzl(*(int*)context);
+            DeviceContextUpload(*(int*)context);
         }
     }
 
@@ -834,7 +834,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzn(*(int*)context);
+            DeviceContextGetFlashOption(*(int*)context);
         }
     }
 
@@ -843,7 +843,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzo(*(int*)context);
+            DeviceContextSetOptionBytes(*(int*)context);
         }
     }
 
@@ -852,7 +852,7 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzm(*(int*)context);
+            DeviceContextSetSecurity(*(int*)context);
         }
     }
 
@@ -861,13 +861,13 @@ internal partial class Module1
         var context = (CDLLContext*)((nint)g_pContext + 28);
         if (*(int*)context != 0)
         {
-            bzp(*(int*)context);
+            DeviceContextSetOFS(*(int*)context);
         }
     }
 
     internal static unsafe void RegisterExitHandler()
     {
-        _atexit_m((delegate*<void>)(&cbn));
+        _atexit_m((delegate*<void>)(&DestroyGlobalContext));
     }
 
     internal static unsafe CRuntimeClass* GetBaudratePageRuntimeClass()
@@ -882,7 +882,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetBaudratePageMessageMap(CWizPageBaudrate* page)
     {
-        return cbz();
+        return GetBaudratePageThisMessageMap();
     }
 
     /// <summary>
@@ -1011,7 +1011,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetClockPageMessageMap(CWizPageClock* page)
     {
-        return cdc();
+        return GetClockPageThisMessageMap();
     }
 
     internal static unsafe int ClockPageOnSetActive(CWizPageClock* page)
@@ -1048,7 +1048,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetCommunicationPageMessageMap(CWizPageCommunication* page)
     {
-        return cee();
+        return GetCommunicationPageThisMessageMap();
     }
 
     internal static unsafe int CommunicationPageOnInitDialog(CWizPageCommunication* page)
@@ -1082,7 +1082,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetPinSettingsPageMessageMap(CWizPagePinSettings* page)
     {
-        return cfa();
+        return GetPinSettingsPageThisMessageMap();
     }
 
     internal static unsafe int PinSettingsPageOnInitDialog(CWizPagePinSettings* page)
@@ -1137,7 +1137,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetPowerPageMessageMap(CWizPagePower* page)
     {
-        return cfs();
+        return GetPowerPageThisMessageMap();
     }
 
     internal static unsafe int PowerPageOnInitDialog(CWizPagePower* page)
@@ -1186,7 +1186,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetWizSheetMessageMap(CWizSheet* sheet)
     {
-        return cgi();
+        return GetWizSheetThisMessageMap();
     }
 
     internal static unsafe int WizSheetOnInitDialog(CWizSheet* sheet)

@@ -10,8 +10,9 @@ using System.Runtime.InteropServices;
 // out a struct with function pointer fields).
 internal unsafe struct CSetup_ComponentVtbl { public void* IsComponentAvailable, GetComponentOptions, AttachMainFrame, GetComponentErrorMessage; }
 // The main frame's device context, which the frame hands in (IF_MainFrameAddin's GetDeviceContext) and
-// the component keeps at context offset 28: its operations on the target device, in the order bzd … bzq
-// call them, each called with the device context as a 32-bit slot (BlankCheck and Erase with one more int).
+// the component keeps at context offset 28: its operations on the target device, in the order
+// DeviceContextProgram … DeviceContextBasicSetInfo call them, each called with the device context as a
+// 32-bit slot (BlankCheck and Erase with one more int).
 internal unsafe struct IF_DeviceContext
 {
     public void* Program, AllErase, CompareFile, Disconnect, Connect, BlankCheck, Erase, CheckSum, Upload, SetSecurity, GetFlashOption, SetOptionBytes, SetOFS, BasicSetInfo;
