@@ -1,8 +1,8 @@
 using System.Runtime.InteropServices;
 
-// Imports in the forms in which Module1.2.cs and Module1.3.cs call them besides those Module1.cs
-// declares (another pointer or return type, a 32-bit slot passed as int): the same entry points,
-// declared once more.
+// Imports in the forms in which Module1.DeviceArea.cs and Module1.Wizard.cs call them besides those
+// Module1.cs declares (another pointer or return type, a 32-bit slot passed as int): the same entry
+// points, declared once more.
 internal partial class Module1
 {
     // other parameter or return types

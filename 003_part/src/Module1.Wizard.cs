@@ -1,5 +1,8 @@
 using System;
 
+// The wizard: its communication, clock, baud rate, pin settings and power pages and sheet, the pin
+// settings and power dialogs; also the archives of operations and ranges, variants and the other-info
+// property grid, the component's methods and the frame's operation callbacks, and GC handle roots.
 internal partial class Module1
 {
     /// <summary>

@@ -1,5 +1,8 @@
 using System.Runtime.InteropServices;
 
+// The device area: its address page, sheet, tree control and tree page, the device information
+// (memory areas, erase blocks, functions); also the basic-info property control and page, the endian
+// mode, flash option and locking dialogs, the hex edit, the ID code file, and their helpers.
 internal partial class Module1 {
 
     internal static unsafe CRuntimeClass* GetBasicInfoPropertyCtrlBaseClass() {
