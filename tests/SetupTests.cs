@@ -15,7 +15,7 @@ public unsafe class SetupTests
     internal static string Data(string name) => HostData.Path("003_part", name);
 
     [Fact]
-    public void S1_AttachHandsTheFrameTheCallbacksAndTheExitDestroysTheContext()
+    public void AttachHandsTheFrameTheCallbacksAndTheExitDestroysTheContext()
     {
         var lines = SetupJobs.Attach();
         Assert.Equal(new[]
@@ -32,7 +32,7 @@ public unsafe class SetupTests
     }
 
     [Fact]
-    public void S2_EachCallbackReachesItsOperationOnlyWithADeviceContext()
+    public void EachCallbackReachesItsOperationOnlyWithADeviceContext()
     {
         string upload = Path.GetTempFileName();
         try
@@ -66,7 +66,7 @@ public unsafe class SetupTests
     }
 
     [Fact]
-    public void S12_PropertiesAndVariantsThroughTheirChanges()
+    public void PropertiesAndVariantsThroughTheirChanges()
     {
         Assert.Equal(new[]
         {
@@ -79,7 +79,7 @@ public unsafe class SetupTests
     }
 
     [Fact]
-    public void S13_OperationsAndRangesComeBackAndAShortFileRaisesEndOfFile()
+    public void OperationsAndRangesComeBackAndAShortFileRaisesEndOfFile()
     {
         var lines = SetupJobs.StoreAndLoad(Data("operations.txt"));
         Assert.Equal("stored: 3 operations, 2 ranges, 44 bytes", lines[0]);

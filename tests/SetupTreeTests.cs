@@ -17,7 +17,7 @@ public class SetupTreeTests
     private static string Data(string name) => SetupTests.Data("tree/" + name);
 
     [Fact]
-    public void S8_TicksReachSubtreesAndParentsAndTheListsAndFreeingFollow()
+    public void TicksReachSubtreesAndParentsAndTheListsAndFreeingFollow()
     {
         var lines = SetupTreeJobs.Tree(Data("device.txt"));
         Assert.Equal(new[]
@@ -40,7 +40,7 @@ public class SetupTreeTests
     }
 
     [Fact]
-    public void S9_SwitchingCommitsAndMarksThePageSetsTheFlagAndEndsTheSheetWith3071()
+    public void SwitchingCommitsAndMarksThePageSetsTheFlagAndEndsTheSheetWith3071()
     {
         Assert.Equal(new[]
         {
@@ -52,7 +52,7 @@ public class SetupTreeTests
     }
 
     [Fact]
-    public void S10_BlocksTakeTheirAreasTypeAndFunctionsFollowTheDeviceKind()
+    public void BlocksTakeTheirAreasTypeAndFunctionsFollowTheDeviceKind()
     {
         var lines = SetupTreeJobs.DeviceInformation(new[] { Data("device.txt"), Data("kind2.txt"), Data("other.txt") });
         Assert.Contains("device.txt (kind 3): block 2 00100000-001007FF type 2", lines);
@@ -75,7 +75,7 @@ public class SetupTreeTests
     }
 
     [Fact]
-    public void S11_TheSaveDialogOpensInTheContextsFolderAndReportsTheChoiceOrCancel()
+    public void TheSaveDialogOpensInTheContextsFolderAndReportsTheChoiceOrCancel()
     {
         Assert.Equal(new[]
         {

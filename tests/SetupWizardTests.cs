@@ -13,7 +13,7 @@ public unsafe class SetupWizardTests
     private static string Data(string name) => SetupTests.Data("wizard/" + name);
 
     [Fact]
-    public void S3_WizardPagesBindActivateAndRelayAndTheBaudRatePageRatesTheRates()
+    public void WizardPagesBindActivateAndRelayAndTheBaudRatePageRatesTheRates()
     {
         var lines = SetupWizardJobs.Wizard(Data("wizard.txt"));
         Assert.Equal("sheet: OnInitDialog 1; kick idle with no page active, idle count 0 1 2 3: 1 1 1 0", lines[0]);
@@ -29,7 +29,7 @@ public unsafe class SetupWizardTests
     }
 
     [Fact]
-    public void S4_PinSettingsShowTheMasksAndOKRebuildsThemWithBit64Clear()
+    public void PinSettingsShowTheMasksAndOKRebuildsThemWithBit64Clear()
     {
         Assert.Equal(new[]
         {
@@ -41,7 +41,7 @@ public unsafe class SetupWizardTests
     }
 
     [Fact]
-    public void S5_PowerBox3077EnablesThePairAndPicks3079WhenNeitherIsChecked()
+    public void PowerBox3077EnablesThePairAndPicks3079WhenNeitherIsChecked()
     {
         Assert.Equal(new[]
         {
@@ -55,7 +55,7 @@ public unsafe class SetupWizardTests
     }
 
     [Fact]
-    public void S6_EndianModeChecksFromTheFlagAndStoresThePick()
+    public void EndianModeChecksFromTheFlagAndStoresThePick()
     {
         Assert.Equal(new[]
         {
@@ -66,7 +66,7 @@ public unsafe class SetupWizardTests
     }
 
     [Fact]
-    public void S7_HexEditLetsHexDigitsAndControlKeysThroughUpToEight()
+    public void HexEditLetsHexDigitsAndControlKeysThroughUpToEight()
     {
         Assert.Equal(new[]
         {
