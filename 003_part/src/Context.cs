@@ -75,11 +75,11 @@ internal partial class Module1
         *(int*)((nint)context + 8) = (int)pMainFrameOutput;
         void** callbacks = stackalloc void*[]
         {
-            (void*)(delegate*<void>)&Callback_Program, (void*)(delegate*<void>)&Callback_AllErase, (void*)(delegate*<void>)&Callback_CompareFile,
-            (void*)(delegate*<void>)&Callback_Disconnect, (void*)(delegate*<void>)&Callback_BasicSetInfo, (void*)(delegate*<void>)&Callback_Connect,
-            (void*)(delegate*<void>)&Callback_BlankCheck, (void*)(delegate*<void>)&Callback_Erase, (void*)(delegate*<void>)&Callback_CheckSum,
-            (void*)(delegate*<void>)&Callback_Upload, (void*)(delegate*<void>)&Callback_GetFlashOption, (void*)(delegate*<void>)&Callback_SetOptionBytes,
-            (void*)(delegate*<void>)&Callback_SetSecurity, (void*)(delegate*<void>)&Callback_SetOFS,
+            (delegate*<void>)&Callback_Program, (delegate*<void>)&Callback_AllErase, (delegate*<void>)&Callback_CompareFile,
+            (delegate*<void>)&Callback_Disconnect, (delegate*<void>)&Callback_BasicSetInfo, (delegate*<void>)&Callback_Connect,
+            (delegate*<void>)&Callback_BlankCheck, (delegate*<void>)&Callback_Erase, (delegate*<void>)&Callback_CheckSum,
+            (delegate*<void>)&Callback_Upload, (delegate*<void>)&Callback_GetFlashOption, (delegate*<void>)&Callback_SetOptionBytes,
+            (delegate*<void>)&Callback_SetSecurity, (delegate*<void>)&Callback_SetOFS,
         };
         for (int i = 0; i < s_callbackNames.Length; i++)
         {

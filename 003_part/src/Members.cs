@@ -41,36 +41,36 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetDeviceAreaAddressPageMessageMap() => MessageMap(ref s_addressPageMap);
     internal static unsafe AFX_MSGMAP* GetDeviceAreaSheetMessageMap() => MessageMap(ref s_sheetMap,
-        Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CDeviceAreaSheet*, uint, int, int>)&DeviceAreaSheetOnKickIdle));
+        Entry(WM_KICKIDLE, 0, 0, (delegate*<CDeviceAreaSheet*, uint, int, int>)&DeviceAreaSheetOnKickIdle));
     internal static unsafe AFX_MSGMAP* GetDeviceAreaTreeListCtrlMessageMap() => MessageMap(ref s_treeMap,
-        Entry(WM_LBUTTONDOWN, 0, 0, (void*)(delegate*<CDeviceAreaTreeListCtrl*, uint, CPoint, void>)&DeviceAreaTreeOnMouseClick));
+        Entry(WM_LBUTTONDOWN, 0, 0, (delegate*<CDeviceAreaTreeListCtrl*, uint, CPoint, void>)&DeviceAreaTreeOnMouseClick));
     internal static unsafe AFX_MSGMAP* GetDeviceAreaTreeListCtrlLockingMessageMap() => MessageMap(ref s_lockingTreeMap);
     internal static unsafe AFX_MSGMAP* GetDeviceAreaTreeListCtrlOTPMessageMap() => MessageMap(ref s_otpTreeMap);
     internal static unsafe AFX_MSGMAP* GetDeviceAreaTreePageMessageMap() => MessageMap(ref s_treePageMap);
     internal static unsafe AFX_MSGMAP* GetHexEditMessageMap() => MessageMap(ref s_hexEditMap,
-        Entry(WM_CHAR, 0, 0, (void*)(delegate*<CHexEdit*, uint, uint, uint, void>)&HexEditOnChar),
-        Entry(WM_SETFOCUS, 0, 0, (void*)(delegate*<CHexEdit*, CWnd*, void>)&HexEditOnSetFocus));
+        Entry(WM_CHAR, 0, 0, (delegate*<CHexEdit*, uint, uint, uint, void>)&HexEditOnChar),
+        Entry(WM_SETFOCUS, 0, 0, (delegate*<CHexEdit*, CWnd*, void>)&HexEditOnSetFocus));
     internal static unsafe AFX_MSGMAP* GetManageOperationMessageMap() => MessageMap(ref s_operationMap);
     internal static unsafe AFX_MSGMAP* GetPropertyCtrlThisMessageMap() => MessageMap(ref s_otherCtrlMap,
-        Entry(WM_SETFOCUS, 0, 0, (void*)(delegate*<COtherInfoPropertyCtrl*, CWnd*, void>)&PropertyCtrlOnSetFocus));
+        Entry(WM_SETFOCUS, 0, 0, (delegate*<COtherInfoPropertyCtrl*, CWnd*, void>)&PropertyCtrlOnSetFocus));
     internal static unsafe AFX_MSGMAP* GetPropertyWndThisMessageMap() => MessageMap(ref s_otherWndMap);
     internal static unsafe AFX_MSGMAP* GetPinSettingsDialogThisMessageMap() => MessageMap(ref s_pinDialogMap,
-        Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CPinSettingsDialog*, uint, int, int>)&PinSettingsDialogOnKickIdle));
+        Entry(WM_KICKIDLE, 0, 0, (delegate*<CPinSettingsDialog*, uint, int, int>)&PinSettingsDialogOnKickIdle));
     internal static unsafe AFX_MSGMAP* GetPowerDialogThisMessageMap() => MessageMap(ref s_powerDialogMap,
-        Entry(WM_COMMAND, 0, 3077, (void*)(delegate*<CPowerDialog*, void>)&UpdatePowerDialogControls));
+        Entry(WM_COMMAND, 0, 3077, (delegate*<CPowerDialog*, void>)&UpdatePowerDialogControls));
     internal static unsafe AFX_MSGMAP* GetBaudratePageThisMessageMap() => MessageMap(ref s_baudratePageMap,
-        Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizPageBaudrate*, uint, int, int>)&BaudratePageOnKickIdle));
+        Entry(WM_KICKIDLE, 0, 0, (delegate*<CWizPageBaudrate*, uint, int, int>)&BaudratePageOnKickIdle));
     internal static unsafe AFX_MSGMAP* GetClockPageThisMessageMap() => MessageMap(ref s_clockPageMap,
-        Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizPageClock*, uint, int, int>)&ClockPageOnKickIdle));
+        Entry(WM_KICKIDLE, 0, 0, (delegate*<CWizPageClock*, uint, int, int>)&ClockPageOnKickIdle));
     internal static unsafe AFX_MSGMAP* GetCommunicationPageThisMessageMap() => MessageMap(ref s_communicationPageMap,
-        Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizPageCommunication*, uint, int, int>)&CommunicationPageOnKickIdle));
+        Entry(WM_KICKIDLE, 0, 0, (delegate*<CWizPageCommunication*, uint, int, int>)&CommunicationPageOnKickIdle));
     internal static unsafe AFX_MSGMAP* GetPinSettingsPageThisMessageMap() => MessageMap(ref s_pinPageMap,
-        Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizPagePinSettings*, uint, int, int>)&PinSettingsPageOnKickIdle));
+        Entry(WM_KICKIDLE, 0, 0, (delegate*<CWizPagePinSettings*, uint, int, int>)&PinSettingsPageOnKickIdle));
     internal static unsafe AFX_MSGMAP* GetPowerPageThisMessageMap() => MessageMap(ref s_powerPageMap,
-        Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizPagePower*, uint, int, int>)&PowerPageOnKickIdle),
-        Entry(WM_COMMAND, 0, 3077, (void*)(delegate*<CWizPagePower*, void>)&UpdatePowerPageControls));
+        Entry(WM_KICKIDLE, 0, 0, (delegate*<CWizPagePower*, uint, int, int>)&PowerPageOnKickIdle),
+        Entry(WM_COMMAND, 0, 3077, (delegate*<CWizPagePower*, void>)&UpdatePowerPageControls));
     internal static unsafe AFX_MSGMAP* GetWizSheetThisMessageMap() => MessageMap(ref s_wizSheetMap,
-        Entry(WM_KICKIDLE, 0, 0, (void*)(delegate*<CWizSheet*, uint, int, int>)&WizSheetOnKickIdle));
+        Entry(WM_KICKIDLE, 0, 0, (delegate*<CWizSheet*, uint, int, int>)&WizSheetOnKickIdle));
 
     internal static unsafe CDeviceAreaAddressPage* ConstructDeviceAreaAddressPage(CDeviceAreaAddressPage* page)
     {

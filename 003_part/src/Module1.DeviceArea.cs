@@ -208,7 +208,7 @@ internal partial class Module1 {
             p = true;
         } finally {
             if (!p) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeMemory), (void*)r);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeMemory), r);
             }
         }
         return (CObject*)l;
@@ -224,7 +224,7 @@ internal partial class Module1 {
 
     internal static unsafe int GetLogFont(CFont* _this, tagLOGFONTW* pLogFont) {
         // 92 is the size of LOGFONTW in bytes, so the whole structure is filled.
-        return GetObjectW(*(int*)((nint)_this + 4), 92, (void*)pLogFont);
+        return GetObjectW(*(int*)((nint)_this + 4), 92, pLogFont);
     }
 
     internal static unsafe CFont* GetWindowFont(CWnd* _this) {
@@ -315,7 +315,7 @@ internal partial class Module1 {
         CDeviceAreaItem* r = GetTreeItemData((CTreeCtrl*)_this, selectedItem);
         if (r != null) {
             DestroyStringList((CStringList*)r);
-            delete((void*)r);
+            delete(r);
             SetTreeItem((CTreeCtrl*)_this, selectedItem, 4u, 0, 0, 0, 0u, 0u, 0);
         }
         t = (_TREEITEM*)SendMessageW(*(int*)((nint)_this + 32), 4362u, 4u, (int)selectedItem);
@@ -591,7 +591,7 @@ internal partial class Module1 {
             p = true;
         } finally {
             if (!p) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeMemory), (void*)r);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeMemory), r);
             }
         }
         return (CObject*)l;
@@ -722,7 +722,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe int CreateFont(CFont* _this, int nHeight, int nWidth, int nEscapement, int nOrientation, int nWeight, byte bItalic, byte bUnderline, byte cStrikeOut, byte nCharSet, byte nOutPrecision, byte nClipPrecision, byte nQuality, byte nPitchAndFamily, char* lpszFacename) {
-        return AttachGdiObject((CGdiObject*)_this, (void*)CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
+        return AttachGdiObject((CGdiObject*)_this, CreateFontW(nHeight, nWidth, nEscapement, nOrientation, nWeight, bItalic, bUnderline, cStrikeOut, nCharSet, nOutPrecision, nClipPrecision, nQuality, nPitchAndFamily, lpszFacename));
     }
 
     internal static unsafe CIDCodeFile* ConstructIDCodeFile(CIDCodeFile* _this) {
@@ -767,7 +767,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void GetIDCode(CIDCodeFile* _this, byte* pbyID, int nIDCodeLen) {
         if (pbyID != null) {
-            memcpy_s((void*)pbyID, (uint)nIDCodeLen, (void*)((nint)_this + 1648), (uint)nIDCodeLen);
+            memcpy_s(pbyID, (uint)nIDCodeLen, (void*)((nint)_this + 1648), (uint)nIDCodeLen);
         }
     }
 

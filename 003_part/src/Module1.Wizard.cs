@@ -38,7 +38,7 @@ internal partial class Module1
                     {
                         chunk = 268435455;
                     }
-                    ArchiveWrite(ar, (void*)current, chunk * 8);
+                    ArchiveWrite(ar, current, chunk * 8);
                     remaining = remaining - chunk;
                     // Advances by the bytes just handled so the next piece starts where this one
                     // ended.
@@ -65,7 +65,7 @@ internal partial class Module1
                     var bytes = chunk * 8;
                     // A short byte count means the stream ran out. It raises an archive exception
                     // with code 3, and the remaining elements are left as they were.
-                    if (ArchiveRead(ar, (void*)current, bytes) != bytes)
+                    if (ArchiveRead(ar, current, bytes) != bytes)
                     {
                         AfxThrowArchiveException(3, 0);
                         break;
@@ -104,7 +104,7 @@ internal partial class Module1
                     {
                         chunk = 268435455;
                     }
-                    ArchiveWrite(ar, (void*)current, chunk * 8);
+                    ArchiveWrite(ar, current, chunk * 8);
                     remaining = remaining - chunk;
                     current = (Range*) ((int) (chunk * 8) + (nint)current);
                 } while (remaining > 0);
@@ -127,7 +127,7 @@ internal partial class Module1
                         chunk = 268435455;
                     }
                     var bytes = chunk * 8;
-                    if (ArchiveRead(ar, (void*)current, bytes) != bytes)
+                    if (ArchiveRead(ar, current, bytes) != bytes)
                     {
                         AfxThrowArchiveException(3, 0);
                         break;
@@ -1217,7 +1217,7 @@ internal partial class Module1
         }
         // Otherwise the idle message (874) is relayed to the active page window with the same
         // arguments, and its answer is returned.
-        return SendMessageW(*(int*)((nint)page + 32), 874u, wParam, lParam);
+        return SendMessageW(*(int*)((nint)page + 32), WM_KICKIDLE, wParam, lParam);
     }
 
     [System.Diagnostics.DebuggerStepThrough]
